@@ -1,0 +1,370 @@
+#region Using directives
+
+using System;
+using Agilent.BRARENIA.SerialProtocol;
+using Agilent.BRARENIA.ProtocolInterface;
+using System.IO;
+
+#endregion
+
+namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
+{
+    /// <summary>
+    /// Value 0 of the payload size field. It records no error.
+    /// </summary>
+    public class Layer0Elem9Value1
+    {
+        public static bool Check(UInt32 Value, Variables TheVariables)
+        {
+            Boolean RetVal = (Value == 0);
+            
+            return RetVal;
+        }
+    }
+
+    /// <summary>
+    /// Value 1 of the payload size field. It matches and adds the error "Wrong Payload Size".
+    /// </summary>
+    public class Layer0Elem9Value2
+    {
+        public static bool Check(UInt32 Value, Variables TheVariables)
+        {
+            Boolean RetVal = (Value == 1);
+
+            // Each match appends another entry to ErrorVariable.
+            if (RetVal) TheVariables.ErrorVariable.Add("Wrong Payload Size");
+            
+            return RetVal;
+        }
+    }
+
+    #region Class Definition
+
+    /// <summary>
+    /// Decodes the one-bit Payload Size status field. ValueID 27 means Correct and 28 means
+    /// Incorrect, where Incorrect also records an error. 65535 marks an unknown value.
+    /// </summary>
+    public class Layer0Elem9 : Field
+    {
+
+        #region variables
+
+        // This is the actual Data for this Field
+        protected UInt32 FieldData = (UInt32)0;
+        #endregion
+
+        public Layer0Elem9(Variables theVariables) : base(theVariables)
+        {
+            //Initialize Member Variables
+            DisplayFormat = DisplayTypes.HEX;
+        }
+
+        #region Interface to Client Application
+        protected
+        override void ExecuteActions(byte[] Data, ref int DataPtr, int DataLeft)
+        {
+        }
+
+        protected
+        override Boolean ExecuteConditions(int DataLeft)
+        {
+            Boolean RetVal = true;
+
+            return RetVal;
+        }
+
+        protected
+        override string ExecuteCheck(int DataLeft)
+        {
+            String Error = "";
+
+            return Error;
+        }
+
+        /// <summary>
+        /// Checks run in order. The error-recording check runs only when the value is not 0.
+        /// </summary>
+        protected
+        override ushort ExecuteValue(ref string Error, bool DisableCheck)
+        {
+            if (Layer0Elem9Value1.Check(FieldData, TheVariables))
+            {
+                return 27;
+            }
+            
+            if (Layer0Elem9Value2.Check(FieldData, TheVariables))
+            {
+                return 28;
+            }
+
+            //No matches were found
+            if (!DisableCheck) 
+                Error += "Invalid Value";
+            
+            //Flag value as Unknown
+            return 65535;
+        }
+
+        /// <summary>
+        /// The width is always one bit.
+        /// </summary>
+        protected
+        override int ExecuteLength(int DataLeft, int DataPtr)
+        {
+            return 1;
+        }
+
+        /// <summary>
+        /// ExecuteMain reads FieldData and advances DataPtr.
+        /// </summary>
+        public override Boolean Execute(byte[] Data, byte[] mask, ref int DataPtr, Boolean ignoreBufferUnderrun)
+        {
+            return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
+        }
+
+        /// <summary>
+        /// VariableID 26 tags this field in the workspace. Load must use the same ID.
+        /// </summary>
+        public override void Save(System.IO.Stream packetWriter)
+        {
+            //Save properties to workspace
+            SaveGeneric(packetWriter, (Int16)26/*VariableID*/, FieldData, 1/*FieldLength*/);
+        }
+        /// <summary>
+        /// Reads back only what Save wrote under ID 26 with length 1.
+        /// </summary>
+        public override Boolean Load(System.IO.Stream packetReader, ref Int16 type)
+        {
+            //Load properties from workspace
+            return LoadGeneric(packetReader, ref type, (Int16)26/*VariableID*/, ref FieldData, 1/*BaseLength*/);
+        }
+
+        public override DataTransport GetVisual()
+        {
+            DataTransport visual = new DataTransport();
+
+            if (!DataValid)
+            {
+                visual.TransportType = DataTransport.TransportTypes.NODATA;
+            }
+            else
+            {
+
+                visual.ID = this.ID;
+                visual.Name = "Payload Size";
+                visual.Description = "";
+                visual.TransportType = DataTransport.TransportTypes.NODE;
+                visual.Error = Error;
+                visual.Value = ProtocolInterface.GlobalFunctions.StringFromField(FieldData, Length, Mask, DisplayFormat);
+                visual.ValueDescription = "";
+
+                //Check for null value.  Mask equals zero
+                Boolean invalidByte = true;
+                if (Mask != null)
+                {
+                    for (int i = 0; i < Mask.Length; ++i)
+                    {
+                        invalidByte &= Mask[i] == 0;
+                    }
+                }
+
+                switch (ValueID)
+                {
+                    case 27:
+                        visual.ValueDescription = "Correct";
+                        break;
+                    case 28:
+                        visual.ValueDescription = "Incorrect";
+                        break;
+                }
+
+                //if we have an "invalid" Byte and Variable is known, display Vairable name
+                if (invalidByte && ValueID != 65535)
+                    visual.Value = visual.ValueDescription;
+
+                //Child Elements
+                visual.ValueDescription = "";
+                visual.ChildElems = null;
+            }
+
+            return visual;
+        }
+        /// <summary>
+        /// Returns null without data. A fully masked, known value is returned by name, and
+        /// otherwise as formatted bits.
+        /// </summary>
+        public override String GetValue()
+        {
+            if (DataValid)
+            {
+                //Check for null value.  Mask equals zero
+                Boolean invalidByte = true;
+                if (Mask != null)
+                {
+                    for (int i = 0; i < Mask.Length; ++i)
+                    {
+                        invalidByte &= Mask[i] == 0;
+                    }
+                }
+                if (invalidByte && ValueID != 65535)
+                {
+                    //Check for "Masked" value
+                    switch (ValueID)
+                    {
+                        case 27:
+                            return "Correct";
+                        case 28:
+                            return "Incorrect";
+                    }
+                }
+                return ProtocolInterface.GlobalFunctions.StringFromField(FieldData, Length, Mask, DisplayFormat);
+            }
+            return null;
+        }
+        /// <summary>
+        /// Returns raw bits in the requested format and ignores names.
+        /// </summary>
+        public override String GetValue(DisplayTypes dt)
+        {
+            if (DataValid)
+                return ProtocolInterface.GlobalFunctions.StringFromField(FieldData, Length, Mask, dt);
+
+            return null;
+        }
+
+        public override FieldInformation GetFieldType()
+        {
+            FieldInformation type = new FieldInformation();
+
+            type.FieldType = FieldTypes.UNSIGNED;
+            type.Variability = FieldVariability.STATIC;
+
+            int count = 0;
+            // Reports at least one bit even when Length is still 0.
+            type.Length = (UInt16)Math.Max((ushort)Length, (ushort)1);
+            count++;
+            type.MinValue = (Int64)0;
+            // 2^1 - 1 = 1.
+            type.MaxValue = (UInt64)(Math.Pow((double)2, (double)1) - 1);
+
+            type.KnownValues = new FieldInformation.KnownValueType[2];
+            // These ValueIDs must agree with ExecuteValue and GetValue.
+            type.KnownValues[0] = new FieldInformation.KnownValueType("Correct",(object)0,(UInt16)27, type.Length);
+                type.KnownValues[1] = new FieldInformation.KnownValueType("Incorrect",(object)1,(UInt16)28, type.Length);
+            
+            //Supported Display Types
+            type.SupportedDisplayTypes = new DisplayTypes[] { DisplayTypes.HEX, DisplayTypes.DECIMAL, DisplayTypes.BINARY };
+            return type;
+        }
+
+        //highlights those parts of the filter tab to act on this variable
+        
+        public override void FillElementList(ObjectHashTable ElementList)
+        {
+            // "Payload Size" is the filter key for this field.
+            ElementList.Add("Payload Size", this);
+        }
+
+        public override Boolean Search(SearchConditions cond)
+        {
+            if (!DataValid) return false;
+            // Only UInt64 search values can match.
+            if (!(cond.Value is UInt64)) return false;
+            // Example: Value 1 with Sign -1 gives a testValue of -1.
+            Int64 testValue = (Int64)(UInt64)cond.Value * cond.Sign;
+
+            switch (cond.Type)
+            {
+                case SearchType.EQ:
+                    // A known ValueID is compared by identity rather than by the raw number.
+                    if (cond.ValueID != 65535)
+                    {
+                        if (cond.ValueID == ValueID)
+                            return true;
+                    }
+                    else
+                    {
+                        if ((Int64)(UInt64)FieldData == testValue)
+                            return true;
+                    }
+                    break;
+                case SearchType.GTE:
+                    if ((Int64)(UInt64)FieldData <= testValue)
+                        return true;
+                    break;
+                case SearchType.GT:
+                    if ((Int64)(UInt64)FieldData < testValue)
+                        return true;
+                    break;
+                case SearchType.LTE:
+                    if ((Int64)(UInt64)FieldData >= testValue)
+                        return true;
+                    break;
+                case SearchType.LT:
+                    if ((Int64)(UInt64)FieldData > testValue)
+                        return true;
+                    break;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// One byte per bit, most significant first. Example: Length 1 with FieldData 1 gives {1}.
+        /// </summary>
+        public override byte[] CreateBitStream(byte[] payload)
+        {
+
+	        if (!DataValid)
+		        return new byte[0];
+            byte[] ret = new byte[Length];
+            for (int k = 0; k < Length; k++)
+                ret[k] = (byte)((FieldData >> ((ushort)Length - k - 1)) & 1);
+            return ret;
+        }
+
+        public override byte[] GetMask(byte[] payloadMask)
+        {
+	        if (!DataValid)
+		        return new byte[0];
+	        // A null Mask is returned as zeros of the field's length.
+	        if (Mask==null)
+		        return new byte[Length];
+            return Mask;
+        }
+        
+        /// <summary>
+        /// Keeps only the low bit of each input byte, filling from the most significant bit. The
+        /// method has no effect without decoded data.
+        /// </summary>
+        public override void SetValue(byte[] Data, byte[] mask)
+        {
+	        if (DataValid)
+	        {
+                FieldData=0;
+                int count;
+                // Bits beyond the end of Data remain zero.
+                for (count = 0; ((count < Length) && (count < Data.Length));count++)
+                {
+                    FieldData |= (uint)((Data[count]&1) << (Length - count -1));
+                }
+
+                // The mask length is at least Length.
+                Mask = new byte[Math.Max(count,Length)];
+                //SetValueGeneric should handle byte mask above/below the range of fieldlength
+                SetValueGeneric(mask, count);
+	        }
+
+        }
+
+        /// <summary>
+        /// This fixed identifier is used for the visual node.
+        /// </summary>
+        public override UInt64 ID
+        {
+            get { return 15423711151778758682UL; }
+        }
+        #endregion
+    }
+
+    #endregion
+}

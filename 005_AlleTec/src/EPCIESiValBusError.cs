@@ -1,0 +1,19 @@
+namespace AlleTec;
+
+/// <summary>
+/// Distinct single-bit values let these combine with bitwise OR, for example 0x20 | 0x40 gives
+/// 0x60; zero means none set.
+/// </summary>
+public enum EPCIESiValBusError
+{
+	PCIE_SIV_BUSERROR_NONE = 0,
+	PCIE_SIV_BUSERROR_INCORRECT_DISPARITY = 1,
+	PCIE_SIV_BUSERROR_WRONG_TLP_DIGEST = 2,
+	PCIE_SIV_BUSERROR_WRONG_PAYLOAD_SIZE = 4,
+	PCIE_SIV_BUSERROR_NULLIFIED_TLP = 8,
+	PCIE_SIV_BUSERROR_INCORRECT_ECRC = 0x10,
+	PCIE_SIV_BUSERROR_INCORRECT_LCRC = 0x20,
+	PCIE_SIV_BUSERROR_REPLACE_SEQNO = 0x40,
+	PCIE_SIV_BUSERROR_REPLACE_STP = 0x80,
+	PCIE_SIV_BUSERROR_REPLACE_END = 0x100
+}

@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+namespace AlleTec;
+
+/// <summary>
+/// Parameters match TrigSeqChanged; the string is marshaled as a BSTR.
+/// </summary>
+[ComVisible(false)]
+[TypeLibType(TypeLibTypeFlags.FHidden)]
+public delegate void IAlleTecAnalyzerEvents_TrigSeqChangedEventHandler([In] int portHandle, [In][MarshalAs(UnmanagedType.BStr)] string value);

@@ -1,0 +1,192 @@
+using System;
+using Agilent.BRARENIA.ALDEREL;
+using ProtocolInterface;
+namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
+{
+	/// <summary>
+	/// Twelve-bit DataFC field. It is held in an Int32 and reported as signed.
+	/// </summary>
+	public class Layer0Elem2Elem2Elem3 : Field
+	{
+		protected Int32 FieldData = 0;
+		public	Layer0Elem2Elem2Elem3(Variables theVariables) : base(theVariables)
+		{
+			displayType = DisplayTypes.DISPLAY_TYPE_INVALID;
+		}
+		protected override void ExecuteActions(byte[] Data, ref int DataPtr, int DataLeft)
+		{
+
+		}
+		protected override bool ExecuteConditions(int DataLeft)
+		{
+			bool ret = true;
+
+			return ret;
+		}
+		protected override string ExecuteCheck(int DataLeft)
+		{
+			string ret = "";
+			
+			return ret;
+		}
+		protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
+		{
+			return (UInt16)INVALID_VALUE_ID;
+		}
+		protected override int ExecuteLength(int DataLeft, int DataPtr)
+		{
+			// The width is fixed at 12 bits, and GetFieldType and the bit loops all depend on it.
+			return 12;
+		}
+		public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
+		{
+			return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
+		}
+		public override void Save(System.IO.Stream packetWriter)
+		{
+			// Four bytes are saved because the backing value is an Int32. Load must use the same
+			// type and size.
+			SaveGeneric(packetWriter, (short)59, FieldData, 4);
+		}
+		public override bool Load(System.IO.Stream packetReader, ref short type)
+		{
+			return LoadGeneric(packetReader, ref type, 59, ref FieldData, 4);
+		}
+		public override DataTransport GetVisual()
+		{
+			DataTransport ret = new DataTransport();
+
+			if(DataValid == false)
+				ret.TransportType = DataTransport.TransportTypes.TRANSPORT_TYPE_NA;
+			else
+			{
+				ret.ID = ID;
+				ret.Name = "DataFC";
+				ret.Description = "";
+				ret.TransportType = DataTransport.TransportTypes.TRANSPORT_TYPE_FIELD;
+				ret.Error = Error;
+				ret.Value = GlobalFunctions.StringFromField(FieldData, Length, Mask, displayType);
+				ret.ValueDescription = "";
+				ret.ChildElems = null;
+			}
+			return ret;
+		}
+		public override string GetValue()
+		{
+			if(DataValid == false)
+				return null;
+
+			string valueInfo = "";
+
+			if(ValueID != INVALID_VALUE_ID)
+			{
+			}
+
+			if(valueInfo!="")
+				return GlobalFunctions.StringFromField(FieldData, Length, Mask, displayType) + "(" + valueInfo + ")";
+			else
+				return GlobalFunctions.StringFromField(FieldData, Length, Mask, displayType);
+		}
+		public override string GetValue(DisplayTypes dt)
+		{
+			if(DataValid==false)
+				return null;
+			return GlobalFunctions.StringFromField(FieldData, Length, Mask, dt);
+		}
+		public override FieldInformation GetFieldType()
+		{
+			FieldInformation ret = new FieldInformation();
+			ret.FieldType = FieldTypes.FIELD_TYPE_SIGNED_INTEGER;
+			ret.Variability = FieldVariability.FIELD_VAR_STATIC;
+			int numSupDisps = 0;
+			ret.Length = (UInt16) (Length>12?Length:12);
+			numSupDisps++;
+			// For a signed field of 12 bits the range is -2^11 to 2^11-1, that is -2048 to 2047.
+			ret.MinValue = (long)-Math.Pow(2,11);
+			ret.MaxValue = (ulong)Math.Pow(2,11)-1;
+			ret.SupportedDisplayTypes = new DisplayTypes[] {DisplayTypes.DISPLAY_TYPE_INVALID, DisplayTypes.DISPLAY_TYPE_DECIMAL, DisplayTypes.DISPLAY_TYPE_HEX};
+			return ret;
+		}
+		public override void FillElementList(ObjectHashTable ElementList)
+		{
+			ElementList.Add("DataFC", this);
+		}
+		public override bool Search(SearchConditions cond)
+		{
+			if(DataValid==false)
+				return false;
+			if(! (cond.Value is System.UInt64))
+				return false;
+
+			Int64 val = (Int64)((UInt64)cond.Value * cond.Sign);
+			switch(cond.Type)
+			{
+				case SearchType.SEARCH_TYPE_EQUAL:
+					if(cond.ValueID != INVALID_VALUE_ID)
+					{
+						if(cond.ValueID == ValueID)
+							return true;
+					}
+					else if(FieldData == val)
+						return true;
+					break;
+				case SearchType.SEARCH_TYPE_LESS_EQUAL:
+					if(FieldData <= val)
+						return true;
+					break;
+				case SearchType.SEARCH_TYPE_LESS_THAN:
+					if(FieldData < val)
+						return true;
+					break;
+				case SearchType.SEARCH_TYPE_GREATER_EQUAL:
+					if(FieldData >= val)
+						return true;
+					break;
+				case SearchType.SEARCH_TYPE_GREATER_THAN:
+					if(FieldData > val)
+						return true;
+					break;
+			}
+			return false;
+		}
+		public override byte[] CreateBitStream(byte[] payload)
+		{
+			if(DataValid == false)
+				return new Byte[] {};
+
+			byte[] bits = new byte[Length];
+
+			for(int i=0;i<Length;i++)
+			{
+				bits[i] = (byte)((FieldData>>(Length-i-1)) & 1);
+			}
+
+			return bits;
+		}
+		public override byte[] GetMask(byte[] payloadMask)
+		{
+			if(DataValid == false)
+				return new Byte[] {};
+
+			if(Mask == null)
+				return new Byte[Length];
+			else
+				return Mask;
+		}
+		public override void SetValue(byte[] Data, byte[] mask)
+		{
+			if(DataValid == false)
+				return;
+			FieldData=0;
+			int i;
+			for(i = 0 ; i < Length && i < Data.Length; i++)
+				FieldData |= (int)(Data[i] & 1) << (int)(Length-i-1);
+			Mask = new byte[Math.Max(i, Length)];
+			SetValueGeneric(mask, i);
+		}
+		public override ulong ID
+		{
+			get { return 8473285500738863161; }
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite {
+    public class Layer0Elem3Elem18Elem2Value24 {
+        public static bool Check(uint Value, Variables TheVariables) {
+            // Accepted only when routing type is 4.
+            bool theResults = Value == (uint) 0x46 && TheVariables.RoutingType == 4;
+            if (theResults) {
+            }
+            return theResults;
+        }
+    }
+}

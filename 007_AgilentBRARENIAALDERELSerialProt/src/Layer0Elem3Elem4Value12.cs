@@ -1,0 +1,27 @@
+using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite;
+using GlobalFunctions = Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.GlobalFunctions;
+using ProtocolInterface = Agilent.FTS.Interfaces.ProtocolInterface;
+using GlobalDefines = Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.GlobalDefines;
+
+namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
+{
+	/// <summary>
+	/// Summary description for Layer0Elem3Elem4Value12.
+	/// </summary>
+	public class Layer0Elem3Elem4Value12
+	{
+		public static bool Check(uint Value, Variables TheVariables)
+		{
+			// Type 11 under Fmt 0 is also a completion. It sets PacketType only and opens no
+			// transaction.
+			bool CheckOk =	(Value== 11) && (TheVariables.Fmt==0);
+			if(CheckOk)
+			{
+				TheVariables.PacketType = (int) GlobalDefines.PacketType.PKT_TYPE_Cpl;
+			}
+			return CheckOk;
+		}
+		
+		public Layer0Elem3Elem4Value12() { }
+	}
+}
