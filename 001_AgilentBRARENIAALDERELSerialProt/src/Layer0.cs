@@ -113,15 +113,15 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			base.Reset();
 		}
 
-		public override ProtocolInterface.GUI.DataTransport GetVisual()
+		public override DataTransport GetVisual()
 		{
-			ProtocolInterface.GUI.DataTransport dt = new ProtocolInterface.GUI.DataTransport();
+			DataTransport dt = new DataTransport();
 			if(!DataValid)
 			{
-				dt.TransportType = ProtocolInterface.GUI.DataTransport.TransportTypes.Invalid;
+				dt.TransportType = DataTransport.TransportTypes.Invalid;
 				return dt;
 			}
-			dt.TransportType = ProtocolInterface.GUI.DataTransport.TransportTypes.Protocol;
+			dt.TransportType = DataTransport.TransportTypes.Protocol;
 
 
 			dt.ID = 0xD60C079300010001;
@@ -143,14 +143,14 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			return dt;
 		}
 
-		private void SetLayerNumber(ProtocolInterface.GUI.DataTransport data)
+		private void SetLayerNumber(DataTransport data)
 		{
 			data.Layer = 0;
 			if(data.ChildElems != null)
 			{
-				foreach(ProtocolInterface.GUI.DataTransport dt in data.ChildElems)
+				foreach(DataTransport dt in data.ChildElems)
 				{
-					SetLayerNumber((ProtocolInterface.GUI.DataTransport)dt);
+					SetLayerNumber((DataTransport)dt);
 				}
 			}
 		}

@@ -1,8 +1,7 @@
 #region Using directives
 
 using System;
-using Agilent.BRARENIA.SerialProtocol;
-using Agilent.BRARENIA.ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 using System.IO;
 
 #endregion
@@ -157,7 +156,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
                 visual.Description = "";
                 visual.TransportType = DataTransport.TransportTypes.NODE;
                 visual.Error = Error;
-                visual.Value = ProtocolInterface.GlobalFunctions.StringFromField(FieldData, Length, Mask, DisplayFormat);
+                visual.Value = GlobalFunctions.StringFromField(FieldData, Length, Mask, DisplayFormat);
                 visual.ValueDescription = "";
 
                 //Check for null value.  Mask equals zero
@@ -219,7 +218,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
                             return "Enabled";
                     }
                 }
-                return ProtocolInterface.GlobalFunctions.StringFromField(FieldData, Length, Mask, DisplayFormat);
+                return GlobalFunctions.StringFromField(FieldData, Length, Mask, DisplayFormat);
             }
             return null;
         }
@@ -229,7 +228,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
         public override String GetValue(DisplayTypes dt)
         {
             if (DataValid)
-                return ProtocolInterface.GlobalFunctions.StringFromField(FieldData, Length, Mask, dt);
+                return GlobalFunctions.StringFromField(FieldData, Length, Mask, dt);
 
             return null;
         }
@@ -290,19 +289,19 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
                     }
                     break;
                 case SearchType.GTE:
-                    if ((Int64)(UInt64)FieldData <= testValue)
-                        return true;
-                    break;
-                case SearchType.GT:
-                    if ((Int64)(UInt64)FieldData < testValue)
-                        return true;
-                    break;
-                case SearchType.LTE:
                     if ((Int64)(UInt64)FieldData >= testValue)
                         return true;
                     break;
-                case SearchType.LT:
+                case SearchType.GT:
                     if ((Int64)(UInt64)FieldData > testValue)
+                        return true;
+                    break;
+                case SearchType.LTE:
+                    if ((Int64)(UInt64)FieldData <= testValue)
+                        return true;
+                    break;
+                case SearchType.LT:
+                    if ((Int64)(UInt64)FieldData < testValue)
                         return true;
                     break;
             }

@@ -84,18 +84,18 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			return LoadGeneric(packetReader, ref type, 0x20, ref FieldData, 1);
 		}
 
-		public override ProtocolInterface.GUI.DataTransport GetVisual()
+		public override DataTransport GetVisual()
 		{
-			ProtocolInterface.GUI.DataTransport dt = new ProtocolInterface.GUI.DataTransport();
+			DataTransport dt = new DataTransport();
 			if(!DataValid)
 			{
-				dt.TransportType = ProtocolInterface.GUI.DataTransport.TransportTypes.Invalid;
+				dt.TransportType = DataTransport.TransportTypes.Invalid;
 				return dt;
 			}
 			dt.ID = 0xD60C079300010020;
 			dt.Name = "TLP Nullified";
 			dt.Description = "";
-			dt.TransportType = ProtocolInterface.GUI.DataTransport.TransportTypes.Object;
+			dt.TransportType = DataTransport.TransportTypes.Object;
 
 			dt.Error = Error;
 			dt.Value = GlobalFunctions.StringFromField(FieldData, Length, Mask, DisplayFormat);
@@ -209,16 +209,16 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 					else if(this.FieldData == value) return true;
 					break;
 				case ProtocolInterface.SearchType.GreaterEqualTo: 
-					if(this.FieldData <= value) return true;
-					break;
-				case ProtocolInterface.SearchType.GreaterThan: 
-					if(this.FieldData < value) return true;
-					break;
-				case ProtocolInterface.SearchType.LessEqualTo: 
 					if(this.FieldData >= value) return true;
 					break;
-				case ProtocolInterface.SearchType.LessThan: 
+				case ProtocolInterface.SearchType.GreaterThan: 
 					if(this.FieldData > value) return true;
+					break;
+				case ProtocolInterface.SearchType.LessEqualTo: 
+					if(this.FieldData <= value) return true;
+					break;
+				case ProtocolInterface.SearchType.LessThan: 
+					if(this.FieldData < value) return true;
 					break;
 			}
 			return false;

@@ -1,8 +1,7 @@
 #region Using directives
 
 using System;
-using Agilent.BRARENIA.SerialProtocol;
-using Agilent.BRARENIA.ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 
 #endregion
 

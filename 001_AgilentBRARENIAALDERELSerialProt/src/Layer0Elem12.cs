@@ -98,12 +98,12 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			return false;
 		}
 
-		public override ProtocolInterface.GUI.DataTransport GetVisual()
+		public override DataTransport GetVisual()
 		{
-			ProtocolInterface.GUI.DataTransport dt = new ProtocolInterface.GUI.DataTransport();
+			DataTransport dt = new DataTransport();
 			// Never shown in the tree. The text is reached through GetValue and the "Errors"
 			// global field.
-			dt.TransportType = ProtocolInterface.GUI.DataTransport.TransportTypes.Invalid;
+			dt.TransportType = DataTransport.TransportTypes.Invalid;
 			return dt;
 		}
 

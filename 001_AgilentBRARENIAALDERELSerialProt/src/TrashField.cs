@@ -195,7 +195,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			FieldInfo.MinValue = 0;
 			// This is Length / 8 in bits, not a numeric maximum. For example, 20 bits give 2.
 			FieldInfo.MaxValue = (ulong)(Length/8);
-			FieldInfo.KnownValues = null;
+			FieldInfo.KnownValues = new ProtocolInterface.FieldInformation.KnownValueType[0];
 			FieldInfo.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]{	ProtocolInterface.DisplayTypes.Binary,
 																					ProtocolInterface.DisplayTypes.ASCII,
 																					ProtocolInterface.DisplayTypes.Hex};

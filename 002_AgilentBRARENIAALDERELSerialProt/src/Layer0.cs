@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
-using ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {

@@ -85,7 +85,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		// ******************************************************************
 		public override bool Execute( byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun ) {
 		
-			return this.ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun );
+			return this.ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
 		}
 
 		// ******************************************************************

@@ -1,14 +1,14 @@
 using System;
 using System.Collections;
 using System.IO;
-using ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
 	/// <summary>
 	/// MyProtocol class definition.
 	/// </summary>
-	public class MyProtocol : ProtocolInterface.ProtocolInterface
+	public class MyProtocol : ProtocolInterface
 	{
 		protected Layer[] Layers;
 		protected Direction Dir;

@@ -18,6 +18,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
         public bool SI_Behavior;
 		public bool TLP_Digest_Present;
 		public bool AutomaticTag;
+		// read completion boundary unit from the host (vars["RCBUnit"]), 0 or 1
+		public int RCBUnit;
 		public string ErrorString;
 		public byte PacketType;
 		public string[] Protocol;
