@@ -359,7 +359,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 		public override void Save(Stream packetWriter)
 		{
-			SaveGeneric(packetWriter, 202, (UInt64)FieldData, 4);
+			SaveGeneric(packetWriter, 202, FieldData, 4);
 		}
 
 		public override bool Load(Stream packetReader, ref Int16 type)
@@ -637,7 +637,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 		public override void Save(Stream packetWriter)
 		{
-			SaveGeneric(packetWriter, 203, (UInt64)FieldData, 1);
+			SaveGeneric(packetWriter, 203, FieldData, 1);
 		}
 
 		public override bool Load(Stream packetReader, ref Int16 type)
@@ -1190,9 +1190,10 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			}
 	
 			// consume rest if data
-			if(data.Length < DataPtr)
+			if(data.Length < DataPtr && !ignoreBufferUnderrun)
 			{
-				DataPtr = (DataPtr - data.Length); 
+				// every field that ran out of data moved DataPtr on by data.Length: back to where the first one began
+				DataPtr = (DataPtr - 1) % data.Length + 1; 
 				Elems[7].Execute(data, mask, ref DataPtr, ignoreBufferUnderrun);
 				DataPtr = (DataPtr + data.Length); 
 			}

@@ -2,8 +2,8 @@ using System;
 using System.IO;
 
 using gf = Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.GlobalFunctions;
-using DataTransport = Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.DataTransport;
-using FieldInformation = Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.ProtocolInterface.FieldInformation;
+using DataTransport = Agilent.BRARENIA.ALDEREL.DataTransport;
+using FieldInformation = Agilent.BRARENIA.ALDEREL.ProtocolInterface.FieldInformation;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {

@@ -57,17 +57,17 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		{
 			return LoadGeneric(packetReader, ref type, 51, ref FieldData,1);
 		}
-		public override ProtocolInterface.DataTransport GetVisual()
+		public override DataTransport GetVisual()
 		{
-			ProtocolInterface.DataTransport visual= new ProtocolInterface.DataTransport();
+			DataTransport visual= new DataTransport();
 			if(!DataValid)
-				visual.TransportType=ProtocolInterface.DataTransport.TransportTypes.INVALID;
+				visual.TransportType=DataTransport.TransportTypes.INVALID;
 			else
 			{
 				visual.ID=8473285500738863153UL;
 				visual.Name = "Virtual Channel";
 				visual.Description = "";
-				visual.TransportType = ProtocolInterface.DataTransport.TransportTypes.VALID;
+				visual.TransportType = DataTransport.TransportTypes.VALID;
 				visual.Error = Error;
 				visual.Value = GlobalFunctions.StringFromField (FieldData, Length, Mask,displayType);
 				visual.ValueDescription = "";
@@ -101,8 +101,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		public override ProtocolInterface.FieldInformation GetFieldType()
 		{
 			ProtocolInterface.FieldInformation field = new ProtocolInterface.FieldInformation();
-			field.FieldType = Agilent.BRARENIA.ProtocolInterface.FieldTypes.UINT;
-			field.Variability = Agilent.BRARENIA.ProtocolInterface.FieldVariability.CONSTANT;
+			field.FieldType = ProtocolInterface.FieldTypes.UINT;
+			field.Variability = ProtocolInterface.FieldVariability.CONSTANT;
 			field.Length = (UInt16)Math.Max(Length,3);
 			field.MinValue = 0;
 			// 2^3-1 = 7 is the largest value that 3 bits can hold.

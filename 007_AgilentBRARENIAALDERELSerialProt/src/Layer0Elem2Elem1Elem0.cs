@@ -56,17 +56,17 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		{
 			return LoadGeneric(packetReader, ref type, 53, ref FieldData,2);
 		}
-		public override ProtocolInterface.DataTransport GetVisual()
+		public override DataTransport GetVisual()
 		{
-			ProtocolInterface.DataTransport visual= new ProtocolInterface.DataTransport();
+			DataTransport visual= new DataTransport();
 			if(!DataValid)
-				visual.TransportType=ProtocolInterface.DataTransport.TransportTypes.INVALID;
+				visual.TransportType=DataTransport.TransportTypes.INVALID;
 			else
 			{
 				visual.ID=8473285500738863155UL;
 				visual.Name = "Reserved";
 				visual.Description = "";
-				visual.TransportType = ProtocolInterface.DataTransport.TransportTypes.VALID;
+				visual.TransportType = DataTransport.TransportTypes.VALID;
 				visual.Error = Error;
 				visual.Value = GlobalFunctions.StringFromField (FieldData, Length, Mask,displayType);
 				visual.ValueDescription = "";
@@ -100,8 +100,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		public override ProtocolInterface.FieldInformation GetFieldType()
 		{
 			ProtocolInterface.FieldInformation field = new ProtocolInterface.FieldInformation();
-			field.FieldType = Agilent.BRARENIA.ProtocolInterface.FieldTypes.INT;
-			field.Variability = Agilent.BRARENIA.ProtocolInterface.FieldVariability.CONSTANT;
+			field.FieldType = ProtocolInterface.FieldTypes.INT;
+			field.Variability = ProtocolInterface.FieldVariability.CONSTANT;
 			field.Length = (UInt16)Math.Max(Length,12);
 			// Signed range for 12 bits: -2^11 = -2048 up to 2^11-1 = 2047.
 			field.MinValue = (Int64)(-Math.Pow(2,11));

@@ -55,17 +55,17 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		{
 			return LoadGeneric(packetReader, ref type, 56, ref FieldData,1);
 		}
-		public override ProtocolInterface.DataTransport GetVisual()
+		public override DataTransport GetVisual()
 		{
-			ProtocolInterface.DataTransport visual= new ProtocolInterface.DataTransport();
+			DataTransport visual= new DataTransport();
 			if(!DataValid)
-				visual.TransportType=ProtocolInterface.DataTransport.TransportTypes.INVALID;
+				visual.TransportType=DataTransport.TransportTypes.INVALID;
 			else
 			{
 				visual.ID=8473285500738863158UL;
 				visual.Name = "Reserved";
 				visual.Description = "";
-				visual.TransportType = ProtocolInterface.DataTransport.TransportTypes.VALID;
+				visual.TransportType = DataTransport.TransportTypes.VALID;
 				visual.Error = Error;
 				visual.Value = GlobalFunctions.StringFromField (FieldData, Length, Mask,displayType);
 				visual.ValueDescription = "";
@@ -99,8 +99,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		public override ProtocolInterface.FieldInformation GetFieldType()
 		{
 			ProtocolInterface.FieldInformation field = new ProtocolInterface.FieldInformation();
-			field.FieldType = Agilent.BRARENIA.ProtocolInterface.FieldTypes.UINT;
-			field.Variability = Agilent.BRARENIA.ProtocolInterface.FieldVariability.CONSTANT;
+			field.FieldType = ProtocolInterface.FieldTypes.UINT;
+			field.Variability = ProtocolInterface.FieldVariability.CONSTANT;
 			field.Length = (UInt16)Math.Max(Length,2);
 			field.MinValue = 0;
 			// 2^2-1 = 3 is the largest 2-bit value.

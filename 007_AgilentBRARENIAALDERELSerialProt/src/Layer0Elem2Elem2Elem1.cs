@@ -53,17 +53,17 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		{
 			return LoadGeneric(packetReader, ref type, 57, ref FieldData,1);
 		}
-		public override ProtocolInterface.DataTransport GetVisual()
+		public override DataTransport GetVisual()
 		{
-			ProtocolInterface.DataTransport visual= new ProtocolInterface.DataTransport();
+			DataTransport visual= new DataTransport();
 			if(!DataValid)
-				visual.TransportType=ProtocolInterface.DataTransport.TransportTypes.INVALID;
+				visual.TransportType=DataTransport.TransportTypes.INVALID;
 			else
 			{
 				visual.ID=8473285500738863159UL;
 				visual.Name = "HdrFC";
 				visual.Description = "";
-				visual.TransportType = ProtocolInterface.DataTransport.TransportTypes.VALID;
+				visual.TransportType = DataTransport.TransportTypes.VALID;
 				visual.Error = Error;
 				visual.Value = GlobalFunctions.StringFromField (FieldData, Length, Mask,displayType);
 				visual.ValueDescription = "";
@@ -97,8 +97,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		public override ProtocolInterface.FieldInformation GetFieldType()
 		{
 			ProtocolInterface.FieldInformation field = new ProtocolInterface.FieldInformation();
-			field.FieldType = Agilent.BRARENIA.ProtocolInterface.FieldTypes.UINT;
-			field.Variability = Agilent.BRARENIA.ProtocolInterface.FieldVariability.CONSTANT;
+			field.FieldType = ProtocolInterface.FieldTypes.UINT;
+			field.Variability = ProtocolInterface.FieldVariability.CONSTANT;
 			field.Length = (UInt16)Math.Max(Length,8);
 			field.MinValue = 0;
 			// 2^8-1 = 255.

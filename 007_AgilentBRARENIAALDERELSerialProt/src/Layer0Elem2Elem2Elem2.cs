@@ -1,6 +1,6 @@
 using System;
 using Agilent.BRARENIA.ALDEREL;
-using ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
 	/// <summary>
@@ -126,7 +126,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 			// The search value arrives unsigned and takes its sign from cond.Sign, so a negative
 			// search value is never matched by an unsigned field for equality.
-			Int64 val = (Int64)((UInt64)cond.Value * cond.Sign);
+			Int64 val = (Int64)(UInt64)cond.Value * cond.Sign;
 			switch(cond.Type)
 			{
 				case SearchType.SEARCH_TYPE_EQUAL:

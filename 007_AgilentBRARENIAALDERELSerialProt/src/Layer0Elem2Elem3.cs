@@ -1,5 +1,5 @@
 using Agilent.BRARENIA.ALDEREL;
-using ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
 	/// <summary>

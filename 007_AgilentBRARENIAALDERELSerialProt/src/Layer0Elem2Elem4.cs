@@ -1,6 +1,6 @@
 using System;
 using Agilent.BRARENIA.ALDEREL;
-using ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
 	/// <summary>
@@ -142,7 +142,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			if(! (cond.Value is System.UInt64))
 				return false;
 
-			Int64 val = (Int64)((UInt64)cond.Value * cond.Sign);
+			Int64 val = (Int64)(UInt64)cond.Value * cond.Sign;
 			switch(cond.Type)
 			{
 				case SearchType.SEARCH_TYPE_EQUAL:

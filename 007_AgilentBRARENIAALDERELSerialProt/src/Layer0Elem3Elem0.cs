@@ -1,6 +1,6 @@
 using System;
 using Agilent.BRARENIA.ALDEREL;
-using ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
 	/// <summary>

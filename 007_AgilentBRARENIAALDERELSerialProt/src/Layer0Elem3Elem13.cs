@@ -97,8 +97,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             retVal.MinValue = 0;
             // Two unsigned bits give the range 0 to 3.
             retVal.MaxValue = (UInt64)Math.Pow(2, 2) - 1;
-            // Index 0 is left at the enum default, so only HEX and DEC are set explicitly.
             retVal.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[3];
+            retVal.SupportedDisplayTypes[0] = ProtocolInterface.DisplayTypes.BIN;
             retVal.SupportedDisplayTypes[1] = ProtocolInterface.DisplayTypes.HEX;
             retVal.SupportedDisplayTypes[2] = ProtocolInterface.DisplayTypes.DEC;
             return retVal;

@@ -91,6 +91,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             // Range 0 to 3 for two unsigned bits.
             retVal.MaxValue = (UInt64)Math.Pow(2, 2) - 1;
             retVal.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[3];
+            retVal.SupportedDisplayTypes[0] = ProtocolInterface.DisplayTypes.BIN;
             retVal.SupportedDisplayTypes[1] = ProtocolInterface.DisplayTypes.HEX;
             retVal.SupportedDisplayTypes[2] = ProtocolInterface.DisplayTypes.DEC;
             return retVal;

@@ -110,6 +110,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             retVal.MinValue = (Int64)(-Math.Pow(2, 9));
             retVal.MaxValue = (UInt64)Math.Pow(2, 9) - 1;
             retVal.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[3];
+            retVal.SupportedDisplayTypes[0] = ProtocolInterface.DisplayTypes.BIN;
             retVal.SupportedDisplayTypes[1] = ProtocolInterface.DisplayTypes.HEX;
             retVal.SupportedDisplayTypes[2] = ProtocolInterface.DisplayTypes.DEC;
             return retVal;

@@ -94,6 +94,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             // Eight unsigned bits give the range 0 to 255.
             retVal.MaxValue = (UInt64)Math.Pow(2, 8) - 1;
             retVal.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[3];
+            retVal.SupportedDisplayTypes[0] = ProtocolInterface.DisplayTypes.BIN;
             retVal.SupportedDisplayTypes[1] = ProtocolInterface.DisplayTypes.HEX;
             retVal.SupportedDisplayTypes[2] = ProtocolInterface.DisplayTypes.DEC;
             return retVal;

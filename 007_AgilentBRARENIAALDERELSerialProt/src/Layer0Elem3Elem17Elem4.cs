@@ -1,8 +1,3 @@
-using Agilent.BRARENIA.ALDEREL.Common.Fields;
-using Agilent.ALDEREL.Common.Values;
-using Agilent.ALDEREL.Common.Flow;
-using Agilent.ALDEREL.Common.Fields;
-using Agilent.Visual;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {

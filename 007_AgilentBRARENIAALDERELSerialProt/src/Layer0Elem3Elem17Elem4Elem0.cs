@@ -1,12 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using Agilent.ALDEREL.Common.Fields;
-using Agilent.ALDEREL.Common.Flow;
-using Agilent.BRARENIA.ALDEREL.Common.Fields;
-using ProtocolInterface;
-using Agilent.ALDEREL.Common.Values;
-using Agilent.Visual;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
@@ -83,14 +78,14 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             
             if (DataValid == false)
             {
-                theVisual.TransportType = Agilent.Visual.DataTransport.TransportTypes.Invalid;
+                theVisual.TransportType = DataTransport.TransportTypes.Invalid;
                 return theVisual;
             }
             
             theVisual.ID = 8473285500738863222;
             theVisual.Name = "Address";
             theVisual.Description = "";
-        	theVisual.TransportType = Agilent.Visual.DataTransport.TransportTypes.BitField;
+        	theVisual.TransportType = DataTransport.TransportTypes.BitField;
             theVisual.Error = Error;
             theVisual.Value = GlobalFunctions.StringFromField(FieldData, Length, Mask, displayType);
             theVisual.ValueDescription = "";
@@ -162,22 +157,20 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             		} else if (FieldData == (ulong)cond.Value)
             			return true;
             		break;
-                // The comparisons read reversed: the condition value sits on the left, so
-                // GreaterEqual matches when the search value is at least the field.
                 case SearchType.GreaterEqual:
-                    if (FieldData <= (ulong)cond.Value)
-                        return true;
-                    break;
-                case SearchType.Greater:
-                    if (FieldData < (ulong)cond.Value)
-                        return true;
-                    break;
-                case SearchType.LesserEqual:
                     if (FieldData >= (ulong)cond.Value)
                         return true;
                     break;
-                case SearchType.Lesser:
+                case SearchType.Greater:
                     if (FieldData > (ulong)cond.Value)
+                        return true;
+                    break;
+                case SearchType.LesserEqual:
+                    if (FieldData <= (ulong)cond.Value)
+                        return true;
+                    break;
+                case SearchType.Lesser:
+                    if (FieldData < (ulong)cond.Value)
                         return true;
                     break;
             }

@@ -1,12 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using Agilent.ALDEREL.Common.Fields;
-using Agilent.ALDEREL.Common.Flow;
-using Agilent.BRARENIA.ALDEREL.Common.Fields;
-using ProtocolInterface;
-using Agilent.ALDEREL.Common.Values;
-using Agilent.Visual;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
@@ -79,14 +74,14 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             
             if (DataValid == false)
             {
-                theVisual.TransportType = Agilent.Visual.DataTransport.TransportTypes.Invalid;
+                theVisual.TransportType = DataTransport.TransportTypes.Invalid;
                 return theVisual;
             }
             
             theVisual.ID = 8473285500738863223;
             theVisual.Name = "Address";
             theVisual.Description = "";
-        	theVisual.TransportType = Agilent.Visual.DataTransport.TransportTypes.BitField;
+        	theVisual.TransportType = DataTransport.TransportTypes.BitField;
             theVisual.Error = Error;
             theVisual.Value = GlobalFunctions.StringFromField(FieldData, Length, Mask, displayType);
             theVisual.ValueDescription = "";
@@ -155,19 +150,19 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             			return true;
             		break;
                 case SearchType.GreaterEqual:
-                    if (FieldData <= (ulong)cond.Value)
-                        return true;
-                    break;
-                case SearchType.Greater:
-                    if (FieldData < (ulong)cond.Value)
-                        return true;
-                    break;
-                case SearchType.LesserEqual:
                     if (FieldData >= (ulong)cond.Value)
                         return true;
                     break;
-                case SearchType.Lesser:
+                case SearchType.Greater:
                     if (FieldData > (ulong)cond.Value)
+                        return true;
+                    break;
+                case SearchType.LesserEqual:
+                    if (FieldData <= (ulong)cond.Value)
+                        return true;
+                    break;
+                case SearchType.Lesser:
+                    if (FieldData < (ulong)cond.Value)
                         return true;
                     break;
             }

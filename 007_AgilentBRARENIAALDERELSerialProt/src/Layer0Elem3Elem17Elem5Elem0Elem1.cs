@@ -1,11 +1,6 @@
 using System;
 using System.IO;
-using Agilent.ALDEREL.Common.Fields;
-using Agilent.ALDEREL.Common.Flow;
-using Agilent.BRARENIA.ALDEREL.Common.Fields;
-using ProtocolInterface;
-using Agilent.ALDEREL.Common.Values;
-using Agilent.Visual;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
@@ -72,14 +67,14 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             
             if (DataValid == false)
             {
-                theVisual.TransportType = Agilent.Visual.DataTransport.TransportTypes.Invalid;
+                theVisual.TransportType = DataTransport.TransportTypes.Invalid;
                 return theVisual;
             }
             
             theVisual.ID = 8473285500738863227;
             theVisual.Name = "Device Number (Completer)";
             theVisual.Description = "";
-        	theVisual.TransportType = Agilent.Visual.DataTransport.TransportTypes.BitField;
+        	theVisual.TransportType = DataTransport.TransportTypes.BitField;
             theVisual.Error = Error;
             theVisual.Value = GlobalFunctions.StringFromField(FieldData, Length, Mask, displayType);
             theVisual.ValueDescription = "";

@@ -1,6 +1,6 @@
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite {
     using System;
-    using ProtocolInterface = Agilent.BRARENIA.ALDEREL.ProtocolInterface_1_1;
+    using ProtocolInterface = Agilent.BRARENIA.ALDEREL.ProtocolInterface;
     using System.IO;
     
     

@@ -1,5 +1,5 @@
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite {
-    using ProtocolInterface = Agilent.BRARENIA.ALDEREL.ProtocolInterface_1_1;
+    using ProtocolInterface = Agilent.BRARENIA.ALDEREL.ProtocolInterface;
     
     
     public class Layer0Elem3Elem18Elem2Value3 {

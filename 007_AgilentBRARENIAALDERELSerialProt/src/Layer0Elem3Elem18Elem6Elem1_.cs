@@ -53,7 +53,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			// and KnownValues.
 			if (Layer0Elem3Elem18Elem6Elem1Value1.Check(FieldData, TheVariables))
 				return (UInt16)178;
-			return UNKNOWN_VALUEID;
+			return ProtocolInterface.INVALID_VALUE_ID;
 		}
 
 		protected override int ExecuteLength(int DataLeft, int DataPtr)
@@ -111,7 +111,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			if (DataValid)
 			{
 				string ValueDesc = "";
-				if (ValueID != UNKNOWN_VALUEID)
+				if (ValueID != ProtocolInterface.INVALID_VALUE_ID)
 					switch (ValueID)
 					{
 						case 178:
@@ -170,7 +170,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 						case ProtocolInterface.SearchType.EQUAL:
 							// When a known value is chosen, only the IDs are compared and the
 							// numeric Value is not used.
-							if (cond.ValueID != UNKNOWN_VALUEID)
+							if (cond.ValueID != ProtocolInterface.INVALID_VALUE_ID)
 							{
 								if (cond.ValueID == ValueID)
 									return true;

@@ -35,7 +35,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 		protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
 		{
-			return UNKNOWN_VALUEID;
+			return ProtocolInterface.INVALID_VALUE_ID;
 		}
 
 		protected override int ExecuteLength(int DataLeft, int DataPtr)
@@ -132,7 +132,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 					switch (cond.Type)
 					{
 						case ProtocolInterface.SearchType.EQUAL:
-							if (cond.ValueID != UNKNOWN_VALUEID)
+							if (cond.ValueID != ProtocolInterface.INVALID_VALUE_ID)
 							{
 								if (cond.ValueID == ValueID)
 									return true;

@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System.Collections;
 using System.Runtime.InteropServices;
-using Agilent.SPTestLib.Protocol;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Agilent.SPTestLib.Protocol;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {

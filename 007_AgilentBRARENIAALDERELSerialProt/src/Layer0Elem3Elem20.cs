@@ -1,10 +1,7 @@
 #pragma warning disable
 using System.IO;
 using System.Text.RegularExpressions;
-using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Controls;
-using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Forms;
-using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Parsers;
-using Agilent.BRARENIA.ALDEREL.ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 using System;
 using System.Linq;
 
@@ -56,7 +53,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
     public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
     {
-      return ExecuteMain(ref FieldData, Data, mask, ref DataPtr,ignoreBufferUnderrun);
+      return ExecuteMain(ref FieldData, Data, mask, ref DataPtr,ignoreBufferUnderrun, false);
     }
   
     public override void Save(Stream packetWriter)
@@ -113,7 +110,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
       tempData.FieldType = FieldTypes.BITSTREAM;
       tempData.Variability = FieldVariability.CONSTANT_LEN_NO_OUTPUT;
       int Elem = 0;
-      tempData.Length = (ushort)(Math.Max((ushort)Length, 96));
+      tempData.Length = (ushort)(Math.Max((ushort)Length, (ushort)96));
       Elem++;
       tempData.MinValue = 0;
       // For bit-stream fields the maximum is a byte count: 96 / 8 = 12.

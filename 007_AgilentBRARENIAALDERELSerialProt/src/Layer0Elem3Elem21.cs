@@ -1,10 +1,7 @@
 #pragma warning disable
 using System.IO;
 using System.Text.RegularExpressions;
-using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Controls;
-using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Forms;
-using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Parsers;
-using Agilent.BRARENIA.ALDEREL.ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 using System;
 using System.Linq;
 
@@ -61,7 +58,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
     public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
     {
-      return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun);
+      return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
     }
   
     public override void Save(Stream packetWriter)

@@ -3,7 +3,7 @@ using System.IO;
 
 using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite;
 using GlobalFunctions = Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.GlobalFunctions;
-using ProtocolInterface = Agilent.FTS.Interfaces.ProtocolInterface;
+using ProtocolInterface = Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 using GlobalDefines = Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.GlobalDefines;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite

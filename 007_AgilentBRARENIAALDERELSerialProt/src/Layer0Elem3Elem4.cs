@@ -1,5 +1,4 @@
 using System;
-using Agilent.BRARENIA.ALDEREL.Protocol_Classes;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
@@ -67,7 +66,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             // An unmatched value is still decoded, but it reports "Invalid Value" unless checks
             // are disabled and gets the undefined ID.
             if (!DisableCheck) Error += "Invalid Value";
-            return ValueIDEnum.undefined;
+            return ProtocolInterface.INVALID_VALUE_ID;
          }
       }
 
@@ -237,7 +236,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             case ProtocolInterface.SearchType.EQ:
                // A search by name compares value IDs, so it can match entries that share raw bits
                // with other names.
-               if (cond.ValueID != ValueIDEnum.undefined)
+               if (cond.ValueID != ProtocolInterface.INVALID_VALUE_ID)
                {
                   if (cond.ValueID == ValueID) return true;
                }

@@ -1,5 +1,4 @@
 using System;
-using Agilent.BRARENIA.ALDEREL.Protocol_Classes;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
@@ -127,7 +126,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
          else if (Layer0Elem3Elem5Value4.Check(FieldData, TheVariables)) return 94;
          else if (Layer0Elem3Elem5Value5.Check(FieldData, TheVariables)) return 95;
          else if (Layer0Elem3Elem5Value6.Check(FieldData, TheVariables)) return 96;
-         else return ValueIDEnum.undefined;
+         else return ProtocolInterface.INVALID_VALUE_ID;
       }
 
       protected override int ExecuteLength(int DataLeft, int DataPtr)
@@ -192,7 +191,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             string valDesc = "";
             // Only defined value IDs get a name in parentheses after the raw bits, for example
             // "010(Routed by ID)" in binary display.
-            if (ValueID != ValueIDEnum.undefined)
+            if (ValueID != ProtocolInterface.INVALID_VALUE_ID)
             {
                switch (ValueID)
                {
@@ -255,7 +254,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
          switch (cond.Type)
          {
             case ProtocolInterface.SearchType.EQ:
-               if (cond.ValueID != ValueIDEnum.undefined)
+               if (cond.ValueID != ProtocolInterface.INVALID_VALUE_ID)
                {
                   if (cond.ValueID == ValueID) return true;
                }

@@ -1,5 +1,4 @@
 using System;
-using Agilent.BRARENIA.ALDEREL.Protocol_Classes;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
@@ -40,7 +39,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
       protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
       {
-         return ValueIDEnum.undefined;
+         return ProtocolInterface.INVALID_VALUE_ID;
       }
 
       protected override int ExecuteLength(int DataLeft, int DataPtr)
@@ -92,7 +91,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
          {
             string valDesc = "";
             // The ID is always undefined here, so GetValue returns only the raw bits.
-            if (ValueID != ValueIDEnum.undefined)
+            if (ValueID != ProtocolInterface.INVALID_VALUE_ID)
             {
             }
             if (valDesc != "") return GlobalFunctions.StringFromField(FieldData, Length, Mask, displayType) + "(" + valDesc + ")";
@@ -138,7 +137,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
          switch (cond.Type)
          {
             case ProtocolInterface.SearchType.EQ:
-               if (cond.ValueID != ValueIDEnum.undefined)
+               if (cond.ValueID != ProtocolInterface.INVALID_VALUE_ID)
                {
                   // Because the value ID is always undefined, a search by value ID only matches a
                   // condition with that same ID, and such searches go to the raw-value branch.

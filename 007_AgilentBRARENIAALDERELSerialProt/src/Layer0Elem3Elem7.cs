@@ -1,5 +1,4 @@
 using System;
-using Agilent.BRARENIA.ALDEREL.Protocol_Classes;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
@@ -41,7 +40,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
       protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
       {
-         return ValueIDEnum.undefined;
+         return ProtocolInterface.INVALID_VALUE_ID;
       }
 
       protected override int ExecuteLength(int DataLeft, int DataPtr)
@@ -93,7 +92,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
          {
             string valDesc = "";
             // The ID is always undefined, so only the raw bits are returned.
-            if (ValueID != ValueIDEnum.undefined)
+            if (ValueID != ProtocolInterface.INVALID_VALUE_ID)
             {
             }
             if (valDesc != "") return GlobalFunctions.StringFromField(FieldData, Length, Mask, displayType) + "(" + valDesc + ")";
@@ -139,7 +138,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
          switch (cond.Type)
          {
             case ProtocolInterface.SearchType.EQ:
-               if (cond.ValueID != ValueIDEnum.undefined)
+               if (cond.ValueID != ProtocolInterface.INVALID_VALUE_ID)
                {
                   if (cond.ValueID == ValueID) return true;
                }

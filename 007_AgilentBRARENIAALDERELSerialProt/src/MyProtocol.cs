@@ -3,7 +3,6 @@ using System.Collections;
 using System.Text;
 using System.IO;
 using Agilent.BRARENIA.ALDEREL;
-using Agilent.BRARENIA.ALDEREL.Serial;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
@@ -420,7 +419,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			// After sorting, equal neighbours are removed; i is stepped back so the same position
 			// is compared again against its new neighbour, e.g. A,A,A,B becomes A,B.
 			for ( int i = 0; i < transProp.Count - 1; i++)
-				if ( transProp[i] == transProp[i+1] )
+				if ( transProp[i].Equals(transProp[i+1]) )
 				{
 					transProp.RemoveAt(i+1);
 					i--;
@@ -468,7 +467,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 				transProp.Sort();
 				for ( int i = 0; i < transProp.Count - 1; i++)
-					if ( transProp[i] == transProp[i+1] )
+					if ( transProp[i].Equals(transProp[i+1]) )
 					{
 						transProp.RemoveAt(i+1);
 						i--;

@@ -1,10 +1,7 @@
 #pragma warning disable
 using System.IO;
 using System.Text.RegularExpressions;
-using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Controls;
-using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Forms;
-using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Parsers;
-using Agilent.BRARENIA.ALDEREL.ProtocolInterface;
+using static Agilent.BRARENIA.ALDEREL.ProtocolInterface;
 using System;
 using System.Linq;
 
@@ -64,19 +61,19 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
     public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
     {
-      return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun);
+      return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
     }
   
     public override void Save(Stream packetWriter)
     {
       // 196 is the record type written with this field; Load must use the same number or saved
       // captures will not reload into it.
-      SaveGeneric(packetWriter, 196, FieldData);
+      SaveGeneric(packetWriter, 196, FieldData, 1);
     }
 
     public override bool Load(Stream packetReader, ref short type)
     {
-      return LoadGeneric(packetReader, ref type, 196, ref FieldData);
+      return LoadGeneric(packetReader, ref type, 196, ref FieldData, 1);
     }
     
     public override DataTransport GetVisual()
@@ -124,7 +121,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
       tempData.Variability = FieldVariability.CONSTANT_LEN_NO_OUTPUT;
       int Elem = 0;
       // Reports at least 8 bits even when Length is still zero before any decode.
-      tempData.Length = (ushort)(Math.Max((ushort)Length, 8));
+      tempData.Length = (ushort)(Math.Max((ushort)Length, (ushort)8));
       Elem++;
       tempData.MinValue = 0;
       tempData.MaxValue = (ulong)Math.Pow(2, 8) - 1;
@@ -241,18 +238,18 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
     public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
     {
-      return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun);
+      return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
     }
   
     public override void Save(Stream packetWriter)
     {
       // Record type 197 links saved data to this field; keep Save and Load in step.
-      SaveGeneric(packetWriter, 197, FieldData);
+      SaveGeneric(packetWriter, 197, FieldData, 1);
     }
 
     public override bool Load(Stream packetReader, ref short type)
     {
-      return LoadGeneric(packetReader, ref type, 197, ref FieldData);
+      return LoadGeneric(packetReader, ref type, 197, ref FieldData, 1);
     }
     
     public override DataTransport GetVisual()
@@ -299,7 +296,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
       tempData.FieldType = FieldTypes.NUMERICAL;
       tempData.Variability = FieldVariability.CONSTANT_LEN_NO_OUTPUT;
       int Elem = 0;
-      tempData.Length = (ushort)(Math.Max((ushort)Length, 1));
+      tempData.Length = (ushort)(Math.Max((ushort)Length, (ushort)1));
       Elem++;
       tempData.MinValue = 0;
       // Single bit, so the only values are 0 and 1.
@@ -404,18 +401,18 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
     public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
     {
-      return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun);
+      return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
     }
   
     public override void Save(Stream packetWriter)
     {
       // Record type 198 for save and load; it must stay unique among fields.
-      SaveGeneric(packetWriter, 198, FieldData);
+      SaveGeneric(packetWriter, 198, FieldData, 1);
     }
 
     public override bool Load(Stream packetReader, ref short type)
     {
-      return LoadGeneric(packetReader, ref type, 198, ref FieldData);
+      return LoadGeneric(packetReader, ref type, 198, ref FieldData, 1);
     }
     
     public override DataTransport GetVisual()
@@ -462,7 +459,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
       tempData.FieldType = FieldTypes.NUMERICAL;
       tempData.Variability = FieldVariability.CONSTANT_LEN_NO_OUTPUT;
       int Elem = 0;
-      tempData.Length = (ushort)(Math.Max((ushort)Length, 7));
+      tempData.Length = (ushort)(Math.Max((ushort)Length, (ushort)7));
       Elem++;
       tempData.MinValue = 0;
       tempData.MaxValue = (ulong)Math.Pow(2, 7) - 1;
