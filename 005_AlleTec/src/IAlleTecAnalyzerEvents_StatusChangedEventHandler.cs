@@ -6,5 +6,4 @@ namespace AlleTec;
 /// Parameters match StatusChanged on the event interface.
 /// </summary>
 [ComVisible(false)]
-[TypeLibType(TypeLibTypeFlags.FHidden)]
 public delegate void IAlleTecAnalyzerEvents_StatusChangedEventHandler([In] int portHandle, [In] EPCIEAnalyzerStatus prop, [In] int value);

@@ -6,5 +6,4 @@ namespace AlleTec;
 /// Parameters match TrigSeqChanged; the string is marshaled as a BSTR.
 /// </summary>
 [ComVisible(false)]
-[TypeLibType(TypeLibTypeFlags.FHidden)]
 public delegate void IAlleTecAnalyzerEvents_TrigSeqChangedEventHandler([In] int portHandle, [In][MarshalAs(UnmanagedType.BStr)] string value);

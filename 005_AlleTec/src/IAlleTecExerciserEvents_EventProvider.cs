@@ -151,7 +151,9 @@ namespace AlleTec
 		/// Each call advises a new sink, even for a handler that is already subscribed. Adding the
 		/// same handler twice makes it run twice per event, and it then needs two removals.
 		/// </summary>
-		public void add_ProtErrInternalGUIStatusChanged(IAlleTecExerciserEvents_ProtErrInternalGUIStatusChangedEventHandler handler)
+		public event IAlleTecExerciserEvents_ProtErrInternalGUIStatusChangedEventHandler ProtErrInternalGUIStatusChanged
+		{
+		add
 		{
 			// The lock keeps Init, Advise and the list in step when subscriptions change on
 			// several threads.
@@ -165,7 +167,7 @@ namespace AlleTec
 				// Advise writes the cookie straight into the sink's field, where Unadvise later
 				// reads it.
 				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
-				tmp.m_ProtErrInternalGUIStatusChangedDelegate = handler;
+				tmp.m_ProtErrInternalGUIStatusChangedDelegate = value;
 				m_aEventSinkHelpers.Add(tmp);
 			}
 		}
@@ -174,7 +176,7 @@ namespace AlleTec
 		/// Removes at most one subscription: the first sink whose delegate equals the handler (same
 		/// target and method). A handler that was never added leaves everything unchanged.
 		/// </summary>
-		public void remove_ProtErrInternalGUIStatusChanged(IAlleTecExerciserEvents_ProtErrInternalGUIStatusChangedEventHandler handler)
+		remove
 		{
 			lock (this)
 			{
@@ -189,7 +191,7 @@ namespace AlleTec
 						// Sinks created for other events have this field null. The check skips
 						// them before Equals is called on the field.
 						if ((tmpEventSink.m_ProtErrInternalGUIStatusChangedDelegate != null)
-                            && (tmpEventSink.m_ProtErrInternalGUIStatusChangedDelegate.Equals(handler)))
+                            && (tmpEventSink.m_ProtErrInternalGUIStatusChangedDelegate.Equals(value)))
                         {
 							// The loop breaks right after RemoveAt, so the shifted indices are
 							// never read.
@@ -209,10 +211,13 @@ namespace AlleTec
 				}
 			}
 		}
+		}
 		/// <summary>
 		/// Same pattern as add_ProtErrInternalGUIStatusChanged: each call advises one new sink.
 		/// </summary>
-		public void add_LaneSkewChanged(IAlleTecExerciserEvents_LaneSkewChangedEventHandler handler)
+		public event IAlleTecExerciserEvents_LaneSkewChangedEventHandler LaneSkewChanged
+		{
+		add
 		{
 			lock (this)
 			{
@@ -222,7 +227,7 @@ namespace AlleTec
 				}
 				IAlleTecExerciserEvents_SinkHelper tmp = new IAlleTecExerciserEvents_SinkHelper();
 				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
-				tmp.m_LaneSkewChangedDelegate = handler;
+				tmp.m_LaneSkewChangedDelegate = value;
 				m_aEventSinkHelpers.Add(tmp);
 			}
 		}
@@ -231,7 +236,7 @@ namespace AlleTec
 		/// Same pattern as remove_ProtErrInternalGUIStatusChanged. Only sinks holding a
 		/// LaneSkewChanged delegate can match.
 		/// </summary>
-		public void remove_LaneSkewChanged(IAlleTecExerciserEvents_LaneSkewChangedEventHandler handler)
+		remove
 		{
 			lock (this)
 			{
@@ -242,7 +247,7 @@ namespace AlleTec
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
 							(IAlleTecExerciserEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if ((tmpEventSink.m_LaneSkewChangedDelegate != null)
-                            && (tmpEventSink.m_LaneSkewChangedDelegate.Equals(handler)))
+                            && (tmpEventSink.m_LaneSkewChangedDelegate.Equals(value)))
                         {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmpEventSink.m_dwCookie);
@@ -258,10 +263,13 @@ namespace AlleTec
 				}
 			}
 		}
+		}
 		/// <summary>
 		/// One new advised sink per call, so duplicate handlers are called once per subscription.
 		/// </summary>
-		public void add_HWChannelChanged(IAlleTecExerciserEvents_HWChannelChangedEventHandler handler)
+		public event IAlleTecExerciserEvents_HWChannelChangedEventHandler HWChannelChanged
+		{
+		add
 		{
 			lock (this)
 			{
@@ -271,7 +279,7 @@ namespace AlleTec
 				}
 				IAlleTecExerciserEvents_SinkHelper tmp = new IAlleTecExerciserEvents_SinkHelper();
 				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
-				tmp.m_HWChannelChangedDelegate = handler;
+				tmp.m_HWChannelChangedDelegate = value;
 				m_aEventSinkHelpers.Add(tmp);
 			}
 		}
@@ -280,7 +288,7 @@ namespace AlleTec
 		/// Only the first matching sink is detached. The connection point is released only when
 		/// that sink was the last one.
 		/// </summary>
-		public void remove_HWChannelChanged(IAlleTecExerciserEvents_HWChannelChangedEventHandler handler)
+		remove
 		{
 			lock (this)
 			{
@@ -291,7 +299,7 @@ namespace AlleTec
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
 							(IAlleTecExerciserEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if ((tmpEventSink.m_HWChannelChangedDelegate != null)
-                            && (tmpEventSink.m_HWChannelChangedDelegate.Equals(handler)))
+                            && (tmpEventSink.m_HWChannelChangedDelegate.Equals(value)))
                         {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmpEventSink.m_dwCookie);
@@ -307,10 +315,13 @@ namespace AlleTec
 				}
 			}
 		}
+		}
 		/// <summary>
 		/// One new advised sink per call, as for the other events.
 		/// </summary>
-		public void add_DllPhyChanged(IAlleTecExerciserEvents_DllPhyChangedEventHandler handler)
+		public event IAlleTecExerciserEvents_DllPhyChangedEventHandler DllPhyChanged
+		{
+		add
 		{
 			lock (this)
 			{
@@ -320,7 +331,7 @@ namespace AlleTec
 				}
 				IAlleTecExerciserEvents_SinkHelper tmp = new IAlleTecExerciserEvents_SinkHelper();
 				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
-				tmp.m_DllPhyChangedDelegate = handler;
+				tmp.m_DllPhyChangedDelegate = value;
 				m_aEventSinkHelpers.Add(tmp);
 			}
 		}
@@ -329,7 +340,7 @@ namespace AlleTec
 		/// Only the first matching sink is detached. The connection point is released only when
 		/// that sink was the last one.
 		/// </summary>
-		public void remove_DllPhyChanged(IAlleTecExerciserEvents_DllPhyChangedEventHandler handler)
+		remove
 		{
 			lock (this)
 			{
@@ -340,7 +351,7 @@ namespace AlleTec
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
 							(IAlleTecExerciserEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if ((tmpEventSink.m_DllPhyChangedDelegate != null)
-                            && (tmpEventSink.m_DllPhyChangedDelegate.Equals(handler)))
+                            && (tmpEventSink.m_DllPhyChangedDelegate.Equals(value)))
                         {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmpEventSink.m_dwCookie);
@@ -356,7 +367,10 @@ namespace AlleTec
 				}
 			}
 		}
-		public void add_ExerciserChanged(IAlleTecExerciserEvents_ExerciserChangedEventHandler handler)
+		}
+		public event IAlleTecExerciserEvents_ExerciserChangedEventHandler ExerciserChanged
+		{
+		add
 		{
 			lock (this)
 			{
@@ -366,12 +380,12 @@ namespace AlleTec
 				}
 				IAlleTecExerciserEvents_SinkHelper tmp = new IAlleTecExerciserEvents_SinkHelper();
 				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
-				tmp.m_ExerciserChangedDelegate = handler;
+				tmp.m_ExerciserChangedDelegate = value;
 				m_aEventSinkHelpers.Add(tmp);
 			}
 		}
 
-		public void remove_ExerciserChanged(IAlleTecExerciserEvents_ExerciserChangedEventHandler handler)
+		remove
 		{
 			lock (this)
 			{
@@ -382,7 +396,7 @@ namespace AlleTec
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
 							(IAlleTecExerciserEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if ((tmpEventSink.m_ExerciserChangedDelegate != null)
-                            && (tmpEventSink.m_ExerciserChangedDelegate.Equals(handler)))
+                            && (tmpEventSink.m_ExerciserChangedDelegate.Equals(value)))
                         {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmpEventSink.m_dwCookie);
@@ -398,7 +412,10 @@ namespace AlleTec
 				}
 			}
 		}
-		public void add_VCChanged(IAlleTecExerciserEvents_VCChangedEventHandler handler)
+		}
+		public event IAlleTecExerciserEvents_VCChangedEventHandler VCChanged
+		{
+		add
 		{
 			lock (this)
 			{
@@ -408,12 +425,12 @@ namespace AlleTec
 				}
 				IAlleTecExerciserEvents_SinkHelper tmp = new IAlleTecExerciserEvents_SinkHelper();
 				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
-				tmp.m_VCChangedDelegate = handler;
+				tmp.m_VCChangedDelegate = value;
 				m_aEventSinkHelpers.Add(tmp);
 			}
 		}
 
-		public void remove_VCChanged(IAlleTecExerciserEvents_VCChangedEventHandler handler)
+		remove
 		{
 			lock (this)
 			{
@@ -424,7 +441,7 @@ namespace AlleTec
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
 							(IAlleTecExerciserEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if ((tmpEventSink.m_VCChangedDelegate != null)
-                            && (tmpEventSink.m_VCChangedDelegate.Equals(handler)))
+                            && (tmpEventSink.m_VCChangedDelegate.Equals(value)))
                         {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmpEventSink.m_dwCookie);
@@ -440,7 +457,10 @@ namespace AlleTec
 				}
 			}
 		}
-		public void add_ExerciserStatusChanged(IAlleTecExerciserEvents_ExerciserStatusChangedEventHandler handler)
+		}
+		public event IAlleTecExerciserEvents_ExerciserStatusChangedEventHandler ExerciserStatusChanged
+		{
+		add
 		{
 			lock (this)
 			{
@@ -450,12 +470,12 @@ namespace AlleTec
 				}
 				IAlleTecExerciserEvents_SinkHelper tmp = new IAlleTecExerciserEvents_SinkHelper();
 				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
-				tmp.m_ExerciserStatusChangedDelegate = handler;
+				tmp.m_ExerciserStatusChangedDelegate = value;
 				m_aEventSinkHelpers.Add(tmp);
 			}
 		}
 
-		public void remove_ExerciserStatusChanged(IAlleTecExerciserEvents_ExerciserStatusChangedEventHandler handler)
+		remove
 		{
 			lock (this)
 			{
@@ -466,7 +486,7 @@ namespace AlleTec
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
 							(IAlleTecExerciserEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if ((tmpEventSink.m_ExerciserStatusChangedDelegate != null)
-                            && (tmpEventSink.m_ExerciserStatusChangedDelegate.Equals(handler)))
+                            && (tmpEventSink.m_ExerciserStatusChangedDelegate.Equals(value)))
                         {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmpEventSink.m_dwCookie);
@@ -482,10 +502,13 @@ namespace AlleTec
 				}
 			}
 		}
+		}
 		/// <summary>
 		/// One new advised sink per call, as for the other events.
 		/// </summary>
-		public void add_DecoderChanged(IAlleTecExerciserEvents_DecoderChangedEventHandler handler)
+		public event IAlleTecExerciserEvents_DecoderChangedEventHandler DecoderChanged
+		{
+		add
 		{
 			lock (this)
 			{
@@ -495,7 +518,7 @@ namespace AlleTec
 				}
 				IAlleTecExerciserEvents_SinkHelper tmp = new IAlleTecExerciserEvents_SinkHelper();
 				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
-				tmp.m_DecoderChangedDelegate = handler;
+				tmp.m_DecoderChangedDelegate = value;
 				m_aEventSinkHelpers.Add(tmp);
 			}
 		}
@@ -504,7 +527,7 @@ namespace AlleTec
 		/// Only the first matching sink is detached. The connection point is released only when
 		/// that sink was the last one.
 		/// </summary>
-		public void remove_DecoderChanged(IAlleTecExerciserEvents_DecoderChangedEventHandler handler)
+		remove
 		{
 			lock (this)
 			{
@@ -515,7 +538,7 @@ namespace AlleTec
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
 							(IAlleTecExerciserEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if ((tmpEventSink.m_DecoderChangedDelegate != null)
-                            && (tmpEventSink.m_DecoderChangedDelegate.Equals(handler)))
+                            && (tmpEventSink.m_DecoderChangedDelegate.Equals(value)))
                         {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmpEventSink.m_dwCookie);
@@ -531,7 +554,10 @@ namespace AlleTec
 				}
 			}
 		}
-		public void add_ConfigSpacePropChanged(IAlleTecExerciserEvents_ConfigSpacePropChangedEventHandler handler)
+		}
+		public event IAlleTecExerciserEvents_ConfigSpacePropChangedEventHandler ConfigSpacePropChanged
+		{
+		add
 		{
 			lock (this)
 			{
@@ -541,12 +567,12 @@ namespace AlleTec
 				}
 				IAlleTecExerciserEvents_SinkHelper tmp = new IAlleTecExerciserEvents_SinkHelper();
 				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
-				tmp.m_ConfigSpacePropChangedDelegate = handler;
+				tmp.m_ConfigSpacePropChangedDelegate = value;
 				m_aEventSinkHelpers.Add(tmp);
 			}
 		}
 
-		public void remove_ConfigSpacePropChanged(IAlleTecExerciserEvents_ConfigSpacePropChangedEventHandler handler)
+		remove
 		{
 			lock (this)
 			{
@@ -557,7 +583,7 @@ namespace AlleTec
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
 							(IAlleTecExerciserEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if ((tmpEventSink.m_ConfigSpacePropChangedDelegate != null)
-                            && (tmpEventSink.m_ConfigSpacePropChangedDelegate.Equals(handler)))
+                            && (tmpEventSink.m_ConfigSpacePropChangedDelegate.Equals(value)))
                         {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmpEventSink.m_dwCookie);
@@ -573,7 +599,10 @@ namespace AlleTec
 				}
 			}
 		}
-		public void add_ConfigSpaceChanged(IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler handler)
+		}
+		public event IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler ConfigSpaceChanged
+		{
+		add
 		{
 			lock (this)
 			{
@@ -583,12 +612,12 @@ namespace AlleTec
 				}
 				IAlleTecExerciserEvents_SinkHelper tmp = new IAlleTecExerciserEvents_SinkHelper();
 				m_ConnectionPoint.Advise(tmp, out tmp.m_dwCookie);
-				tmp.m_ConfigSpaceChangedDelegate = handler;
+				tmp.m_ConfigSpaceChangedDelegate = value;
 				m_aEventSinkHelpers.Add(tmp);
 			}
 		}
 
-		public void remove_ConfigSpaceChanged(IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler handler)
+		remove
 		{
 			lock (this)
 			{
@@ -599,7 +628,7 @@ namespace AlleTec
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
 							(IAlleTecExerciserEvents_SinkHelper)m_aEventSinkHelpers[i];
 						if ((tmpEventSink.m_ConfigSpaceChangedDelegate != null)
-                            && (tmpEventSink.m_ConfigSpaceChangedDelegate.Equals(handler)))
+                            && (tmpEventSink.m_ConfigSpaceChangedDelegate.Equals(value)))
                         {
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(tmpEventSink.m_dwCookie);
@@ -614,6 +643,7 @@ namespace AlleTec
 					}
 				}
 			}
+		}
 		}
 
         /// <summary>
@@ -628,7 +658,6 @@ namespace AlleTec
 
 		public void Dispose()
 		{
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}

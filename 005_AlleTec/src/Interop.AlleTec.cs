@@ -26,7 +26,9 @@ namespace AlleTec
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_TrigSeqChanged(IAlleTecAnalyzerEvents_TrigSeqChangedEventHandler h)
+        public event IAlleTecAnalyzerEvents_TrigSeqChangedEventHandler TrigSeqChanged
+        {
+        add
         {
             // Locking on this instance keeps Init, Advise and the list updates of concurrent add
             // and remove calls from interleaving.
@@ -48,7 +50,7 @@ namespace AlleTec
                 // the list and no later Unadvise is tried for that helper.
                 this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
                 helper.m_dwCookie = pdwCookie;
-                helper.m_TrigSeqChangedDelegate = h;
+                helper.m_TrigSeqChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
             finally
@@ -57,7 +59,7 @@ namespace AlleTec
             }
         }
         
-        public void remove_TrigSeqChanged(IAlleTecAnalyzerEvents_TrigSeqChangedEventHandler h)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -73,7 +75,7 @@ namespace AlleTec
                         // made for another event is skipped even if it wraps the same method.
                         // Delegate Equals compares target and method, so a new delegate instance
                         // for the same method also matches.
-                        if ((helper.m_TrigSeqChangedDelegate != null) && ((IAlleTecAnalyzerEvents_TrigSeqChangedEventHandler) helper.m_TrigSeqChangedDelegate).Equals(h))
+                        if ((helper.m_TrigSeqChangedDelegate != null) && ((IAlleTecAnalyzerEvents_TrigSeqChangedEventHandler) helper.m_TrigSeqChangedDelegate).Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             // The cookie saved at add time is what identifies this sink to the
@@ -103,8 +105,11 @@ namespace AlleTec
                 Monitor.Exit(this);
             }
         }
+        }
 
-        public void add_TrigSeqStateChanged(IAlleTecAnalyzerEvents_TrigSeqStateChangedEventHandler h)
+        public event IAlleTecAnalyzerEvents_TrigSeqStateChangedEventHandler TrigSeqStateChanged
+        {
+        add
         {
             Monitor.Enter(this);
             try
@@ -117,7 +122,7 @@ namespace AlleTec
                 int pdwCookie = 0;
                 this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
                 helper.m_dwCookie = pdwCookie;
-                helper.m_TrigSeqStateChangedDelegate = h;
+                helper.m_TrigSeqStateChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
             finally
@@ -126,7 +131,7 @@ namespace AlleTec
             }
         }
         
-        public void remove_TrigSeqStateChanged(IAlleTecAnalyzerEvents_TrigSeqStateChangedEventHandler h)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -138,7 +143,7 @@ namespace AlleTec
                     do
                     {
                         IAlleTecAnalyzerEvents_SinkHelper helper = (IAlleTecAnalyzerEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-                        if ((helper.m_TrigSeqStateChangedDelegate != null) && ((IAlleTecAnalyzerEvents_TrigSeqStateChangedEventHandler) helper.m_TrigSeqStateChangedDelegate).Equals(h))
+                        if ((helper.m_TrigSeqStateChangedDelegate != null) && ((IAlleTecAnalyzerEvents_TrigSeqStateChangedEventHandler) helper.m_TrigSeqStateChangedDelegate).Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -160,8 +165,11 @@ namespace AlleTec
                 Monitor.Exit(this);
             }
         }
+        }
 
-        public void add_StatusChanged(IAlleTecAnalyzerEvents_StatusChangedEventHandler h)
+        public event IAlleTecAnalyzerEvents_StatusChangedEventHandler StatusChanged
+        {
+        add
         {
             Monitor.Enter(this);
             try
@@ -174,7 +182,7 @@ namespace AlleTec
                 int pdwCookie = 0;
                 this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
                 helper.m_dwCookie = pdwCookie;
-                helper.m_StatusChangedDelegate = h;
+                helper.m_StatusChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
             finally
@@ -183,7 +191,7 @@ namespace AlleTec
             }
         }
         
-        public void remove_StatusChanged(IAlleTecAnalyzerEvents_StatusChangedEventHandler h)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -195,7 +203,7 @@ namespace AlleTec
                     do
                     {
                         IAlleTecAnalyzerEvents_SinkHelper helper = (IAlleTecAnalyzerEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-                        if ((helper.m_StatusChangedDelegate != null) && ((IAlleTecAnalyzerEvents_StatusChangedEventHandler) helper.m_StatusChangedDelegate).Equals(h))
+                        if ((helper.m_StatusChangedDelegate != null) && ((IAlleTecAnalyzerEvents_StatusChangedEventHandler) helper.m_StatusChangedDelegate).Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -217,8 +225,11 @@ namespace AlleTec
                 Monitor.Exit(this);
             }
         }
+        }
 
-        public void add_AnalyzerPropChanged(IAlleTecAnalyzerEvents_AnalyzerPropChangedEventHandler h)
+        public event IAlleTecAnalyzerEvents_AnalyzerPropChangedEventHandler AnalyzerPropChanged
+        {
+        add
         {
             Monitor.Enter(this);
             try
@@ -231,7 +242,7 @@ namespace AlleTec
                 int pdwCookie = 0;
                 this.m_ConnectionPoint.Advise((object) helper, out pdwCookie);
                 helper.m_dwCookie = pdwCookie;
-                helper.m_AnalyzerPropChangedDelegate = h;
+                helper.m_AnalyzerPropChangedDelegate = value;
                 this.m_aEventSinkHelpers.Add(helper);
             }
             finally
@@ -240,7 +251,7 @@ namespace AlleTec
             }
         }
         
-        public void remove_AnalyzerPropChanged(IAlleTecAnalyzerEvents_AnalyzerPropChangedEventHandler h)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -252,7 +263,7 @@ namespace AlleTec
                     do
                     {
                         IAlleTecAnalyzerEvents_SinkHelper helper = (IAlleTecAnalyzerEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-                        if ((helper.m_AnalyzerPropChangedDelegate != null) && ((IAlleTecAnalyzerEvents_AnalyzerPropChangedEventHandler) helper.m_AnalyzerPropChangedDelegate).Equals(h))
+                        if ((helper.m_AnalyzerPropChangedDelegate != null) && ((IAlleTecAnalyzerEvents_AnalyzerPropChangedEventHandler) helper.m_AnalyzerPropChangedDelegate).Equals(value))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -273,6 +284,7 @@ namespace AlleTec
             {
                 Monitor.Exit(this);
             }
+        }
         }
 
         /// <summary>
@@ -287,7 +299,6 @@ namespace AlleTec
 
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
         
@@ -358,6 +369,10 @@ namespace AlleTec
         public virtual extern void PacketGetMultiple([In] int ptr, out Array packetData);
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6002000f)]
         public virtual extern void dummy([In] EPCIEDUTConnectivityVal __MIDL_0031, [In] EPCIEScramble __MIDL_0032);
+        public virtual extern event IAlleTecAnalyzerEvents_AnalyzerPropChangedEventHandler AnalyzerPropChanged;
+        public virtual extern event IAlleTecAnalyzerEvents_StatusChangedEventHandler StatusChanged;
+        public virtual extern event IAlleTecAnalyzerEvents_TrigSeqStateChangedEventHandler TrigSeqStateChanged;
+        public virtual extern event IAlleTecAnalyzerEvents_TrigSeqChangedEventHandler TrigSeqChanged;
     }
 
     /// <summary>

@@ -1,0 +1,6 @@
+namespace TallalorSession
+{
+    public enum ETallalorModuleState
+    {
+    }
+}

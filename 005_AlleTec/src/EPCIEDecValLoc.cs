@@ -1,0 +1,5 @@
+namespace AlleTec;
+
+public enum EPCIEDecValLoc
+{
+}

@@ -1,0 +1,11 @@
+namespace AlleTec;
+
+/// <summary>
+/// Values 0 to 2 by position.
+/// </summary>
+public enum EPCIEExerciserStatus
+{
+	EPCIE_EXERCISER_STATUS_READ_BLOCK_MEMORY_STATUS_EXT_RX,
+	EPCIE_EXERCISER_STATUS_READ_BLOCK_MEMORY_STATUS_INT_RX,
+	EPCIE_EXERCISER_STATUS_READ_BLOCK_MEMORY_STATUS_TX
+}
