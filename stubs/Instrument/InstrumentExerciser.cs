@@ -92,11 +92,16 @@ namespace AlleTec.Instrument
 
 		/// <summary>
 		/// The link trains to the widest width in the CAP_LINK_WIDTH mask (x1 = 1, x2 = 2, x4 = 4,
-		/// x8 = 8); an empty mask gives 0, no link.
+		/// x8 = 8) whose software package is licensed (x1 E2963A, x2/x4 E2966A, x8 E2964A); an
+		/// empty mask gives 0, no link.
 		/// </summary>
 		public void LinkUp(int portHandle)
 		{
 			int caps = valueOf(this.dllPhy, EPCIEDllPhy.EPCIE_DLLPHY_PROP_CAP_LINK_WIDTH);
+			InstrumentControl licences = new InstrumentControl();
+			if (licences.SWPackageCheck(portHandle, "E2963A") == 0) caps &= ~1;
+			if (licences.SWPackageCheck(portHandle, "E2966A") == 0) caps &= ~6;
+			if (licences.SWPackageCheck(portHandle, "E2964A") == 0) caps &= ~8;
 			int width = 8;
 			while (width > 0 && (caps & width) == 0)
 				width >>= 1;
