@@ -1315,9 +1315,9 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             {
 
                 xmlvr = new XmlValidatingReader(new XmlTextReader(filename));
-                // A null resolver stops the reader from fetching external resources named in the
-                // file. Only the embedded schema added below is used for validation.
-                xmlvr.XmlResolver = null;
+                // The validator looks up the embedded schema added below only through a resolver:
+                // with a null one every file would be refused as having no schema.
+                xmlvr.XmlResolver = new XmlUrlResolver();
                 xmlvr.ValidationType = ValidationType.Schema;
                 // The handler throws, so the first validation error ends the parse in the catch
                 // below with a message, and partial content is not accepted silently.

@@ -140,6 +140,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 													 rb_tx_lp_4_inv,rb_tx_lp_5_inv,rb_tx_lp_6_inv,rb_tx_lp_7_inv};
 
 			// Link Widths
+			updating = true;
 			cb_link_x1.Enabled = FeatureTable.getFeature(FeatureTable.FEATURES.LINKWIDTH_1).isEnabled();
 		    cb_link_x1.Checked = general_data.supp_link_width[0];
 			cb_link_x2.Checked = general_data.supp_link_width[1];
@@ -148,7 +149,15 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			
 			// Scrambler
 			cb_scrambler.SelectedIndex = 0;
+			updating = false;
 
+		}
+
+		public GeneralDisplay(ExerciserTest testfather) : this() {
+			this.testfather = testfather;
+			this._exerciserStatusChangedEventHandler = new AlleTec.IAlleTecExerciserEvents_ExerciserStatusChangedEventHandler(eventStatusChangedEventHandler);
+			this.updateDisplayDelegateMethod = new UpdateDisplayDelegate(updateDisplay);
+			this.testfather.modeStatusChanged += new ExerciserTest.modeStatusChangedHandler(testFatherModeChangedHandler);
 		}
 
 		/// <summary> 
@@ -1027,7 +1036,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		/// </summary>
 		private void testFatherModeChangedHandler(ExerciserTest sender, ExerciserTest.TEST_MODES mode) {
 			try {
-				if(mode == ExerciserTest.TEST_MODES.TEST_MODE_ON) {
+				if(mode == ExerciserTest.TEST_MODES.TEST_MODE_ONLINE) {
 					// Get Values from Exerciser
 					TestFather.ProgressF.nextStep("Reading General Settings From Hardware");
 					general_data.ReadFromHardware(TestFather.Exerciser,TestFather.TallalorControl,TestFather.PortHandle);
@@ -1141,7 +1150,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 			// The licence checks run only with the test mode on, and they override the stored
 			// widths, so an unlicensed width shows unchecked even when general_data has it set.
-			if(TestFather.TestMode == ExerciserTest.TEST_MODES.TEST_MODE_ON) {
+			if(TestFather.TestMode == ExerciserTest.TEST_MODES.TEST_MODE_ONLINE) {
 				AlleTec.AlleTecControl controller = TestFather.TallalorControl;
 				if(controller != null) {
 					try {

@@ -74,6 +74,20 @@ namespace AlleTec.Instrument
 			}
 		}
 
+		private void raiseConfigSpaceChanged(int portHandle, int offset)
+		{
+			int value = this.configValues[offset / 4], mask = this.configMasks[offset / 4];
+			lock (this)
+			{
+				this.events = this.events.ContinueWith(delegate
+				{
+					IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler handler = this.ConfigSpaceChanged;
+					if (handler != null)
+						handler(portHandle, offset & ~3, value, mask, 0);
+				});
+			}
+		}
+
 		#endregion
 
 		#region Run and link
@@ -162,12 +176,14 @@ namespace AlleTec.Instrument
 		{
 			this.refuseWhileRunning();
 			this.configValues[offset / 4] = val;
+			this.raiseConfigSpaceChanged(portHandle, offset);
 		}
 
 		public void ConfRegMaskWrite(int portHandle, int offset, int val)
 		{
 			this.refuseWhileRunning();
 			this.configMasks[offset / 4] = val;
+			this.raiseConfigSpaceChanged(portHandle, offset);
 		}
 
 		#endregion

@@ -263,36 +263,37 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.ConfigSpaceDialogs
 			try 
 			{
 				this.SuspendLayout();
+				//Display/Delete last buttons...
+				if (buttons != null) 
+				{
+					// Old buttons are removed from the panel and disposed before new ones are
+					// made, so repeated rebuilds do not pile up controls.
+					foreach (Control cb in buttons) 
+					{
+						try 
+						{
+							p_back.Controls.Remove(cb);
+							cb.Dispose();
+						} 
+						catch (Exception) {}
+					}
+					buttons = null;
+				}
+
+				try 
+				{
+					p_back.Controls.Remove(this.label_error);
+				} 
+				catch (Exception) {;}
+
 				if (Capabilities_L!= null) 
 				{
-					//Display/Delete last buttons...
-					if (buttons != null) 
-					{
-						// Old buttons are removed from the panel and disposed before new ones are
-						// made, so repeated rebuilds do not pile up controls.
-						foreach (Control cb in buttons) 
-						{
-							try 
-							{
-								p_back.Controls.Remove(cb);
-								cb.Dispose();
-							} 
-							catch (Exception) {}
-						}
-						buttons = null;
-					}
-
-					try 
-					{
-						Controls.Remove(this.label_error);
-					} 
-					catch (Exception) {;}
 
 					//display/create new buttons according to capabilities
 					if (Capabilities_L.Count == 0) 
 					{
 						// An empty list shows the error label instead of buttons.
-						Controls.Add(this.label_error);
+						p_back.Controls.Add(this.label_error);
 						return;
 					}
 
@@ -324,7 +325,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.ConfigSpaceDialogs
 				else 
 				{
 
-					Controls.Add(this.label_error);
+					p_back.Controls.Add(this.label_error);
 				}
 
 			} 

@@ -3,10 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-using Agilent.BRARENIA.ALDEREL.Hardware.PCI_Express_Gen2;
-using Agilent.BRARENIA.ALDEREL.Hardware;
 using Agilent.BRARENIA.ALDEREL.Components;
-using Agilent.BRARENIA.ALDEREL.CommonClasses;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.ConfigSpaceDialogs
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Agilent.Std.ConfigSpace;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.ConfigSpaceDialogs
 {

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Agilent.BRARENIA.ALDEREL.Components;
-using Agilent.BRARENIA.ALDEREL.Protocol;
-using Agilent.BRARENIA.ALDEREL.Utilities;
 
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.ConfigSpaceDialogs
 {

@@ -5,10 +5,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.ConfigSpaceDialogs
 	public partial class PCI_IDs
 	{
 		//members
-		private PCI_VENTABLE[] PciVenTable;
-		private PCI_DEVTABLE[] PciDevTable;	
-		//data
-		private	const string UNKNOWN = "unknown ...";
+		private PCI_VENTABLE[] PciVenTable = new PCI_VENTABLE[0];
+		private PCI_DEVTABLE[] PciDevTable = new PCI_DEVTABLE[0];	
 
 		//methods
 		public string getVendorName(uint vid) 

@@ -347,33 +347,33 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Data
         {
             switch (prop)
             {
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Poisoned:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_EP:
                     return this.Beh_Poisoned;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Present:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_TD:
                     return this.Beh_TD_Present;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectLhcrc:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_LCRC:
                     return this.Beh_Incorrect_LCRC;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Nullified:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_NULLIFIED_TLP:
                     return this.Beh_Nullified;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_WrongPyldSize:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_WRONG_PYLD_SIZE:
                     return this.Beh_Wrong_Payld_Size;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_WrongTd:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_WRONG_TD:
                     return this.Beh_Wrong_TD;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Priority:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_PRIORITY:
                     return this.Beh_Priority;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectEcrc:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_ECRC:
                     return this.Beh_Incorrect_ECRC;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectDisp:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_DISP:
                     return this.Beh_Incorrect_Disp;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_AutoTag:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_AUTOTAG:
                     return this.Beh_AutoTag;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Tag:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_TAG:
                     return this.Beh_Tag;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Gap:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_GAP:
                     return this.Beh_Gap;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Chunks:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_LEN:
                     return this.Beh_Chunks;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Repeat:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_REPEAT:
                     return this.Beh_Repeat;
                 default:
                     return 0;
@@ -384,46 +384,46 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Data
         {
             switch (prop)
             {
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Poisoned:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_EP:
                     this.Beh_Poisoned = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Present:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_TD:
                     this.Beh_TD_Present = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectLhcrc:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_LCRC:
                     this.Beh_Incorrect_LCRC = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Nullified:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_NULLIFIED_TLP:
                     this.Beh_Nullified = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_WrongPyldSize:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_WRONG_PYLD_SIZE:
                     this.Beh_Wrong_Payld_Size = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_WrongTd:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_WRONG_TD:
                     this.Beh_Wrong_TD = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Priority:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_PRIORITY:
                     this.Beh_Priority = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectEcrc:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_ECRC:
                     this.Beh_Incorrect_ECRC = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectDisp:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_DISP:
                     this.Beh_Incorrect_Disp = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_AutoTag:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_AUTOTAG:
                     this.Beh_AutoTag = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Tag:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_TAG:
                     this.Beh_Tag = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Gap:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_GAP:
                     this.Beh_Gap = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Chunks:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_LEN:
                     this.Beh_Chunks = val;
                     break;
-                case AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Repeat:
+                case AlleTec.EPCIEReqBeh.PCIE_REQBEH_REPEAT:
                     this.Beh_Repeat = val;
                     break;
             }
@@ -450,18 +450,18 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Data
             // doing it in this way is a bit piggy
             // but at least it's a way for me to see
             // where to modify when the order should change
-            insertRequestBehaviorPropertyToArray(ref b, 0, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Poisoned);
-            insertRequestBehaviorPropertyToArray(ref b, 5, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Present);
-            insertRequestBehaviorPropertyToArray(ref b, 10, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectLhcrc);
-            insertRequestBehaviorPropertyToArray(ref b, 15, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Nullified);
-            insertRequestBehaviorPropertyToArray(ref b, 20, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_WrongPyldSize);
-            insertRequestBehaviorPropertyToArray(ref b, 25, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Priority);
-            insertRequestBehaviorPropertyToArray(ref b, 30, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectDisp);
-            insertRequestBehaviorPropertyToArray(ref b, 35, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_AutoTag);
-            insertRequestBehaviorPropertyToArray(ref b, 40, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Tag);
-            insertRequestBehaviorPropertyToArray(ref b, 45, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Gap);
-            insertRequestBehaviorPropertyToArray(ref b, 50, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Chunks);
-            insertRequestBehaviorPropertyToArray(ref b, 55, AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Repeat);
+            insertRequestBehaviorPropertyToArray(ref b, 0, AlleTec.EPCIEReqBeh.PCIE_REQBEH_EP);
+            insertRequestBehaviorPropertyToArray(ref b, 5, AlleTec.EPCIEReqBeh.PCIE_REQBEH_TD);
+            insertRequestBehaviorPropertyToArray(ref b, 10, AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_LCRC);
+            insertRequestBehaviorPropertyToArray(ref b, 15, AlleTec.EPCIEReqBeh.PCIE_REQBEH_NULLIFIED_TLP);
+            insertRequestBehaviorPropertyToArray(ref b, 20, AlleTec.EPCIEReqBeh.PCIE_REQBEH_WRONG_PYLD_SIZE);
+            insertRequestBehaviorPropertyToArray(ref b, 25, AlleTec.EPCIEReqBeh.PCIE_REQBEH_PRIORITY);
+            insertRequestBehaviorPropertyToArray(ref b, 30, AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_DISP);
+            insertRequestBehaviorPropertyToArray(ref b, 35, AlleTec.EPCIEReqBeh.PCIE_REQBEH_AUTOTAG);
+            insertRequestBehaviorPropertyToArray(ref b, 40, AlleTec.EPCIEReqBeh.PCIE_REQBEH_TAG);
+            insertRequestBehaviorPropertyToArray(ref b, 45, AlleTec.EPCIEReqBeh.PCIE_REQBEH_GAP);
+            insertRequestBehaviorPropertyToArray(ref b, 50, AlleTec.EPCIEReqBeh.PCIE_REQBEH_LEN);
+            insertRequestBehaviorPropertyToArray(ref b, 55, AlleTec.EPCIEReqBeh.PCIE_REQBEH_REPEAT);
             
             return b;
         }
@@ -507,13 +507,13 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Data
                 return -2;
             try
             {
-                writeSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.EPCIEHW_SEREQBEH_AUTO_TAG, (int)Beh_AutoTag);
-                writeSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.EPCIEHW_SEREQBEH_TAG, (int)Beh_Tag);
-                writeSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.EPCIEHW_SEREQBEH_HAS_TD, (int)Beh_TD_Present);
-                writeSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.EPCIEHW_SEREQBEH_POISONED, (int)Beh_Poisoned);
+                writeSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.PCIE_SI_AUTOTAG, (int)Beh_AutoTag);
+                writeSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.PCIE_SI_TAG, (int)Beh_Tag);
+                writeSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.PCIE_SI_TD, (int)Beh_TD_Present);
+                writeSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.PCIE_SI_EP, (int)Beh_Poisoned);
 
 
-				//EPCIESi.EPCIEHW_SEREQBEH_ERRORS is a field containing the following values, OR based
+				//EPCIESi.PCIE_SI_BUSERROR is a field containing the following values, OR based
 				//EPCIEHW_SEREQBEH_ERR_NONE = 0,
 				//EPCIEHW_SEREQBEH_ERR_DISP = 1,
 				//EPCIEHW_SEREQBEH_ERR_PAYLOADSIZE = 4,
@@ -533,7 +533,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Data
                 if (Beh_Incorrect_LCRC != 0)
 					error_val |= 32;
 
-                writeSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.EPCIEHW_SEREQBEH_ERRORS, error_val);
+                writeSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.PCIE_SI_BUSERROR, error_val);
 
                 return 0;
             }
@@ -561,20 +561,20 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Data
                 return -2;
             try
             {
-                this.Beh_AutoTag = readSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.EPCIEHW_SEREQBEH_AUTO_TAG);
-                this.Beh_Tag = readSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.EPCIEHW_SEREQBEH_TAG);
-                this.Beh_TD_Present = readSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.EPCIEHW_SEREQBEH_HAS_TD);
-                this.Beh_Poisoned = readSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.EPCIEHW_SEREQBEH_POISONED);
+                this.Beh_AutoTag = readSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.PCIE_SI_AUTOTAG);
+                this.Beh_Tag = readSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.PCIE_SI_TAG);
+                this.Beh_TD_Present = readSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.PCIE_SI_TD);
+                this.Beh_Poisoned = readSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.PCIE_SI_EP);
 
 
-				//EPCIESi.EPCIEHW_SEREQBEH_ERRORS is a field containing the following values, OR based
+				//EPCIESi.PCIE_SI_BUSERROR is a field containing the following values, OR based
 				//EPCIEHW_SEREQBEH_ERR_NONE = 0,
 				//EPCIEHW_SEREQBEH_ERR_DISP = 1,
 				//EPCIEHW_SEREQBEH_ERR_PAYLOADSIZE = 4,
 				//EPCIEHW_SEREQBEH_ERR_NULLIFIED = 8,
 				//EPCIEHW_SEREQBEH_ERR_LCRC = 32
 
-                uint error_val = readSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.EPCIEHW_SEREQBEH_ERRORS);
+                uint error_val = readSingleSIPropertyToHardware(exerciser, porthandle, AlleTec.EPCIESi.PCIE_SI_BUSERROR);
                 // Each error flag is set back to exactly 0 or 1, whatever other bits the errors
                 // field holds.
                 this.Beh_Incorrect_Disp = (error_val & 1) == 0 ? (uint)0 : 1;
@@ -744,62 +744,62 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Data
 					case XmlNodeType.Element: // The node is an element.
 						if (((System.Xml.XmlReader) reader).Name == "BEH_CHUNKS")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Chunks, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_LEN, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_REPEAT")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Repeat, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_REPEAT, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_PRIORITY")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Priority, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_PRIORITY, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_AUTOTAG")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_AutoTag, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_AUTOTAG, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader)reader).Name == "BEH_GAP")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Gap, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_GAP, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader)reader).Name == "BEH_TAG")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Tag, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_TAG, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_TD")
 						{
 							// BEH_TD and BEH_WRONG_TD are stored as two separate flags. The
 							// combined code is rebuilt from them when it is read.
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Present, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_TD, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_WRONG_TD")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_WrongTd, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_WRONG_TD, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_INCORRECT_ECRC")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectEcrc, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_ECRC, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_INCORRECT_LCRC")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectLhcrc, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_LCRC, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_INCORRECT_DISP")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_IncorrectDisp, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_INCORRECT_DISP, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_WRONG_PYLD_SIZE")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_WrongPyldSize, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_WRONG_PYLD_SIZE, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_EP")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Poisoned, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_EP, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 
 						}
 						else if (((System.Xml.XmlReader) reader).Name == "BEH_NULLIFIED_TLP")
 						{
-							setBehaviorProperty(AlleTec.EPCIEReqBeh.EPCIEHW_ReqBehP_Nullified, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
+							setBehaviorProperty(AlleTec.EPCIEReqBeh.PCIE_REQBEH_NULLIFIED_TLP, uint.Parse(((System.Xml.XmlReader) reader).ReadElementString()));
 						}
 
 						break;

@@ -17,11 +17,6 @@ namespace Crownwood.DotNetMagic.Controls.Command
 			this.command_Changed(this.command, EventArgs.Empty);
 		}
 
-		public ButtonCommand Command
-		{
-			get { return this.command; }
-		}
-
 		private void command_Changed(object sender, EventArgs e)
 		{
 			this.Text = this.command.Text;

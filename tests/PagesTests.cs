@@ -1,0 +1,304 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
+using Agilent.BRARENIA.ALDEREL;
+using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite;
+using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Data;
+using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.RequestSetupDialogs;
+using AlleTec;
+using Xunit;
+
+// Mono's WinForms is not thread-safe: test classes that open windows on their own UI threads
+// must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The Block Memory, Send Single Packet and Completions pages of the real program, started on the
+/// instrument stand-in with the decoders beside the test assembly.
+/// </summary>
+public class PagesTests
+{
+	#region Helpers
+
+	/// <summary>
+	/// Runs body on an STA thread with the program's main window shown, its page chosen through
+	/// the overview. A dialog that opens meanwhile is closed and fails the test.
+	/// </summary>
+	private static void OnPage(string pagename, Action<MainWindow, Control> body)
+	{
+		Exception failure = null;
+		Thread ui = new Thread(() =>
+		{
+			try
+			{
+				using (MainWindow w = new MainWindow(null))
+				{
+					List<string> dialogs = new List<string>();
+					System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+					closer.Interval = 2000;
+					closer.Tick += delegate
+					{
+						foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+							if (f != w && f.Modal) { dialogs.Add(f.Text); f.Close(); }
+					};
+					closer.Start();
+					w.Show();
+					Application.DoEvents();
+					All(All(w).OfType<ExerciserTestOverview>().Single()).OfType<Button>().Single(b => b.Text == pagename).PerformClick();
+					Application.DoEvents();
+					body(w, All(w).OfType<TestPage>().Cast<Control>().Single(p => p.Visible));
+					closer.Stop();
+					Assert.Empty(dialogs);
+				}
+			}
+			catch (Exception e) { failure = e; }
+		});
+		ui.SetApartmentState(ApartmentState.STA);
+		ui.Start();
+		ui.Join();
+		if (failure != null) throw new Exception("on the UI thread", failure);
+	}
+
+	private static IEnumerable<Control> All(Control root)
+	{
+		foreach (Control c in root.Controls)
+		{
+			yield return c;
+			foreach (Control d in All(c)) yield return d;
+		}
+	}
+
+	private static T Find<T>(Control page, string name) where T : Control
+	{
+		return (T)page.Controls.Find(name, true).Single();
+	}
+
+	private static void Click(Control page, string button)
+	{
+		Find<Button>(page, button).PerformClick();
+		Application.DoEvents();
+	}
+
+	private static DataGridView Grid(Control page)
+	{
+		return All(page).OfType<PacketViewer>().Single().Controls.OfType<DataGridView>().Single();
+	}
+
+	private static string Cell(DataGridView grid, int row, string column)
+	{
+		return (string)grid.Rows[row].Cells[column].Value;
+	}
+
+	#endregion
+
+	[Fact]
+	public void BlockMemoryLinesReachTheInstrumentOnApplyAndShowDecodedByQuaviNix()
+	{
+		OnPage(RequestSetupDisplay.PAGE_NAME_BLOCK, (w, page) =>
+		{
+			ExerciserTest test = ((RequestSetupDisplay)page).TestFather;
+			Find<ComboBox>(page, "cb_channel").SelectedIndex = 1;
+			Click(page, "b_add_line");
+			TLPReqBehavior line = (TLPReqBehavior)Find<PropertyGrid>(page, "pg_line").SelectedObject;
+			line.Beh_Poisoned = 1;
+			line.Beh_Repeat = 5;
+			Click(page, "b_apply");
+
+			TLPReqBehavior back = new TLPReqBehavior(false);
+			Assert.Equal(1, test.Exerciser.ReqBehLineCountGet(test.PortHandle, (EPCIEHwChannel)1));
+			Assert.Equal(0, back.readLineFromMemory(test.Exerciser, test.PortHandle, (EPCIEHwChannel)1, 0));
+			Assert.Equal(new uint[] { 1, 5 }, new uint[] { back.Beh_Poisoned, back.Beh_Repeat });
+			DataGridView grid = Grid(page);
+			Assert.Equal(1, grid.Rows.Count);
+			Assert.Equal("0", Cell(grid, 0, "Line No"));
+			Assert.Equal("TLP Poisoned", Cell(grid, 0, "Errors"));
+
+			// A second apply replaces the channel's lines on the instrument; other channels stay empty.
+			Click(page, "b_add_line");
+			Click(page, "b_apply");
+			Assert.Equal(2, test.Exerciser.ReqBehLineCountGet(test.PortHandle, (EPCIEHwChannel)1));
+			Assert.Equal(0, test.Exerciser.ReqBehLineCountGet(test.PortHandle, (EPCIEHwChannel)0));
+			Assert.Equal(new[] { "TLP Poisoned", "" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Errors"].Value));
+
+			Find<ComboBox>(page, "cb_channel").SelectedIndex = 0;
+			Assert.Equal(0, Grid(page).Rows.Count);
+		});
+	}
+
+	[Fact]
+	public void CompletionLinesReachTheInstrumentOnApplyAndShowDecodedByVelbeVio()
+	{
+		OnPage(CompletionSetupDisplay.PAGE_NAME, (w, page) =>
+		{
+			ExerciserTest test = ((CompletionSetupDisplay)page).TestFather;
+			Find<ComboBox>(page, "cb_queue").SelectedIndex = 1;
+			Click(page, "b_add_line");
+			TLPCompletion line = (TLPCompletion)Find<PropertyGrid>(page, "pg_line").SelectedObject;
+			line.Beh_Incorrect_LCRC = 1;
+			line.Beh_Completion_Status = 1;
+			Click(page, "b_apply");
+
+			TLPCompletion back = new TLPCompletion();
+			Assert.Equal(1, test.Exerciser.CompBehLineCountGet(test.PortHandle, (EPCIECompQueue)1));
+			Assert.Equal(0, back.readLineFromMemory(test.Exerciser, test.PortHandle, (EPCIECompQueue)1, 0));
+			Assert.Equal(new uint[] { 1, 1 }, new uint[] { back.Beh_Incorrect_LCRC, back.Beh_Completion_Status });
+			DataGridView grid = Grid(page);
+			Assert.Equal("0", Cell(grid, 0, "Line No"));
+			Assert.Equal("Incorrect LCRC", Cell(grid, 0, "Errors"));
+
+			// Cancel goes back to what was applied.
+			Click(page, "b_add_line");
+			Assert.Equal(2, grid.Rows.Count);
+			Click(page, "b_discard");
+			Assert.Equal(1, Grid(page).Rows.Count);
+		});
+	}
+
+	/// <summary>
+	/// The device on the instrument's link, which the stand-in has none of: once a request is sent
+	/// it answers with the completion given, read through SiCompGet and SiCompMemGet. Every other
+	/// call goes to the instrument.
+	/// </summary>
+	private class LinkPartner : RealProxy
+	{
+		private AlleTecExerciser instrument;
+		private Dictionary<EPCIESi, int> header;
+		private byte[] data;
+		private bool sent = false;
+
+		public LinkPartner(AlleTecExerciser instrument, Dictionary<EPCIESi, int> header, byte[] data) : base(typeof(AlleTecExerciser))
+		{
+			this.instrument = instrument;
+			this.header = header;
+			this.data = data;
+		}
+
+		public override IMessage Invoke(IMessage msg)
+		{
+			IMethodCallMessage call = (IMethodCallMessage)msg;
+			object[] args = call.Args;
+			object result = null;
+			if (call.MethodName == "SiStatusGet" && (EPCIESiStatus)args[1] == EPCIESiStatus.PCIE_SISTATUS_COMP_AVAILABLE)
+				result = sent ? 1 : 0;
+			else if (call.MethodName == "SiCompGet")
+				result = header.ContainsKey((EPCIESi)args[1]) ? header[(EPCIESi)args[1]] : 0;
+			else if (call.MethodName == "SiCompMemGet")
+			{
+				args[3] = data.Take((int)args[1]).ToArray();
+				args[2] = ((Array)args[3]).Length;
+			}
+			else
+			{
+				sent |= (call.MethodName == "SiSend");
+				result = call.MethodBase.Invoke(instrument, args);
+			}
+			return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
+		}
+	}
+
+	[Fact]
+	public void SendSinglePacketSendsTheRequestAndShowsItsCompletionDecodedAsPciExpress()
+	{
+		OnPage(RequestSetupDisplay.PAGE_NAME_SEND_IMMEDIATE, (w, page) =>
+		{
+			RequestSetupDisplay si = (RequestSetupDisplay)page;
+			ExerciserTest test = si.TestFather;
+			SICompletionControl completions = All(page).OfType<SICompletionControl>().Single();
+			Dictionary<EPCIESi, int> cpld = new Dictionary<EPCIESi, int> {
+				{ EPCIESi.PCIE_SI_FMT, 2 }, { EPCIESi.PCIE_SI_TYPE, 0x0A }, { EPCIESi.PCIE_SI_LEN, 2 }, { EPCIESi.PCIE_SI_COMP_BYTECOUNT, 8 } };
+			test.bindToPort((AlleTecExerciser)new LinkPartner(test.Exerciser, cpld, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }).GetTransparentProxy(),
+				test.PortHandle, test.PortName, test.SessionType);
+			test.Master_AnalyzerControl_Config.storeAnalyzerConfigurationToMaster(AnalyzerControlConfig.AnalyzerControlTypes.REQUEST_PACKETVIEWER,
+				new[] { "Fmt", "Type", "Length", "Data" }, new string[0], new PacketViewer.PacketColorType[0], true, new Hashtable());
+
+			// No request sent yet: reading does nothing.
+			Assert.False(Find<Button>(page, "b_get_completion").Enabled);
+			completions.readSendImmediateCompletion();
+			Assert.Null(si.SI_Channel.LastSIRequest);
+			Assert.Equal(0, Grid(completions).Rows.Count);
+
+			ListBox fields = Find<ListBox>(page, "lb_fields");
+			fields.SelectedIndex = fields.Items.IndexOf("LEN");
+			Find<NumericUpDown>(page, "nud_value").Value = 2;
+			((TLPReqBehavior)Find<PropertyGrid>(page, "pg_line").SelectedObject).Beh_AutoTag = 0;
+			Click(page, "b_apply");
+			Click(page, "b_send");
+			Assert.Equal(2, test.Exerciser.SiReqGet(test.PortHandle, EPCIESi.PCIE_SI_LEN));
+			Assert.Equal(0, test.Exerciser.SiReqGet(test.PortHandle, EPCIESi.PCIE_SI_AUTOTAG));
+			Assert.Equal(1, test.Exerciser.SiStatusGet(test.PortHandle, EPCIESiStatus.PCIE_SISTATUS_SENT));
+			Assert.Equal(2u, si.SI_Channel.LastSIRequest.SI_LEN);
+
+			Click(page, "b_get_completion");
+			DataGridView grid = Grid(completions);
+			Assert.Equal(1, grid.Rows.Count);
+			Assert.Equal("3DW header, with data", Cell(grid, 0, "Fmt"));
+			Assert.Equal("Completion with data", Cell(grid, 0, "Type"));
+			Assert.Equal("0000000010  (might be split into multiple completions)", Cell(grid, 0, "Length"));
+			Assert.Equal("0x0102030405060708", Cell(grid, 0, "Data"));
+		});
+	}
+
+	[Fact]
+	public void ColumnSettingsReachTheMasterConfigurationAndThePages()
+	{
+		OnPage(RequestSetupDisplay.PAGE_NAME_BLOCK, (w, page) =>
+		{
+			ExerciserTest test = ((RequestSetupDisplay)page).TestFather;
+			AnalyzerControlConfig master = test.Master_AnalyzerControl_Config;
+			PreferencesWindow preferences = master.PreferencesWindow;
+			preferences.Show();
+			Find<TabControl>(preferences, "tabControl1").SelectedIndex = 1;
+			Application.DoEvents();
+			Click(page, "b_add_line");
+
+			Grid(page).Columns["Errors"].Width = 123;
+			Application.DoEvents();
+			Hashtable widths = (Hashtable)master.readAnalyzerControlConfiguration(AnalyzerControlConfig.AnalyzerControlTypes.BEHAVIOR_PACKETVIEWER)[4];
+			Assert.Equal(123, widths["Errors"]);
+			Assert.Contains("Errors = 123", Find<Label>(preferences, "l_widths1").Text);
+
+			Find<TextBox>(preferences, "tb_columns1").Text = "Line No;Repeat;Errors";
+			Click(preferences, "b_set_columns1");
+			Assert.Equal("0", Cell(Grid(page), 0, "Repeat"));
+			Assert.Equal(123, Grid(page).Columns["Errors"].Width);
+			preferences.Close();
+		});
+	}
+
+	[Fact]
+	public void PagesSaveAndLoadTheirSectionsOfTheSetupFile()
+	{
+		OnPage(RequestSetupDisplay.PAGE_NAME_BLOCK, (w, page) =>
+		{
+			ExerciserTest test = ((RequestSetupDisplay)page).TestFather;
+			List<TestPage> pages = All(w).OfType<TestPage>().ToList();
+			Find<ComboBox>(page, "cb_channel").SelectedIndex = 2;
+			Click(page, "b_add_line");
+			((TLPReqBehavior)Find<PropertyGrid>(page, "pg_line").SelectedObject).Beh_Gap = 77;
+
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, ExerciserTest.SETUP_XML_START_TEXT
+				+ "<SetupInfo><gui_version/><gui_release_date/><framework_local_version/><framework_remote_version/>"
+				+ "<fpga_left_version/><fpga_left_type/><fpga_right_version/><fpga_right_type/><sessiontype/></SetupInfo>\n"
+				+ string.Join("\n", new[] { 1, 4, 5, 3, 6, 8, 7 }.Select(n => pages.Single(p => (int)p.PageID == n).getContentAsXML(SaveControl.ALL_SAVEITEMS)))
+				+ ExerciserTest.SETUP_XML_STOP_TEXT);
+			Click(page, "b_remove_line");
+			Click(page, "b_apply");
+
+			MethodInfo load = typeof(ExerciserTest).GetMethod("loadTestFromFile", BindingFlags.NonPublic | BindingFlags.Instance);
+			Assert.True((bool)load.Invoke(test, new object[] { file, SaveControl.ALL_SAVEITEMS, false }));
+			File.Delete(file);
+			Find<ListBox>(page, "lb_lines").SelectedIndex = 0;
+			TLPReqBehavior line = (TLPReqBehavior)Find<PropertyGrid>(page, "pg_line").SelectedObject;
+			Assert.Equal(77u, line.Beh_Gap);
+			Assert.Equal(1, Grid(page).Rows.Count);
+		});
+	}
+}
