@@ -8,7 +8,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 	/// <summary>
 	/// MyProtocol class definition.
 	/// </summary>
-	public class MyProtocol : ProtocolInterface
+	public partial class MyProtocol : ProtocolInterface
 	{
 		protected Layer[] Layers;
 		protected Direction Dir;
@@ -39,7 +39,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 		public override ulong ID
 		{
-			get { return 17683871969709195264;}
+			get { return PROTOCOL_ID;}
 		}
 
 		protected DisplayTypes PacketNrDisplayType = DisplayTypes.DecSigned;
@@ -153,7 +153,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			switch (layer)
 			{
 				case 0: // Packet Layer (Layer 0)
-					TheVariables.Protocol[0] = "QuaviNix";
+					TheVariables.Protocol[0] = PROTOCOL_NAME;
 					Layers[0].Reset ();
 					// Execute this layers Packet Layer
 					Layers[0].Execute(data, mask, ref DataPtr, ignoreBufferUnderrun);
@@ -287,6 +287,10 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 				// a bool is ignored by the empty catch.
 				if (vars.ContainsKey("SI_Behavior"))
 					TheVariables.SI_Behavior = (bool)vars["SI_Behavior"];
+				// The read completion boundary unit selects which of VelbeVio's two Read
+				// Completion Boundary fields decodes.
+				if (vars.ContainsKey("RCBUnit"))
+					TheVariables.RCBUnit = (int)vars["RCBUnit"];
 			}
 			catch (Exception)
 			{
@@ -300,6 +304,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			mask = TheVariables.Mask;
 			packetSource = TheVariables.PacketSource;
 			vars["SI_Behavior"] = TheVariables.SI_Behavior;
+			vars["RCBUnit"] = TheVariables.RCBUnit;
 		}
 
 		public override Direction GetDirection()
@@ -437,7 +442,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 			// remove multiple entries
 			for (int i=0; i<kv.Count-1; i++)
-				if(kv[i] == kv[i+1])
+				if(kv[i].Equals(kv[i+1]))
 				{
 					kv.RemoveAt(i+1);
 					// The index steps back so the same position is compared again with its new
@@ -489,7 +494,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 				// remove multiple entries
 				for (int i=0; i<kv.Count-1; i++)
-					if(kv[i] == kv[i+1])
+					if(kv[i].Equals(kv[i+1]))
 					{
 						kv.RemoveAt(i+1);
 						i--;
@@ -592,7 +597,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 		public override string ToString()
 		{
-			return "QuaviNix";
+			return PROTOCOL_NAME;
 		}
 
 		public override string GetError(int layer, string fieldName)
