@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Forms;
 using Agilent.BRARENIA.ALDEREL;
@@ -29,9 +27,10 @@ public class PagesTests
 
 	/// <summary>
 	/// Runs body on an STA thread with the program's main window shown, its page chosen through
-	/// the overview. A dialog that opens meanwhile is closed and fails the test.
+	/// the overview. A dialog that opens meanwhile is closed; the test fails unless the titles of
+	/// those closed are the dialogs expected.
 	/// </summary>
-	private static void OnPage(string pagename, Action<MainWindow, Control> body)
+	private static void OnPage(string pagename, Action<MainWindow, Control> body, params string[] dialogsExpected)
 	{
 		Exception failure = null;
 		Thread ui = new Thread(() =>
@@ -42,7 +41,7 @@ public class PagesTests
 				{
 					List<string> dialogs = new List<string>();
 					System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
-					closer.Interval = 2000;
+					closer.Interval = 500;
 					closer.Tick += delegate
 					{
 						foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
@@ -55,7 +54,7 @@ public class PagesTests
 					Application.DoEvents();
 					body(w, All(w).OfType<TestPage>().Cast<Control>().Single(p => p.Visible));
 					closer.Stop();
-					Assert.Empty(dialogs);
+					Assert.Equal(dialogsExpected, dialogs);
 				}
 			}
 			catch (Exception e) { failure = e; }
@@ -161,48 +160,6 @@ public class PagesTests
 		});
 	}
 
-	/// <summary>
-	/// The device on the instrument's link, which the stand-in has none of: once a request is sent
-	/// it answers with the completion given, read through SiCompGet and SiCompMemGet. Every other
-	/// call goes to the instrument.
-	/// </summary>
-	private class LinkPartner : RealProxy
-	{
-		private AlleTecExerciser instrument;
-		private Dictionary<EPCIESi, int> header;
-		private byte[] data;
-		private bool sent = false;
-
-		public LinkPartner(AlleTecExerciser instrument, Dictionary<EPCIESi, int> header, byte[] data) : base(typeof(AlleTecExerciser))
-		{
-			this.instrument = instrument;
-			this.header = header;
-			this.data = data;
-		}
-
-		public override IMessage Invoke(IMessage msg)
-		{
-			IMethodCallMessage call = (IMethodCallMessage)msg;
-			object[] args = call.Args;
-			object result = null;
-			if (call.MethodName == "SiStatusGet" && (EPCIESiStatus)args[1] == EPCIESiStatus.PCIE_SISTATUS_COMP_AVAILABLE)
-				result = sent ? 1 : 0;
-			else if (call.MethodName == "SiCompGet")
-				result = header.ContainsKey((EPCIESi)args[1]) ? header[(EPCIESi)args[1]] : 0;
-			else if (call.MethodName == "SiCompMemGet")
-			{
-				args[3] = data.Take((int)args[1]).ToArray();
-				args[2] = ((Array)args[3]).Length;
-			}
-			else
-			{
-				sent |= (call.MethodName == "SiSend");
-				result = call.MethodBase.Invoke(instrument, args);
-			}
-			return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
-		}
-	}
-
 	[Fact]
 	public void SendSinglePacketSendsTheRequestAndShowsItsCompletionDecodedAsPciExpress()
 	{
@@ -211,38 +168,47 @@ public class PagesTests
 			RequestSetupDisplay si = (RequestSetupDisplay)page;
 			ExerciserTest test = si.TestFather;
 			SICompletionControl completions = All(page).OfType<SICompletionControl>().Single();
-			Dictionary<EPCIESi, int> cpld = new Dictionary<EPCIESi, int> {
-				{ EPCIESi.PCIE_SI_FMT, 2 }, { EPCIESi.PCIE_SI_TYPE, 0x0A }, { EPCIESi.PCIE_SI_LEN, 2 }, { EPCIESi.PCIE_SI_COMP_BYTECOUNT, 8 } };
-			test.bindToPort((AlleTecExerciser)new LinkPartner(test.Exerciser, cpld, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }).GetTransparentProxy(),
-				test.PortHandle, test.PortName, test.SessionType);
 			test.Master_AnalyzerControl_Config.storeAnalyzerConfigurationToMaster(AnalyzerControlConfig.AnalyzerControlTypes.REQUEST_PACKETVIEWER,
-				new[] { "Fmt", "Type", "Length", "Data" }, new string[0], new PacketViewer.PacketColorType[0], true, new Hashtable());
+				new[] { "Fmt", "Type", "Length", "Tag", "Byte Count", "Lower Address" }, new string[0], new PacketViewer.PacketColorType[0], true, new Hashtable());
+			ListBox fields = Find<ListBox>(page, "lb_fields");
+			Action<string, int> set = (name, value) =>
+			{
+				fields.SelectedIndex = fields.Items.IndexOf(name);
+				Find<NumericUpDown>(page, "nud_value").Value = value;
+			};
 
 			// No request sent yet: reading does nothing.
 			Assert.False(Find<Button>(page, "b_get_completion").Enabled);
 			completions.readSendImmediateCompletion();
-			Assert.Null(si.SI_Channel.LastSIRequest);
 			Assert.Equal(0, Grid(completions).Rows.Count);
 
-			ListBox fields = Find<ListBox>(page, "lb_fields");
-			fields.SelectedIndex = fields.Items.IndexOf("LEN");
-			Find<NumericUpDown>(page, "nud_value").Value = 2;
+			// A memory write is posted: it gets no completion, and reading one fails (the error box).
+			set("FMT", 2);
+			set("LEN", 1);
+			Click(page, "b_apply");
+			Click(page, "b_send");
+			Click(page, "b_get_completion");
+			Assert.Equal(0, Grid(completions).Rows.Count);
+
+			// A memory read of 2 DW from 0x102 (bytes 2..5, first and last DW BE 0xC and 0x3).
+			set("FMT", 0);
+			set("LEN", 2);
+			set("MEM32_ADDR", 0x100);
+			set("1STDWBE", 0xC);
+			set("LASTDWBE", 0x3);
 			((TLPReqBehavior)Find<PropertyGrid>(page, "pg_line").SelectedObject).Beh_AutoTag = 0;
+			((TLPReqBehavior)Find<PropertyGrid>(page, "pg_line").SelectedObject).Beh_Tag = 5;
 			Click(page, "b_apply");
 			Click(page, "b_send");
 			Assert.Equal(2, test.Exerciser.SiReqGet(test.PortHandle, EPCIESi.PCIE_SI_LEN));
-			Assert.Equal(0, test.Exerciser.SiReqGet(test.PortHandle, EPCIESi.PCIE_SI_AUTOTAG));
-			Assert.Equal(1, test.Exerciser.SiStatusGet(test.PortHandle, EPCIESiStatus.PCIE_SISTATUS_SENT));
-			Assert.Equal(2u, si.SI_Channel.LastSIRequest.SI_LEN);
-
 			Click(page, "b_get_completion");
 			DataGridView grid = Grid(completions);
 			Assert.Equal(1, grid.Rows.Count);
 			Assert.Equal("3DW header, with data", Cell(grid, 0, "Fmt"));
 			Assert.Equal("Completion with data", Cell(grid, 0, "Type"));
 			Assert.Equal("0000000010  (might be split into multiple completions)", Cell(grid, 0, "Length"));
-			Assert.Equal("0x0102030405060708", Cell(grid, 0, "Data"));
-		});
+			Assert.Equal(new[] { "0x05", "0x004", "0x02" }, new[] { "Tag", "Byte Count", "Lower Address" }.Select(c => Cell(grid, 0, c)));
+		}, "Error");
 	}
 
 	[Fact]

@@ -68,6 +68,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		private System.Windows.Forms.MenuItem mi_edit;
 		private System.Windows.Forms.MenuItem mi_view;
 		private System.Windows.Forms.MenuItem mi_view_overview;
+		private System.Windows.Forms.MenuItem mi_view_preferences;
 		private System.Windows.Forms.MenuItem mi_action;
 		private Crownwood.DotNetMagic.Controls.Command.CommandBar commandBar;
 		private System.Windows.Forms.Panel panel_test;
@@ -154,6 +155,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			this.mi_edit = new System.Windows.Forms.MenuItem();
 			this.mi_view = new System.Windows.Forms.MenuItem();
 			this.mi_view_overview = new System.Windows.Forms.MenuItem();
+			this.mi_view_preferences = new System.Windows.Forms.MenuItem();
 			this.mi_action = new System.Windows.Forms.MenuItem();
 			this.commandBar = new Crownwood.DotNetMagic.Controls.Command.CommandBar();
 			this.panel_test = new System.Windows.Forms.Panel();
@@ -211,10 +213,13 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			// mi_view
 			// 
 			this.mi_view.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.mi_view_overview});
+				this.mi_view_overview,
+				this.mi_view_preferences});
 			this.mi_view.Text = "&View";
 			this.mi_view_overview.Text = "&Overview";
 			this.mi_view_overview.Click += new System.EventHandler(this.mi_view_overview_Click);
+			this.mi_view_preferences.Text = "&Preferences...";
+			this.mi_view_preferences.Click += new System.EventHandler(this.mi_view_preferences_Click);
 			// 
 			// mi_action
 			// 
@@ -463,6 +468,11 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		private void mi_edit_Popup(object sender, System.EventArgs e)
 		{
 			this.test.UpdateEnables();
+		}
+
+		private void mi_view_preferences_Click(object sender, System.EventArgs e)
+		{
+			this.Master_AnalyzerControl_Config.PreferencesWindow.Show();
 		}
 
 		private void mi_view_overview_Click(object sender, System.EventArgs e)

@@ -1,5 +1,6 @@
 // Stands in for the exerciser instrument (the card and its COM server "AlleTec.AlleTecExerciser"):
-// it keeps what the program writes and gives it back on read. No device answers on its link.
+// it keeps what the program writes and gives it back on read. On its link sits a plain device that
+// answers the single packets sent to it.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -26,6 +27,21 @@ namespace AlleTec.Instrument
 		private bool siSent = false;
 		private Dictionary<EPCIEDllPhy, int> dllPhy = new Dictionary<EPCIEDllPhy, int>();
 		private Dictionary<EPCIESi, int> siRequest = new Dictionary<EPCIESi, int>();
+		/// <summary>
+		/// The completion of the request last sent (empty when it got none) and its data when the
+		/// request's resource is the SI memory: at most 1024 DW.
+		/// </summary>
+		private Dictionary<EPCIESi, int> siCompletion = new Dictionary<EPCIESi, int>();
+		private byte[] siCompMemory = new byte[4096];
+		/// <summary>
+		/// The device on the link: its memory, I/O and config space keep, byte by byte, what
+		/// requests write; a byte never written reads 0. Its ID is the bus and device number of the
+		/// last config write it got.
+		/// </summary>
+		private Dictionary<long, byte> partnerMemory = new Dictionary<long, byte>();
+		private Dictionary<long, byte> partnerIO = new Dictionary<long, byte>();
+		private Dictionary<long, byte> partnerConfig = new Dictionary<long, byte>();
+		private int partnerID = 0;
 		private int[] configValues = new int[CONFIG_SPACE_DWORDS];
 		private int[] configMasks = new int[CONFIG_SPACE_DWORDS];
 		/// <summary>
@@ -256,30 +272,113 @@ namespace AlleTec.Instrument
 			return valueOf(this.siRequest, prop);
 		}
 
+		/// <summary>
+		/// Sends the request to the device on the link. A write stores its data there, honouring
+		/// the byte enables; the data come from the data memory at the internal address when that
+		/// is the request's resource (the SI request memory, which the program never fills, and the
+		/// generator give zeros). Memory writes and messages are posted. A read is completed with
+		/// data, which go where the resource says: SI completion memory, data memory at the
+		/// internal address, or nowhere for the generator. An I/O or config write is completed
+		/// without data; a config type 1 request, which no device beyond the partner takes, as
+		/// unsupported.
+		/// </summary>
 		public void SiSend(int portHandle)
 		{
+			Func<EPCIESi, int> req = prop => valueOf(this.siRequest, prop);
+			int fmt = req(EPCIESi.PCIE_SI_FMT) & 3, type = req(EPCIESi.PCIE_SI_TYPE) & 0x1F, len = req(EPCIESi.PCIE_SI_LEN) & 0x3FF;
+			int firstBE = req(EPCIESi.PCIE_SI_1STDWBE) & 0xF, lastBE = req(EPCIESi.PCIE_SI_LASTDWBE) & 0xF;
+			EPCIESiValResource resource = (EPCIESiValResource)req(EPCIESi.PCIE_SI_RESOURCE);
+			int intaddr = req(EPCIESi.PCIE_SI_INTADDR);
 			this.siSent = true;
+			this.siCompletion.Clear();
+
+			Dictionary<long, byte> space;
+			long address;
+			if (type == 0 || type == 1)			// memory, locked memory read
+			{
+				space = this.partnerMemory;
+				address = ((fmt & 1) != 0) ? ((long)(uint)req(EPCIESi.PCIE_SI_MEM64_ADDRHI) << 32) | (uint)req(EPCIESi.PCIE_SI_MEM64_ADDRLO) : (uint)req(EPCIESi.PCIE_SI_MEM32_ADDR);
+				len = (len == 0) ? 1024 : len;
+			}
+			else if (type == 2 || type == 4)	// I/O, config type 0: one DW
+			{
+				space = (type == 2) ? this.partnerIO : this.partnerConfig;
+				address = (type == 2) ? (uint)req(EPCIESi.PCIE_SI_IO_ADDR) : ((req(EPCIESi.PCIE_SI_CFG_EXTREGNUM) & 0xF) << 8) | ((req(EPCIESi.PCIE_SI_CFG_REGNUM) & 0x3F) << 2);
+				len = 1;
+				if (type == 4 && (fmt & 2) != 0)
+					this.partnerID = ((req(EPCIESi.PCIE_SI_CFG_BUSNUM) & 0xFF) << 8) | ((req(EPCIESi.PCIE_SI_CFG_DEVNUM) & 0x1F) << 3);
+			}
+			else
+			{
+				if (type == 5)
+					this.complete(0x0A, 0, 1, 4, 0);
+				return;
+			}
+			address &= ~3L;
+			byte[] data = new byte[len * 4];
+			if ((fmt & 2) != 0)
+			{
+				if (resource == EPCIESiValResource.PCIE_SIV_RESOURCE_DATAMEM)
+					Array.Copy(this.dataMemory, intaddr, data, 0, data.Length);
+				for (int i = 0; i < data.Length; i++)
+					if ((((i < 4) ? firstBE >> i : (i >= data.Length - 4) ? lastBE >> (i - data.Length + 4) : 1) & 1) != 0)
+						space[address + i] = data[i];
+				if (type != 0)
+					this.complete(0x0A, 0, 0, 4, 0);
+				return;
+			}
+
+			for (int i = 0; i < data.Length; i++)
+				space.TryGetValue(address + i, out data[i]);
+			if (resource == EPCIESiValResource.PCIE_SIV_RESOURCE_SIMEM)
+				Array.Copy(data, this.siCompMemory, data.Length);
+			else if (resource == EPCIESiValResource.PCIE_SIV_RESOURCE_DATAMEM)
+				Array.Copy(data, 0, this.dataMemory, intaddr, data.Length);
+			// A memory read counts the bytes from the first enabled one to the last enabled one; an
+			// I/O or config read counts 4 from lower address 0.
+			int first = 0, last = 3, end = (len == 1) ? firstBE : lastBE;
+			while (firstBE != 0 && ((firstBE >> first) & 1) == 0) first++;
+			while (end != 0 && ((end >> last) & 1) == 0) last--;
+			if (type < 2)
+				this.complete(0x0A | type, len, 0, (firstBE == 0) ? 1 : data.Length - first - (3 - last), (int)(address + first) & 0x7F);
+			else
+				this.complete(0x0A, 1, 0, 4, 0);
 		}
 
 		/// <summary>
-		/// No device answers on the link, so a sent request gets no completion.
+		/// The device's completion of the request last set: with data (CplD) when dataLen is not 0.
 		/// </summary>
+		private void complete(int type, int dataLen, int status, int byteCount, int lowerAddress)
+		{
+			this.siCompletion[EPCIESi.PCIE_SI_FMT] = (dataLen != 0) ? 2 : 0;
+			this.siCompletion[EPCIESi.PCIE_SI_TYPE] = type;
+			this.siCompletion[EPCIESi.PCIE_SI_TC] = valueOf(this.siRequest, EPCIESi.PCIE_SI_TC);
+			this.siCompletion[EPCIESi.PCIE_SI_ATTR] = valueOf(this.siRequest, EPCIESi.PCIE_SI_ATTR);
+			this.siCompletion[EPCIESi.PCIE_SI_LEN] = dataLen & 0x3FF;
+			this.siCompletion[EPCIESi.PCIE_SI_COMP_COMPLID] = this.partnerID;
+			this.siCompletion[EPCIESi.PCIE_SI_COMP_STATUS] = status;
+			this.siCompletion[EPCIESi.PCIE_SI_COMP_BYTECOUNT] = byteCount & 0xFFF;
+			this.siCompletion[EPCIESi.PCIE_SI_COMP_REQID] = valueOf(this.siRequest, EPCIESi.PCIE_SI_REQID);
+			this.siCompletion[EPCIESi.PCIE_SI_COMP_TAG] = valueOf(this.siRequest, EPCIESi.PCIE_SI_TAG);
+			this.siCompletion[EPCIESi.PCIE_SI_COMP_LOWERADDR] = lowerAddress;
+		}
+
 		public int SiStatusGet(int portHandle, EPCIESiStatus status)
 		{
-			return (status == EPCIESiStatus.PCIE_SISTATUS_SENT && this.siSent) ? 1 : 0;
+			bool set = (status == EPCIESiStatus.PCIE_SISTATUS_SENT) ? this.siSent : (this.siCompletion.Count > 0);
+			return set ? 1 : 0;
 		}
 
-		/// <summary>
-		/// With no completion received, the completion header and memory read 0.
-		/// </summary>
 		public int SiCompGet(int portHandle, EPCIESi prop)
 		{
-			return 0;
+			return valueOf(this.siCompletion, prop);
 		}
 
 		public void SiCompMemGet(int portHandle, int numBytes, ref int pCount, out Array psaMemoryData)
 		{
-			psaMemoryData = new byte[numBytes];
+			byte[] data = new byte[numBytes];
+			Array.Copy(this.siCompMemory, data, numBytes);
+			psaMemoryData = data;
 			pCount = numBytes;
 		}
 
@@ -289,11 +388,6 @@ namespace AlleTec.Instrument
 			Array.Copy(this.dataMemory, offset, data, 0, length);
 			psaData = data;
 			pCount = length;
-		}
-
-		public void DataMemWrite(int portHandle, int offset, int length, ref Array psaData)
-		{
-			Buffer.BlockCopy(psaData, 0, this.dataMemory, offset, length);
 		}
 
 		#endregion
@@ -332,6 +426,7 @@ namespace AlleTec.Instrument
 		public int DecRead(int portHandle, EPCIEDec dec, EPCIEDecProp prop) => throw new NotSupportedException();
 		public void DecReadAll(int portHandle, EPCIEDec dec, ref int pCount, out Array psaValueData) => throw new NotSupportedException();
 		public void DecWrite(int portHandle, EPCIEDec dec, EPCIEDecProp prop, int val) => throw new NotSupportedException();
+		public void DataMemWrite(int portHandle, int offset, int length, ref Array psaData) => throw new NotSupportedException();
 		public int SiCompMemDWGet(int portHandle, int dwNum) => throw new NotSupportedException();
 		public void SiDefaultSet(int portHandle) => throw new NotSupportedException();
 		public int SiReqMemDWGet(int portHandle, int dwNum) => throw new NotSupportedException();
