@@ -1062,7 +1062,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		}
 
 		private void eventStatusChangedEventHandler(int portnumber, AlleTec.EPCIEExerciserStatusEvent prop,int propvalue) {
-			if(TestFather.Exerciser != null && TestFather.PortHandle != TestFather.PortHandle) {
+			if(TestFather.Exerciser != null && portnumber != TestFather.PortHandle) {
 				return;
 			}
 			
@@ -1357,12 +1357,14 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		}
 
 		/// <summary>
-		/// A file without a sessiontypeisupstream element sets the session to upstream.
+		/// A file without a sessiontypeisupstream element sets the session to upstream, when the
+		/// general setup is among the items to load.
 		/// </summary>
 		public void setContentFromXML(System.Xml.XmlValidatingReader reader,SaveControl.SAVEITEMS[] itemstoload) {
 			bool isupstream= true;
 			general_data.ReadFromXML(reader,out isupstream,itemstoload);
-			TestFather.SessionType = (isupstream ? ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM : ExerciserTest.TEST_SESSION_TYPES.TODOWNSTREAM);
+			if(SaveControl.checkForItemInList(itemstoload,SaveControl.SAVEITEMS.GENERAL_SETUP))
+				TestFather.SessionType = (isupstream ? ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM : ExerciserTest.TEST_SESSION_TYPES.TODOWNSTREAM);
 		}
 
 		private void b_help_Click(object sender, System.EventArgs e) {
