@@ -37,16 +37,7 @@ public class ConfigSpaceTests
 
 	private static void OnUiThread(Action body)
 	{
-		Exception failure = null;
-		Thread ui = new Thread(() =>
-		{
-			try { body(); }
-			catch (Exception e) { failure = e; }
-		});
-		ui.SetApartmentState(ApartmentState.STA);
-		ui.Start();
-		ui.Join();
-		if (failure != null) throw new Exception("on the UI thread", failure);
+		UiThread.Run(body);
 	}
 
 	private static IEnumerable<Control> All(Control root)
@@ -59,8 +50,9 @@ public class ConfigSpaceTests
 	}
 
 	/// <summary>
-	/// Runs the program with the given config space in the instrument: writes it, binds the
-	/// session to the instrument again (the page reads and analyses it) and shows the page.
+	/// Runs the program with the given config space in the instrument: unbinds the session, writes
+	/// it, binds the session to the instrument again (the page reads and analyses it) and shows
+	/// the page.
 	/// </summary>
 	private static void WithPage(Dictionary<int, uint> values, Dictionary<int, uint> masks, Action<ConfigSpaceDisplay, AlleTec.AlleTecExerciser> body)
 	{
@@ -73,8 +65,15 @@ public class ConfigSpaceTests
 				ConfigSpaceDisplay page = All(w).OfType<ConfigSpaceDisplay>().Single();
 				AlleTec.AlleTecExerciser instrument = page.TestFather.Exerciser;
 				Assert.NotNull(instrument);
+				page.TestFather.bindToPort(null, 0, null, ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
+				int pending = values.Count + masks.Count;
+				AlleTec.IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler written = delegate { pending--; };
+				instrument.ConfigSpaceChanged += written;
 				foreach (KeyValuePair<int, uint> dw in values) instrument.ConfRegWrite(1, dw.Key, (int)dw.Value);
 				foreach (KeyValuePair<int, uint> dw in masks) instrument.ConfRegMaskWrite(1, dw.Key, (int)dw.Value);
+				// the instrument's change events reach the UI thread before the session binds again
+				for (int i = 0; i < 500 && pending > 0; i++) { Thread.Sleep(10); Application.DoEvents(); }
+				instrument.ConfigSpaceChanged -= written;
 				page.TestFather.bindToPort(instrument, 1, "1", ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
 				page.TestFather.CurrentTestPage = ExerciserTest.TEST_PAGE.TEST_PAGE_CONFIGSPACE;
 				page.TestFather.ShowOverview = false;

@@ -23,28 +23,19 @@ public class GeneralTests
 	/// </summary>
 	private static void OnGeneralPage(Action<MainWindow, GeneralDisplay, AlleTecExerciser> body)
 	{
-		Exception failure = null;
-		Thread ui = new Thread(() =>
+		UiThread.Run(() =>
 		{
-			try
+			using (MainWindow w = new MainWindow(null))
 			{
-				using (MainWindow w = new MainWindow(null))
-				{
-					w.Show();
-					Application.DoEvents();
-					All(All(w).OfType<ExerciserTestOverview>().Single()).OfType<Button>().Single(b => b.Text == GeneralDisplay.PAGE_NAME).PerformClick();
-					Application.DoEvents();
-					GeneralDisplay page = All(w).OfType<GeneralDisplay>().Single();
-					Assert.True(page.Visible);
-					body(w, page, page.TestFather.Exerciser);
-				}
+				w.Show();
+				Application.DoEvents();
+				All(All(w).OfType<ExerciserTestOverview>().Single()).OfType<Button>().Single(b => b.Text == GeneralDisplay.PAGE_NAME).PerformClick();
+				Application.DoEvents();
+				GeneralDisplay page = All(w).OfType<GeneralDisplay>().Single();
+				Assert.True(page.Visible);
+				body(w, page, page.TestFather.Exerciser);
 			}
-			catch (Exception e) { failure = e; }
 		});
-		ui.SetApartmentState(ApartmentState.STA);
-		ui.Start();
-		ui.Join();
-		if (failure != null) throw new Exception("on the UI thread", failure);
 	}
 
 	private static IEnumerable<Control> All(Control root)
@@ -82,7 +73,7 @@ public class GeneralTests
 		timer.Interval = 50;
 		timer.Tick += delegate
 		{
-			foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+			foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired).ToList())
 			{
 				shown.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
 				f.Controls.OfType<Button>().Single(b => b.Text == answer).PerformClick();

@@ -17,16 +17,7 @@ public class MainWindowTests
 	/// </summary>
 	private static void OnUiThread(Action body)
 	{
-		Exception failure = null;
-		Thread ui = new Thread(() =>
-		{
-			try { body(); }
-			catch (Exception e) { failure = e; }
-		});
-		ui.SetApartmentState(ApartmentState.STA);
-		ui.Start();
-		ui.Join();
-		if (failure != null) throw new Exception("on the UI thread", failure);
+		UiThread.Run(body);
 	}
 
 	private static IEnumerable<Control> All(Control root)

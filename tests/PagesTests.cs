@@ -32,37 +32,28 @@ public class PagesTests
 	/// </summary>
 	private static void OnPage(string pagename, Action<MainWindow, Control> body, params string[] dialogsExpected)
 	{
-		Exception failure = null;
-		Thread ui = new Thread(() =>
+		UiThread.Run(() =>
 		{
-			try
+			using (MainWindow w = new MainWindow(null))
 			{
-				using (MainWindow w = new MainWindow(null))
+				List<string> dialogs = new List<string>();
+				System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+				closer.Interval = 500;
+				closer.Tick += delegate
 				{
-					List<string> dialogs = new List<string>();
-					System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
-					closer.Interval = 500;
-					closer.Tick += delegate
-					{
-						foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-							if (f != w && f.Modal) { dialogs.Add(f.Text); f.Close(); }
-					};
-					closer.Start();
-					w.Show();
-					Application.DoEvents();
-					All(All(w).OfType<ExerciserTestOverview>().Single()).OfType<Button>().Single(b => b.Text == pagename).PerformClick();
-					Application.DoEvents();
-					body(w, All(w).OfType<TestPage>().Cast<Control>().Single(p => p.Visible));
-					closer.Stop();
-					Assert.Equal(dialogsExpected, dialogs);
-				}
+					foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+						if (f != w && f.Modal && !f.InvokeRequired) { dialogs.Add(f.Text); f.Close(); }
+				};
+				closer.Start();
+				w.Show();
+				Application.DoEvents();
+				All(All(w).OfType<ExerciserTestOverview>().Single()).OfType<Button>().Single(b => b.Text == pagename).PerformClick();
+				Application.DoEvents();
+				body(w, All(w).OfType<TestPage>().Cast<Control>().Single(p => p.Visible));
+				closer.Stop();
+				Assert.Equal(dialogsExpected, dialogs);
 			}
-			catch (Exception e) { failure = e; }
 		});
-		ui.SetApartmentState(ApartmentState.STA);
-		ui.Start();
-		ui.Join();
-		if (failure != null) throw new Exception("on the UI thread", failure);
 	}
 
 	private static IEnumerable<Control> All(Control root)

@@ -104,119 +104,134 @@ public class ProtocolWrapperTests
 	[Fact]
 	public void ImportedLines_AreDecodedByTheDecoderOfTheirProtocolName()
 	{
-		ProtocolWrapper requests = new ProtocolWrapper();
-		PacketViewer requestViewer = Viewer(requests, "Chunk Length Of Payload", "Repeat", "Priority", "Tag", "Errors");
-		Assert.True(requests.ImportBitStream(0, RequestBehaviorBits(256, 3, 5, 0x2A, 100), null, null, 0, "QuaviNix", new Hashtable()));
-		Assert.Equal("256", Cell(requestViewer, 0, "Chunk Length Of Payload"));
-		Assert.Equal("3", Cell(requestViewer, 0, "Repeat"));
-		Assert.Equal("5", Cell(requestViewer, 0, "Priority"));
-		Assert.Equal("00101010", Cell(requestViewer, 0, "Tag"));
-		Assert.Equal("", Cell(requestViewer, 0, "Errors"));
+		UiThread.Run(() =>
+		{
+			ProtocolWrapper requests = new ProtocolWrapper();
+			PacketViewer requestViewer = Viewer(requests, "Chunk Length Of Payload", "Repeat", "Priority", "Tag", "Errors");
+			Assert.True(requests.ImportBitStream(0, RequestBehaviorBits(256, 3, 5, 0x2A, 100), null, null, 0, "QuaviNix", new Hashtable()));
+			Assert.Equal("256", Cell(requestViewer, 0, "Chunk Length Of Payload"));
+			Assert.Equal("3", Cell(requestViewer, 0, "Repeat"));
+			Assert.Equal("5", Cell(requestViewer, 0, "Priority"));
+			Assert.Equal("00101010", Cell(requestViewer, 0, "Tag"));
+			Assert.Equal("", Cell(requestViewer, 0, "Errors"));
 
-		ProtocolWrapper completions = new ProtocolWrapper();
-		PacketViewer completionViewer = Viewer(completions, "Completion Status", "Repeat", "Errors");
-		Hashtable vars = new Hashtable();
-		vars["RCBUnit"] = 1;
-		Assert.True(completions.ImportBitStream(0, CompletionBehaviorBits(1, 2, 4, 6, 1), null, null, 0, "VelbeVio", vars));
-		Assert.Equal("Unsupported Request (UR)", Cell(completionViewer, 0, "Completion Status"));
-		Assert.Equal("0x04", Cell(completionViewer, 0, "Repeat"));
-		Assert.Equal("Incorrect LCRC", Cell(completionViewer, 0, "Errors"));
+			ProtocolWrapper completions = new ProtocolWrapper();
+			PacketViewer completionViewer = Viewer(completions, "Completion Status", "Repeat", "Errors");
+			Hashtable vars = new Hashtable();
+			vars["RCBUnit"] = 1;
+			Assert.True(completions.ImportBitStream(0, CompletionBehaviorBits(1, 2, 4, 6, 1), null, null, 0, "VelbeVio", vars));
+			Assert.Equal("Unsupported Request (UR)", Cell(completionViewer, 0, "Completion Status"));
+			Assert.Equal("0x04", Cell(completionViewer, 0, "Repeat"));
+			Assert.Equal("Incorrect LCRC", Cell(completionViewer, 0, "Errors"));
+		});
 	}
 
 	[Fact]
 	public void PciExpressPacket_IsDecoded()
 	{
-		ProtocolWrapper wrapper = new ProtocolWrapper();
-		PacketViewer viewer = Viewer(wrapper, "Fmt", "Type", "Length", "Data");
-		Assert.True(wrapper.ImportBitStream(0, CompletionTlpBits(), null, null, 0, "PCI Express", new Hashtable()));
-		Assert.Equal("3DW header, with data", Cell(viewer, 0, "Fmt"));
-		Assert.Equal("Completion with data", Cell(viewer, 0, "Type"));
-		Assert.Equal("0000000001", Cell(viewer, 0, "Length"));
-		Assert.Equal("0x12345678", Cell(viewer, 0, "Data"));
+		UiThread.Run(() =>
+		{
+			ProtocolWrapper wrapper = new ProtocolWrapper();
+			PacketViewer viewer = Viewer(wrapper, "Fmt", "Type", "Length", "Data");
+			Assert.True(wrapper.ImportBitStream(0, CompletionTlpBits(), null, null, 0, "PCI Express", new Hashtable()));
+			Assert.Equal("3DW header, with data", Cell(viewer, 0, "Fmt"));
+			Assert.Equal("Completion with data", Cell(viewer, 0, "Type"));
+			Assert.Equal("0000000001", Cell(viewer, 0, "Length"));
+			Assert.Equal("0x12345678", Cell(viewer, 0, "Data"));
+		});
 	}
 
 	[Fact]
 	public void UnknownProtocol_FailsButKeepsIndicesInStepWithTheCallersList()
 	{
-		ProtocolWrapper wrapper = new ProtocolWrapper();
-		PacketViewer viewer = Viewer(wrapper, "Fmt");
-		Assert.True(wrapper.ImportBitStream(0, CompletionTlpBits(), null, null, 0, "PCI Express", new Hashtable()));
-		Assert.False(wrapper.ImportBitStream(1, CompletionTlpBits(), null, null, 0, "No Such Protocol", new Hashtable()));
-		Assert.True(wrapper.ImportBitStream(2, CompletionTlpBits(), null, null, 0, "PCI Express", new Hashtable()));
-		Assert.Equal("", Cell(viewer, 1, "Fmt"));
+		UiThread.Run(() =>
+		{
+			ProtocolWrapper wrapper = new ProtocolWrapper();
+			PacketViewer viewer = Viewer(wrapper, "Fmt");
+			Assert.True(wrapper.ImportBitStream(0, CompletionTlpBits(), null, null, 0, "PCI Express", new Hashtable()));
+			Assert.False(wrapper.ImportBitStream(1, CompletionTlpBits(), null, null, 0, "No Such Protocol", new Hashtable()));
+			Assert.True(wrapper.ImportBitStream(2, CompletionTlpBits(), null, null, 0, "PCI Express", new Hashtable()));
+			Assert.Equal("", Cell(viewer, 1, "Fmt"));
 
-		// as SICompletionControl trims its list: index 0 goes, the numbers stay with their packets
-		wrapper.RemovePacket(0);
-		Assert.Equal(2, Grid(viewer).Rows.Count);
-		Assert.Equal(1, wrapper.GetPacketNr(0));
-		Assert.Equal(2, wrapper.GetPacketNr(1));
-		Assert.Equal("", Cell(viewer, 0, "Fmt"));
-		Assert.Equal("3DW header, with data", Cell(viewer, 1, "Fmt"));
+			// as SICompletionControl trims its list: index 0 goes, the numbers stay with their packets
+			wrapper.RemovePacket(0);
+			Assert.Equal(2, Grid(viewer).Rows.Count);
+			Assert.Equal(1, wrapper.GetPacketNr(0));
+			Assert.Equal(2, wrapper.GetPacketNr(1));
+			Assert.Equal("", Cell(viewer, 0, "Fmt"));
+			Assert.Equal("3DW header, with data", Cell(viewer, 1, "Fmt"));
 
-		viewer.SendEvent(this, new AnalyzerControlEventArgs(AnalyzerControlEventArgs.AnalyzerControlEventType.OPENPACKETS, new long[] { wrapper.GetPacketNr(1) }));
-		Assert.False(Grid(viewer).Rows[0].Selected);
-		Assert.True(Grid(viewer).Rows[1].Selected);
-		viewer.OpenPackets(new long[] { 0 });
-		Assert.True(Grid(viewer).Rows[0].Selected);
-		Assert.False(Grid(viewer).Rows[1].Selected);
+			viewer.SendEvent(this, new AnalyzerControlEventArgs(AnalyzerControlEventArgs.AnalyzerControlEventType.OPENPACKETS, new long[] { wrapper.GetPacketNr(1) }));
+			Assert.False(Grid(viewer).Rows[0].Selected);
+			Assert.True(Grid(viewer).Rows[1].Selected);
+			viewer.OpenPackets(new long[] { 0 });
+			Assert.True(Grid(viewer).Rows[0].Selected);
+			Assert.False(Grid(viewer).Rows[1].Selected);
+		});
 	}
 
 	[Fact]
 	public void Viewer_ShowsEachCellAsTheFieldDisplayEventLeavesIt()
 	{
-		ProtocolWrapper wrapper = new ProtocolWrapper();
-		PacketViewer viewer = Viewer(wrapper, "Line No", "Length", "LCRC", "Data");
-		viewer.HiddenFields = new string[] { "Data" };
-		viewer.FieldDisplayEvent += delegate(object sender, PacketViewer.FieldDisplayEventArgs e)
+		UiThread.Run(() =>
 		{
-			if (e.FieldName == "Line No")
-				e.FieldValue = e.PacketIdx.ToString();
-			if (e.FieldName == "Length")
+			ProtocolWrapper wrapper = new ProtocolWrapper();
+			PacketViewer viewer = Viewer(wrapper, "Line No", "Length", "LCRC", "Data");
+			viewer.HiddenFields = new string[] { "Data" };
+			viewer.FieldDisplayEvent += delegate(object sender, PacketViewer.FieldDisplayEventArgs e)
 			{
-				e.FieldValue += "  (might be split into multiple completions)";
-				e.FieldError = "too long";
-			}
-		};
-		wrapper.ImportBitStream(0, CompletionTlpBits(), null, null, 0, "PCI Express", new Hashtable());
+				if (e.FieldName == "Line No")
+					e.FieldValue = e.PacketIdx.ToString();
+				if (e.FieldName == "Length")
+				{
+					e.FieldValue += "  (might be split into multiple completions)";
+					e.FieldError = "too long";
+				}
+			};
+			wrapper.ImportBitStream(0, CompletionTlpBits(), null, null, 0, "PCI Express", new Hashtable());
 
-		Assert.Equal(3, Grid(viewer).Columns.Count);
-		Assert.Equal("0", Cell(viewer, 0, "Line No"));
-		Assert.Equal("0000000001  (might be split into multiple completions)", Cell(viewer, 0, "Length"));
-		Assert.Equal("too long", Grid(viewer).Rows[0].Cells["Length"].ToolTipText);
-		// the decoder's own error of a field, here the LCRC the test stream leaves at 0
-		Assert.StartsWith("Incorrect LCRC", Grid(viewer).Rows[0].Cells["LCRC"].ToolTipText);
+			Assert.Equal(3, Grid(viewer).Columns.Count);
+			Assert.Equal("0", Cell(viewer, 0, "Line No"));
+			Assert.Equal("0000000001  (might be split into multiple completions)", Cell(viewer, 0, "Length"));
+			Assert.Equal("too long", Grid(viewer).Rows[0].Cells["Length"].ToolTipText);
+			// the decoder's own error of a field, here the LCRC the test stream leaves at 0
+			Assert.StartsWith("Incorrect LCRC", Grid(viewer).Rows[0].Cells["LCRC"].ToolTipText);
+		});
 	}
 
 	[Fact]
 	public void ColumnWidthsAndSettings_AreReportedAndRestored()
 	{
-		PacketViewer viewer = Viewer(new ProtocolWrapper(), "Line No", "Fmt", "Type");
-		Hashtable widths = new Hashtable();
-		widths.Add("Fmt", 170);
-		widths.Add("Dir.", 0);
-		viewer.setColWidths(0, widths);
-		viewer.HiddenFields = new string[] { "Type" };
-		viewer.LineWrap = true;
-		ArrayList events = new ArrayList();
-		viewer.AnalyzerControlEvent += delegate(object sender, AnalyzerControlEventArgs e) { events.Add(e.Type); };
+		UiThread.Run(() =>
+		{
+			PacketViewer viewer = Viewer(new ProtocolWrapper(), "Line No", "Fmt", "Type");
+			Hashtable widths = new Hashtable();
+			widths.Add("Fmt", 170);
+			widths.Add("Dir.", 0);
+			viewer.setColWidths(0, widths);
+			viewer.HiddenFields = new string[] { "Type" };
+			viewer.LineWrap = true;
+			ArrayList events = new ArrayList();
+			viewer.AnalyzerControlEvent += delegate(object sender, AnalyzerControlEventArgs e) { events.Add(e.Type); };
 
-		// the user drags a column border
-		Grid(viewer).Columns["Line No"].Width = 64;
-		Assert.Equal(new object[] { AnalyzerControlEventArgs.AnalyzerControlEventType.P_COLWIDTHCHANGE }, events.ToArray());
-		Assert.Equal(64, viewer.getColWidths(0)["Line No"]);
+			// the user drags a column border
+			Grid(viewer).Columns["Line No"].Width = 64;
+			Assert.Equal(new object[] { AnalyzerControlEventArgs.AnalyzerControlEventType.P_COLWIDTHCHANGE }, events.ToArray());
+			Assert.Equal(64, viewer.getColWidths(0)["Line No"]);
 
-		// the settings go to the registry as text and come back into another viewer
-		Hashtable settings = new Hashtable();
-		foreach (DictionaryEntry entry in viewer.GetSettings())
-			settings[entry.Key] = (string)entry.Value;
-		PacketViewer restored = new PacketViewer(PacketViewerMode.REQUEST);
-		restored.SetSettings(settings);
-		Assert.Equal(new string[] { "Line No", "Fmt", "Type" }, restored.ColumnNames);
-		Assert.Equal(new string[] { "Type" }, restored.HiddenFields);
-		Assert.True(restored.LineWrap);
-		Assert.Equal(2, Grid(restored).Columns.Count);
-		Assert.Equal(170, Grid(restored).Columns["Fmt"].Width);
-		Assert.Equal(64, Grid(restored).Columns["Line No"].Width);
-		Assert.Equal(0, restored.getColWidths(0)["Dir."]);
+			// the settings go to the registry as text and come back into another viewer
+			Hashtable settings = new Hashtable();
+			foreach (DictionaryEntry entry in viewer.GetSettings())
+				settings[entry.Key] = (string)entry.Value;
+			PacketViewer restored = new PacketViewer(PacketViewerMode.REQUEST);
+			restored.SetSettings(settings);
+			Assert.Equal(new string[] { "Line No", "Fmt", "Type" }, restored.ColumnNames);
+			Assert.Equal(new string[] { "Type" }, restored.HiddenFields);
+			Assert.True(restored.LineWrap);
+			Assert.Equal(2, Grid(restored).Columns.Count);
+			Assert.Equal(170, Grid(restored).Columns["Fmt"].Width);
+			Assert.Equal(64, Grid(restored).Columns["Line No"].Width);
+			Assert.Equal(0, restored.getColWidths(0)["Dir."]);
+		});
 	}
 }

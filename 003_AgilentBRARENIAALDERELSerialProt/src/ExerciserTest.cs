@@ -1314,10 +1314,11 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             try
             {
 
-                xmlvr = new XmlValidatingReader(new XmlTextReader(filename));
-                // The validator looks up the embedded schema added below only through a resolver:
-                // with a null one every file would be refused as having no schema.
-                xmlvr.XmlResolver = new XmlUrlResolver();
+                xmlvr = new XmlValidatingReader(new XmlTextReader(filename, File.OpenRead(filename)));
+                // A resolver that holds nothing: the reader fetches no external resource named in
+                // the file, and only the embedded schema added below is used (under Mono a null
+                // resolver makes the validator ignore that schema and refuse every file).
+                xmlvr.XmlResolver = new System.Xml.Resolvers.XmlPreloadedResolver(System.Xml.Resolvers.XmlKnownDtds.None);
                 xmlvr.ValidationType = ValidationType.Schema;
                 // The handler throws, so the first validation error ends the parse in the catch
                 // below with a message, and partial content is not accepted silently.

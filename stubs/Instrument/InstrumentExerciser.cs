@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace AlleTec.Instrument
@@ -52,8 +53,9 @@ namespace AlleTec.Instrument
 		private Dictionary<int, List<byte[]>> compBehLines = new Dictionary<int, List<byte[]>>();
 		private byte[] dataMemory = new byte[0x10000];
 		/// <summary>
-		/// Events go out one after the other on a pool thread, as the server's events come from its
-		/// own thread.
+		/// Events go out one after the other from the server's own thread and, as COM does for a
+		/// client in a single-threaded apartment, are handed to the caller's thread (its
+		/// synchronization context) where it has one.
 		/// </summary>
 		private Task events = Task.FromResult(0);
 
@@ -77,31 +79,40 @@ namespace AlleTec.Instrument
 				throw new COMException("The exerciser is running.", E_EXERCISER_RUNNING);
 		}
 
-		private void raiseStatusChanged(int portHandle, EPCIEExerciserStatusEvent prop, int status)
+		private void deliver(Action call)
 		{
+			SynchronizationContext apartment = SynchronizationContext.Current;
 			lock (this)
 			{
 				this.events = this.events.ContinueWith(delegate
 				{
-					IAlleTecExerciserEvents_ExerciserStatusChangedEventHandler handler = this.ExerciserStatusChanged;
-					if (handler != null)
-						handler(portHandle, prop, status);
+					if (apartment != null)
+						apartment.Post(delegate { call(); }, null);
+					else
+						call();
 				});
 			}
+		}
+
+		private void raiseStatusChanged(int portHandle, EPCIEExerciserStatusEvent prop, int status)
+		{
+			this.deliver(delegate
+			{
+				IAlleTecExerciserEvents_ExerciserStatusChangedEventHandler handler = this.ExerciserStatusChanged;
+				if (handler != null)
+					handler(portHandle, prop, status);
+			});
 		}
 
 		private void raiseConfigSpaceChanged(int portHandle, int offset)
 		{
 			int value = this.configValues[offset / 4], mask = this.configMasks[offset / 4];
-			lock (this)
+			this.deliver(delegate
 			{
-				this.events = this.events.ContinueWith(delegate
-				{
-					IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler handler = this.ConfigSpaceChanged;
-					if (handler != null)
-						handler(portHandle, offset & ~3, value, mask, 0);
-				});
-			}
+				IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler handler = this.ConfigSpaceChanged;
+				if (handler != null)
+					handler(portHandle, offset & ~3, value, mask, 0);
+			});
 		}
 
 		#endregion
