@@ -128,7 +128,7 @@ public class PagesTests
 		OnPage(CompletionSetupDisplay.PAGE_NAME, (w, page) =>
 		{
 			ExerciserTest test = ((CompletionSetupDisplay)page).TestFather;
-			Find<ComboBox>(page, "cb_queue").SelectedIndex = 1;
+			Find<ComboBox>(page, "cb_channel").SelectedIndex = 1;
 			Click(page, "b_add_line");
 			TLPCompletion line = (TLPCompletion)Find<PropertyGrid>(page, "pg_line").SelectedObject;
 			line.Beh_Incorrect_LCRC = 1;

@@ -5,33 +5,43 @@ using System.Xml;
 namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
 	/// <summary>
-	/// A test page that has no settings yet: it shows its title and saves its setup-file section
-	/// empty. The decoder, mapping, error and memory pages are such pages.
+	/// A test page that saves its own section of the setup file, under its save items. On its own it
+	/// has no settings: it shows its title and saves the section empty. The decoder, mapping, error
+	/// and memory pages are such pages.
 	/// </summary>
 	public class SectionTestPage : System.Windows.Forms.UserControl, TestPage
 	{
 		private ExerciserTest testfather;
 		private string pagename;
 		private ExerciserTest.TEST_PAGE pageid;
-		private SaveControl.SAVEITEMS saveitem;
+		private SaveControl.SAVEITEMS[] saveitems;
 		private string section;
 		private System.Windows.Forms.Label l_title;
 
 		protected SectionTestPage(ExerciserTest testfather, string pagename, ExerciserTest.TEST_PAGE pageid, SaveControl.SAVEITEMS saveitem, string section, string title)
+			: this(testfather, pagename, pageid, section, saveitem)
+		{
+			InitializeComponent();
+			this.l_title.Text = title;
+		}
+
+		/// <summary>
+		/// A page with settings lays out its own controls.
+		/// </summary>
+		protected SectionTestPage(ExerciserTest testfather, string pagename, ExerciserTest.TEST_PAGE pageid, string section, params SaveControl.SAVEITEMS[] saveitems)
 		{
 			this.testfather = testfather;
 			this.pagename = pagename;
 			this.pageid = pageid;
-			this.saveitem = saveitem;
+			this.saveitems = saveitems;
 			this.section = section;
-			InitializeComponent();
-			this.l_title.Text = title;
 			this.Name = GetType().Name;
 		}
 
 		public ExerciserTest TestFather { get { return testfather; } }
 		public string PageName { get { return pagename; } }
 		public ExerciserTest.TEST_PAGE PageID { get { return pageid; } }
+		protected SaveControl.SAVEITEMS[] SaveItems { get { return saveitems; } }
 
 		#region TestPage
 		public MainWindow.MenuItemTransporter[] getMenuItems()
@@ -49,15 +59,15 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		{
 			return null;
 		}
-		public bool applyChangesNeeded()
+		public virtual bool applyChangesNeeded()
 		{
 			return false;
 		}
-		public bool applyChanges()
+		public virtual bool applyChanges()
 		{
 			return true;
 		}
-		public void InvalidateContent()
+		public virtual void InvalidateContent()
 		{
 		}
 		public bool acceptUserLevelChange(FeatureTable.FEATURE_MODES newusermode)
@@ -75,26 +85,52 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 		public void updateSaveControl(ref SaveControl savecontrol)
 		{
-			savecontrol.AddSaveItem(this.saveitem, false);
-		}
-
-		public string getContentAsXML(SaveControl.SAVEITEMS[] itemstosave)
-		{
-			if (!SaveControl.checkForItemInList(itemstosave, this.saveitem)) return "";
-			return "<" + this.section + "></" + this.section + ">";
+			foreach (SaveControl.SAVEITEMS item in this.saveitems)
+				savecontrol.AddSaveItem(item, false);
 		}
 
 		/// <summary>
-		/// Reads past the section up to its closing tag.
+		/// The section is left out unless one of the page's save items is to be saved.
+		/// </summary>
+		public string getContentAsXML(SaveControl.SAVEITEMS[] itemstosave)
+		{
+			foreach (SaveControl.SAVEITEMS item in this.saveitems)
+			{
+				if (SaveControl.checkForItemInList(itemstosave, item))
+					return "<" + this.section + ">" + getSectionContent(itemstosave) + "</" + this.section + ">";
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// Hands each element up to the section's closing tag to readElement.
 		/// </summary>
 		public void setContentFromXML(System.Xml.XmlValidatingReader reader, SaveControl.SAVEITEMS[] itemstoload)
 		{
 			if (reader.IsEmptyElement) return;
 			while (reader.Read())
 			{
-				if (reader.NodeType == XmlNodeType.EndElement && reader.Name == this.section)
+				if (reader.NodeType == XmlNodeType.Element)
+					readElement(reader, itemstoload);
+				else if (reader.NodeType == XmlNodeType.EndElement && reader.Name == this.section)
+				{
+					sectionRead();
 					return;
+				}
 			}
+		}
+		#endregion
+
+		#region Section
+		protected virtual string getSectionContent(SaveControl.SAVEITEMS[] itemstosave)
+		{
+			return "";
+		}
+		protected virtual void readElement(System.Xml.XmlValidatingReader reader, SaveControl.SAVEITEMS[] itemstoload)
+		{
+		}
+		protected virtual void sectionRead()
+		{
 		}
 		#endregion
 
