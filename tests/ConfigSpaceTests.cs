@@ -10,6 +10,7 @@ using Agilent.BRARENIA.ALDEREL.Components;
 using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite;
 using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.ConfigSpaceDialogs;
 using Xunit;
+using static UiThread;
 
 /// <summary>
 /// The Config Space page as the program builds it (main window, online on the instrument
@@ -35,20 +36,6 @@ public class ConfigSpaceTests
 		{ 0x04, 0x00000007 }, { 0x0c, 0x0000ff00 }, { 0x58, 0x000000ff },
 	};
 
-	private static void OnUiThread(Action body)
-	{
-		UiThread.Run(body);
-	}
-
-	private static IEnumerable<Control> All(Control root)
-	{
-		foreach (Control c in root.Controls)
-		{
-			yield return c;
-			foreach (Control d in All(c)) yield return d;
-		}
-	}
-
 	/// <summary>
 	/// Runs the program with the given config space in the instrument: unbinds the session, writes
 	/// it, binds the session to the instrument again (the page reads and analyses it) and shows
@@ -56,7 +43,7 @@ public class ConfigSpaceTests
 	/// </summary>
 	private static void WithPage(Dictionary<int, uint> values, Dictionary<int, uint> masks, Action<ConfigSpaceDisplay, AlleTec.AlleTecExerciser> body)
 	{
-		OnUiThread(() =>
+		UiThread.Run(() =>
 		{
 			using (MainWindow w = new MainWindow(null))
 			{
@@ -88,12 +75,6 @@ public class ConfigSpaceTests
 		return All(page).OfType<ConfigSpaceMaster>().Single();
 	}
 
-	private static void Click(Control c)
-	{
-		typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
-		Application.DoEvents();
-	}
-
 	/// <summary>
 	/// Clicks the capability's button in the list and gives the editor the page shows.
 	/// </summary>
@@ -103,11 +84,6 @@ public class ConfigSpaceTests
 		if (back.Visible) Click(back);
 		Click(All(Master(page)).OfType<PictureButton>().Single(b => b.Text == name));
 		return All(page).OfType<ConfigSpaceCapability>().Single();
-	}
-
-	private static T Field<T>(Control editor, string name) where T : Control
-	{
-		return All(editor).OfType<T>().Single(c => c.Name == name);
 	}
 
 	private static int[][] Read(AlleTec.AlleTecExerciser instrument)
@@ -173,7 +149,7 @@ public class ConfigSpaceTests
 			// the Run check: command register 0006h has bus master enable set
 			Assert.Equal(1, MasterEnableBit(page));
 			ConfigSpaceCapability dsn = Open(page, "PCIE Device Serial Number");
-			Assert.Equal("0x11223344", Field<CSValueGroupBox>(dsn, "vgb_lower").Controls.OfType<TextBox>().Single().Text);
+			Assert.Equal("0x11223344", Find<CSValueGroupBox>(dsn, "vgb_lower").Controls.OfType<TextBox>().Single().Text);
 		});
 	}
 
@@ -184,20 +160,20 @@ public class ConfigSpaceTests
 		{
 			// a value typed into the header's Master Latency Timer (0Ch, bits 15..8), taken by Enter
 			ConfigSpaceCapability header = Open(page, "PCI Common Configuration Header");
-			TextBox latency = Field<CSValueGroupBox>(header, "vgb_master_latency_timer").Controls.OfType<TextBox>().Single();
+			TextBox latency = Find<CSValueGroupBox>(header, "vgb_master_latency_timer").Controls.OfType<TextBox>().Single();
 			Assert.Equal("0x00", latency.Text);
 			latency.Text = "0x40";
 			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(latency, new object[] { new KeyEventArgs(Keys.Enter) });
 			Assert.Equal(0x00004010, Read(instrument)[0][0x0c / 4]);
 
 			// the Cache Line Size (0Ch, bits 7..0) made writable by its context menu
-			CSValueGroupBox cacheline = Field<CSValueGroupBox>(header, "vgb_cache_line_size");
+			CSValueGroupBox cacheline = Find<CSValueGroupBox>(header, "vgb_cache_line_size");
 			cacheline.ContextMenu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Read/Write").PerformClick();
 			Assert.Equal(0x0000ffff, Read(instrument)[1][0x0c / 4]);
 
 			// a choice in the PCI Express Max Payload Size list (50h + 08h, bits 7..5)
 			ConfigSpaceCapability pcie = Open(page, "PCIE Capabilities");
-			ComboBox payload = Field<CSComboGroupBox>(pcie, "cgb_dev_contrl_reg_max_payload_size").Controls.OfType<ComboBox>().Single();
+			ComboBox payload = Find<CSComboGroupBox>(pcie, "cgb_dev_contrl_reg_max_payload_size").Controls.OfType<ComboBox>().Single();
 			Assert.Equal(0, payload.SelectedIndex);
 			payload.SelectedIndex = 2;
 			Assert.Equal(0x00002850, Read(instrument)[0][0x58 / 4]);
@@ -260,7 +236,7 @@ public class ConfigSpaceTests
 			Assert.IsType<PCIUnknownCapabilityControl>(Open(page, "Unknown"));
 			ConfigSpaceCapability unknown = Open(page, "PCIE Unknown");
 			Assert.IsType<ENHANCEDUnknownCapabilityControl>(unknown);
-			Assert.Equal("11", Field<CSValueGroupBox>(unknown, "vgb_cap_id").Controls.OfType<TextBox>().Single().Text);
+			Assert.Equal("11", Find<CSValueGroupBox>(unknown, "vgb_cap_id").Controls.OfType<TextBox>().Single().Text);
 		});
 	}
 
@@ -274,7 +250,7 @@ public class ConfigSpaceTests
 		foreach (Dictionary<int, uint> looping in new[] { pciloop, extloop })
 		{
 			int dialogs = 0;
-			OnUiThread(() =>
+			UiThread.Run(() =>
 			{
 				using (MainWindow w = new MainWindow(null))
 				{
@@ -304,7 +280,7 @@ public class ConfigSpaceTests
 			Assert.Equal(new[] { "ENHANCEDAdvancedErrorCapabilityControl 100", "ENHANCEDDeviceSerialNumberCapabilityControl ffc" },
 				Master(page).Capabilities.Skip(3).Select(c => c.GetType().Name + " " + c.Cap_Base_Address.ToString("x")));
 			ConfigSpaceCapability dsn = Open(page, "PCIE Device Serial Number");
-			Assert.Equal("0x00000000", Field<CSValueGroupBox>(dsn, "vgb_lower").Controls.OfType<TextBox>().Single().Text);
+			Assert.Equal("0x00000000", Find<CSValueGroupBox>(dsn, "vgb_lower").Controls.OfType<TextBox>().Single().Text);
 		});
 	}
 }

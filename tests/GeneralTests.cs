@@ -8,6 +8,7 @@ using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite;
 using AlleTec;
 using Crownwood.DotNetMagic.Controls.Command;
 using Xunit;
+using static UiThread;
 
 /// <summary>
 /// The General page and Action > Link Up, Run and Stop of the program as it starts (main window,
@@ -36,20 +37,6 @@ public class GeneralTests
 				body(w, page, page.TestFather.Exerciser);
 			}
 		});
-	}
-
-	private static IEnumerable<Control> All(Control root)
-	{
-		foreach (Control c in root.Controls)
-		{
-			yield return c;
-			foreach (Control d in All(c)) yield return d;
-		}
-	}
-
-	private static T Field<T>(Control page, string name) where T : Control
-	{
-		return All(page).OfType<T>().Single(c => c.Name == name);
 	}
 
 	private static MenuItem Action(MainWindow w, string text)
@@ -107,12 +94,6 @@ public class GeneralTests
 		return seen;
 	}
 
-	private static void Click(Control c)
-	{
-		typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
-		Application.DoEvents();
-	}
-
 	private static bool Running(AlleTecExerciser instrument)
 	{
 		return instrument.ExerciserStatusRead(1, EPCIEExerciserStatus.EPCIE_EXERCISER_STATUS_READ_BLOCK_MEMORY_STATUS_TX) != 0;
@@ -125,13 +106,13 @@ public class GeneralTests
 	{
 		OnGeneralPage((w, page, instrument) =>
 		{
-			Field<ComboBox>(page, "cb_scrambler").SelectedIndex = 0;
-			Field<ComboBox>(page, "cb_clockSource").SelectedIndex = 1;
-			Field<ComboBox>(page, "cb_dutConnectivity").SelectedIndex = 0;
-			Field<RadioButton>(page, "rb_tx_lr_enabled").Checked = true;
-			Field<RadioButton>(page, "rb_tx_lp_3_inv").Checked = true;
+			Find<ComboBox>(page, "cb_scrambler").SelectedIndex = 0;
+			Find<ComboBox>(page, "cb_clockSource").SelectedIndex = 1;
+			Find<ComboBox>(page, "cb_dutConnectivity").SelectedIndex = 0;
+			Find<RadioButton>(page, "rb_tx_lr_enabled").Checked = true;
+			Find<RadioButton>(page, "rb_tx_lp_3_inv").Checked = true;
 			Assert.True(page.applyChangesNeeded());
-			Click(Field<Button>(page, "b_apply"));
+			Click(Find<Button>(page, "b_apply"));
 
 			Assert.False(page.applyChangesNeeded());
 			Assert.Equal(1, instrument.DllPhyGet(1, EPCIEDllPhy.EPCIE_DLLPHY_PROP_SCRAMBLING_DISABLE));
@@ -141,15 +122,15 @@ public class GeneralTests
 			Assert.Equal(8, instrument.DllPhyGet(1, EPCIEDllPhy.EPCIE_DLLPHY_PROP_TX_LANE_POLARITY_INVERSION_MAP));
 
 			// edits not applied are replaced by the instrument's settings when the session binds again
-			Field<ComboBox>(page, "cb_scrambler").SelectedIndex = 1;
-			Field<RadioButton>(page, "rb_tx_lp_3_normal").Checked = true;
+			Find<ComboBox>(page, "cb_scrambler").SelectedIndex = 1;
+			Find<RadioButton>(page, "rb_tx_lp_3_normal").Checked = true;
 			page.TestFather.bindToPort(instrument, 1, "1", ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
 			Application.DoEvents();
-			Assert.Equal(0, Field<ComboBox>(page, "cb_scrambler").SelectedIndex);
-			Assert.Equal(1, Field<ComboBox>(page, "cb_clockSource").SelectedIndex);
-			Assert.Equal(0, Field<ComboBox>(page, "cb_dutConnectivity").SelectedIndex);
-			Assert.True(Field<RadioButton>(page, "rb_tx_lr_enabled").Checked);
-			Assert.True(Field<RadioButton>(page, "rb_tx_lp_3_inv").Checked);
+			Assert.Equal(0, Find<ComboBox>(page, "cb_scrambler").SelectedIndex);
+			Assert.Equal(1, Find<ComboBox>(page, "cb_clockSource").SelectedIndex);
+			Assert.Equal(0, Find<ComboBox>(page, "cb_dutConnectivity").SelectedIndex);
+			Assert.True(Find<RadioButton>(page, "rb_tx_lr_enabled").Checked);
+			Assert.True(Find<RadioButton>(page, "rb_tx_lp_3_inv").Checked);
 		});
 	}
 
@@ -158,7 +139,7 @@ public class GeneralTests
 	{
 		OnGeneralPage((w, page, instrument) =>
 		{
-			CheckBox[] widths = { Field<CheckBox>(page, "cb_link_x1"), Field<CheckBox>(page, "cb_link_x2"), Field<CheckBox>(page, "cb_link_x4"), Field<CheckBox>(page, "cb_link_x8") };
+			CheckBox[] widths = { Find<CheckBox>(page, "cb_link_x1"), Find<CheckBox>(page, "cb_link_x2"), Find<CheckBox>(page, "cb_link_x4"), Find<CheckBox>(page, "cb_link_x8") };
 			instrument.DllPhySet(1, EPCIEDllPhy.EPCIE_DLLPHY_PROP_CAP_LINK_WIDTH, 15);
 			page.TestFather.bindToPort(instrument, 1, "1", ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
 			Application.DoEvents();
@@ -175,7 +156,7 @@ public class GeneralTests
 	{
 		OnGeneralPage((w, page, instrument) =>
 		{
-			Label negotiated = Field<Label>(page, "l_negotiated_link_width");
+			Label negotiated = Find<Label>(page, "l_negotiated_link_width");
 			negotiated.Text = "x4";
 			List<int> seen = Listen(instrument);
 			Tool(w, "Link Up").PerformClick();
@@ -191,14 +172,14 @@ public class GeneralTests
 	{
 		OnGeneralPage((w, page, instrument) =>
 		{
-			Label negotiated = Field<Label>(page, "l_negotiated_link_width");
+			Label negotiated = Find<Label>(page, "l_negotiated_link_width");
 			negotiated.Text = "x4";
 			List<int> seen = Listen(instrument);
 			instrument.LinkUp(2);
 			instrument.Run(2);
 			Delivered(seen, 2);
 			Assert.Equal("x4", negotiated.Text);
-			Assert.True(Field<ComboBox>(page, "cb_clockSource").Enabled);
+			Assert.True(Find<ComboBox>(page, "cb_clockSource").Enabled);
 		});
 	}
 
@@ -207,7 +188,7 @@ public class GeneralTests
 	{
 		OnGeneralPage((w, page, instrument) =>
 		{
-			ComboBox clock = Field<ComboBox>(page, "cb_clockSource");
+			ComboBox clock = Find<ComboBox>(page, "cb_clockSource");
 			List<int> seen = Listen(instrument);
 
 			List<string> asked = Answering("No", () => Action(w, "Run").PerformClick());
@@ -232,8 +213,8 @@ public class GeneralTests
 		OnGeneralPage((w, page, instrument) =>
 		{
 			Answering("Yes", () => Action(w, "Run").PerformClick());
-			Field<ComboBox>(page, "cb_scrambler").SelectedIndex = 0;
-			List<string> shown = Answering("OK", () => Click(Field<Button>(page, "b_apply")));
+			Find<ComboBox>(page, "cb_scrambler").SelectedIndex = 0;
+			List<string> shown = Answering("OK", () => Click(Find<Button>(page, "b_apply")));
 			Assert.Equal(new[] { "Unable to write General Settings to Hardware\nGeneral Settings cannot be written while Exerciser is running!" }, shown);
 			Assert.Equal(0, instrument.DllPhyGet(1, EPCIEDllPhy.EPCIE_DLLPHY_PROP_SCRAMBLING_DISABLE));
 		});

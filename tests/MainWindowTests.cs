@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite;
 using Xunit;
+using static UiThread;
 
 /// <summary>
 /// The program's start: the real main window, with the instrument stand-in found by ProgId beside
@@ -12,23 +13,6 @@ using Xunit;
 /// </summary>
 public class MainWindowTests
 {
-	/// <summary>
-	/// Runs body on one STA thread that owns the window, the way the program's Main does.
-	/// </summary>
-	private static void OnUiThread(Action body)
-	{
-		UiThread.Run(body);
-	}
-
-	private static IEnumerable<Control> All(Control root)
-	{
-		foreach (Control c in root.Controls)
-		{
-			yield return c;
-			foreach (Control d in All(c)) yield return d;
-		}
-	}
-
 	private static MenuItem Menu(MainWindow w, string text)
 	{
 		return w.Menu.MenuItems.Cast<MenuItem>().Single(m => m.Text == text);
@@ -42,7 +26,7 @@ public class MainWindowTests
 	[Fact]
 	public void StartOpensOnlineSessionWithPagesBuiltAndOverviewShown()
 	{
-		OnUiThread(() =>
+		UiThread.Run(() =>
 		{
 			using (MainWindow w = new MainWindow(null))
 			{
@@ -66,7 +50,7 @@ public class MainWindowTests
 	[Fact]
 	public void EveryPageIsReachedThroughTheOverview()
 	{
-		OnUiThread(() =>
+		UiThread.Run(() =>
 		{
 			using (MainWindow w = new MainWindow(null))
 			{

@@ -12,6 +12,7 @@ using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Data;
 using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.RequestSetupDialogs;
 using AlleTec;
 using Xunit;
+using static UiThread;
 
 // Mono's WinForms is not thread-safe: test classes that open windows on their own UI threads
 // must not run side by side.
@@ -54,26 +55,6 @@ public class PagesTests
 				Assert.Equal(dialogsExpected, dialogs);
 			}
 		});
-	}
-
-	private static IEnumerable<Control> All(Control root)
-	{
-		foreach (Control c in root.Controls)
-		{
-			yield return c;
-			foreach (Control d in All(c)) yield return d;
-		}
-	}
-
-	private static T Find<T>(Control page, string name) where T : Control
-	{
-		return (T)page.Controls.Find(name, true).Single();
-	}
-
-	private static void Click(Control page, string button)
-	{
-		Find<Button>(page, button).PerformClick();
-		Application.DoEvents();
 	}
 
 	private static DataGridView Grid(Control page)

@@ -9,79 +9,14 @@ using Xunit;
 /// </summary>
 public class ProtocolWrapperTests
 {
-	#region Bit streams (one byte per bit, most significant bit first)
-
-	private static void Put(ArrayList bits, ulong value, int width)
-	{
-		for (int bit = width; bit > 0; )
-			bits.Add((byte)((value >> (--bit)) & 1));
-	}
-
 	/// <summary>
-	/// Request behaviour line as TLPReqBehavior.exportBitStreamToProtocolWrapper writes it (no SI
-	/// behaviour, auto tag 0): chunks, repeat, priority, auto tag, tag, gap, TD code, LCRC,
-	/// disparity, payload size, poisoned, nullified.
-	/// </summary>
-	private static byte[] RequestBehaviorBits(uint chunks, uint repeat, uint priority, uint tag, uint gap)
-	{
-		ArrayList bits = new ArrayList();
-		Put(bits, chunks, 12);
-		Put(bits, repeat, 8);
-		Put(bits, priority, 4);
-		Put(bits, 0, 1);
-		Put(bits, tag, 8);
-		Put(bits, gap, 14);
-		Put(bits, 0, 2);
-		Put(bits, 0, 5);
-		return (byte[])bits.ToArray(typeof(byte));
-	}
-
-	/// <summary>
-	/// Completion behaviour line as TLPCompletion.exportBitStreamToProtocolWrapper writes it
-	/// (TD code 0, so no ECRC bit): status, RCB, repeat, priority, TD code, LCRC, disparity,
-	/// payload size, poisoned, nullified.
-	/// </summary>
-	private static byte[] CompletionBehaviorBits(uint status, uint rcb, uint repeat, uint priority, uint lcrc)
-	{
-		ArrayList bits = new ArrayList();
-		Put(bits, status, 3);
-		Put(bits, rcb, 6);
-		Put(bits, repeat, 8);
-		Put(bits, priority, 4);
-		Put(bits, 0, 2);
-		Put(bits, lcrc, 1);
-		Put(bits, 0, 4);
-		return (byte[])bits.ToArray(typeof(byte));
-	}
-
-	/// <summary>
-	/// A PCI Express completion with one data DW (CplD: Fmt 2, Type 0x0A, Length 1) as it goes
-	/// over the link: STP, sequence number, 3 DW header, data, LCRC, END.
+	/// A PCI Express completion with one data DW (CplD: Fmt 2, Type 0x0A, Length 1, completer
+	/// 01:00.0, byte count 4, requester 02:00.0, tag 0x2A) as it goes over the link.
 	/// </summary>
 	private static byte[] CompletionTlpBits()
 	{
-		ArrayList bits = new ArrayList();
-		Put(bits, 0xFB, 8);
-		Put(bits, 0x0005, 16);
-		Put(bits, 0, 1);
-		Put(bits, 2, 2);
-		Put(bits, 0x0A, 5);
-		Put(bits, 0, 8);
-		Put(bits, 0, 6);
-		Put(bits, 1, 10);
-		Put(bits, 0x0100, 16);
-		Put(bits, 0, 4);
-		Put(bits, 4, 12);
-		Put(bits, 0x0200, 16);
-		Put(bits, 0x2A, 8);
-		Put(bits, 0, 8);
-		Put(bits, 0x12345678, 32);
-		Put(bits, 0, 32);
-		Put(bits, 0xFD, 8);
-		return (byte[])bits.ToArray(typeof(byte));
+		return PciExpressDecoderTests.Tlp(5, new byte[] { 0x4A, 0x00, 0x00, 0x01, 0x01, 0x00, 0x00, 0x04, 0x02, 0x00, 0x2A, 0x00, 0x12, 0x34, 0x56, 0x78 });
 	}
-
-	#endregion
 
 	private static PacketViewer Viewer(ProtocolWrapper wrapper, params string[] columns)
 	{
@@ -108,7 +43,7 @@ public class ProtocolWrapperTests
 		{
 			ProtocolWrapper requests = new ProtocolWrapper();
 			PacketViewer requestViewer = Viewer(requests, "Chunk Length Of Payload", "Repeat", "Priority", "Tag", "Errors");
-			Assert.True(requests.ImportBitStream(0, RequestBehaviorBits(256, 3, 5, 0x2A, 100), null, null, 0, "QuaviNix", new Hashtable()));
+			Assert.True(requests.ImportBitStream(0, DecoderTests.RequestBits(256, 3, 5, 0x2A, 100, 0, 0), null, null, 0, "QuaviNix", new Hashtable()));
 			Assert.Equal("256", Cell(requestViewer, 0, "Chunk Length Of Payload"));
 			Assert.Equal("3", Cell(requestViewer, 0, "Repeat"));
 			Assert.Equal("5", Cell(requestViewer, 0, "Priority"));
@@ -119,7 +54,7 @@ public class ProtocolWrapperTests
 			PacketViewer completionViewer = Viewer(completions, "Completion Status", "Repeat", "Errors");
 			Hashtable vars = new Hashtable();
 			vars["RCBUnit"] = 1;
-			Assert.True(completions.ImportBitStream(0, CompletionBehaviorBits(1, 2, 4, 6, 1), null, null, 0, "VelbeVio", vars));
+			Assert.True(completions.ImportBitStream(0, DecoderTests.CompletionBits(1, 2, 4, 6, 0, 1), null, null, 0, "VelbeVio", vars));
 			Assert.Equal("Unsupported Request (UR)", Cell(completionViewer, 0, "Completion Status"));
 			Assert.Equal("0x04", Cell(completionViewer, 0, "Repeat"));
 			Assert.Equal("Incorrect LCRC", Cell(completionViewer, 0, "Errors"));

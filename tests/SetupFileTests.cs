@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite;
 using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.Data;
 using Xunit;
+using static UiThread;
 
 /// <summary>
 /// Setup files (*.exs) through the File menu of the program's main window (online on the
@@ -32,31 +33,6 @@ public class SetupFileTests
 		public string Description;
 		public string Reply = "OK";
 		public List<string> Seen = new List<string>();
-	}
-
-	private static void OnUiThread(Action body)
-	{
-		UiThread.Run(body);
-	}
-
-	private static IEnumerable<Control> All(Control root)
-	{
-		foreach (Control c in root.Controls)
-		{
-			yield return c;
-			foreach (Control d in All(c)) yield return d;
-		}
-	}
-
-	private static T Find<T>(Control page, string name) where T : Control
-	{
-		return All(page).OfType<T>().Single(c => c.Name == name);
-	}
-
-	private static void Click(Control page, string button)
-	{
-		Find<Button>(page, button).PerformClick();
-		Application.DoEvents();
 	}
 
 	/// <summary>
@@ -219,7 +195,7 @@ public class SetupFileTests
 	[Fact]
 	public void SavedSetupOpensAgainWithTheSameContent()
 	{
-		InTempFolder(folder => OnUiThread(() =>
+		InTempFolder(folder => UiThread.Run(() =>
 		{
 			string file = Path.Combine(folder, "run1.exs");
 			using (MainWindow w = Start(null, new Answers()))
@@ -250,7 +226,7 @@ public class SetupFileTests
 	[Fact]
 	public void ImportLoadsOnlyTheSectionPicked()
 	{
-		InTempFolder(folder => OnUiThread(() =>
+		InTempFolder(folder => UiThread.Run(() =>
 		{
 			string file = Path.Combine(folder, "source.exs");
 			SaveChangedSetup(file);
@@ -271,7 +247,7 @@ public class SetupFileTests
 	[Fact]
 	public void FileWithAnUndeclaredElementIsRefusedAndNothingIsLoaded()
 	{
-		InTempFolder(folder => OnUiThread(() =>
+		InTempFolder(folder => UiThread.Run(() =>
 		{
 			string file = Path.Combine(folder, "broken.exs");
 			SaveChangedSetup(file);
@@ -304,7 +280,7 @@ public class SetupFileTests
 	[Fact]
 	public void ExportWritesTheSetupAndLeavesTheSessionsPath()
 	{
-		InTempFolder(folder => OnUiThread(() =>
+		InTempFolder(folder => UiThread.Run(() =>
 		{
 			string saved = Path.Combine(folder, "saved.exs");
 			string exported = Path.Combine(folder, "exported.exs");
@@ -334,7 +310,7 @@ public class SetupFileTests
 	[Fact]
 	public void CloseAsksToSaveAndYesSavesToTheSessionsPath()
 	{
-		InTempFolder(folder => OnUiThread(() =>
+		InTempFolder(folder => UiThread.Run(() =>
 		{
 			string file = Path.Combine(folder, "closing.exs");
 			using (MainWindow w = Start(null, new Answers()))
@@ -358,7 +334,7 @@ public class SetupFileTests
 	[Fact]
 	public void NothingExternalThatAFileNamesIsFetched()
 	{
-		InTempFolder(folder => OnUiThread(() =>
+		InTempFolder(folder => UiThread.Run(() =>
 		{
 			string file = Path.Combine(folder, "external.exs");
 			File.WriteAllText(Path.Combine(folder, "external.dtd"), "<!ENTITY who \"fetched\">");
@@ -383,7 +359,7 @@ public class SetupFileTests
 	[Fact]
 	public void OfflineSessionStartsOnTheDefaultSetup()
 	{
-		InTempFolder(folder => OnUiThread(() =>
+		InTempFolder(folder => UiThread.Run(() =>
 		{
 			string file = Path.Combine(folder, "default.exs");
 			SaveChangedSetup(file);
