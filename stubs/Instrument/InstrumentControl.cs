@@ -38,8 +38,7 @@ namespace AlleTec.Instrument
 
 		public int ModuleRead(int portHandle, EPCIEModule prop)
 		{
-			int val;
-			return this.module.TryGetValue(prop, out val) ? val : 0;
+			return InstrumentExerciser.valueOf(this.module, prop);
 		}
 
 		#region Members the program does not call

@@ -67,7 +67,25 @@ namespace AlleTec.Instrument
 			return lines;
 		}
 
-		private static int valueOf<T>(Dictionary<T, int> properties, T prop)
+		/// <summary>
+		/// Keeps the first numBytes bytes of the line before line insertbefore; insertbefore equal
+		/// to the line count appends.
+		/// </summary>
+		private static void insertLine(List<byte[]> lines, int insertbefore, int numBytes, Array data)
+		{
+			byte[] line = new byte[numBytes];
+			Array.Copy(data, line, numBytes);
+			lines.Insert(insertbefore, line);
+		}
+
+		private static void readLine(List<byte[]> lines, int lineIndex, ref int pCount, out Array data)
+		{
+			byte[] line = lines[lineIndex];
+			pCount = line.Length;
+			data = (byte[])line.Clone();
+		}
+
+		internal static int valueOf<T>(Dictionary<T, int> properties, T prop)
 		{
 			int val;
 			return properties.TryGetValue(prop, out val) ? val : 0;
@@ -217,22 +235,14 @@ namespace AlleTec.Instrument
 
 		#region Behaviour lines
 
-		/// <summary>
-		/// Keeps the first numBytes bytes of the line before line insertbefore; insertbefore equal
-		/// to the line count appends.
-		/// </summary>
 		public void ReqBehLineInsert(int portHandle, EPCIEHwChannel channel, int insertbefore, int numBytes, ref Array psaReqBehLineData)
 		{
-			byte[] line = new byte[numBytes];
-			Array.Copy(psaReqBehLineData, line, numBytes);
-			linesOf(this.reqBehLines, (int)channel).Insert(insertbefore, line);
+			insertLine(linesOf(this.reqBehLines, (int)channel), insertbefore, numBytes, psaReqBehLineData);
 		}
 
 		public void ReqBehLineRead(int portHandle, EPCIEHwChannel channel, int lineIndex, ref int pCount, out Array psaReqBehLineData)
 		{
-			byte[] line = linesOf(this.reqBehLines, (int)channel)[lineIndex];
-			pCount = line.Length;
-			psaReqBehLineData = (byte[])line.Clone();
+			readLine(linesOf(this.reqBehLines, (int)channel), lineIndex, ref pCount, out psaReqBehLineData);
 		}
 
 		public int ReqBehLineCountGet(int portHandle, EPCIEHwChannel channel)
@@ -247,16 +257,12 @@ namespace AlleTec.Instrument
 
 		public void CompBehLineInsert(int portHandle, EPCIECompQueue queue, int insertbefore, int numBytes, ref Array psaCompBehLineData)
 		{
-			byte[] line = new byte[numBytes];
-			Array.Copy(psaCompBehLineData, line, numBytes);
-			linesOf(this.compBehLines, (int)queue).Insert(insertbefore, line);
+			insertLine(linesOf(this.compBehLines, (int)queue), insertbefore, numBytes, psaCompBehLineData);
 		}
 
 		public void CompBehLineRead(int portHandle, EPCIECompQueue queue, int lineIndex, ref int pCount, out Array psaCompBehLineData)
 		{
-			byte[] line = linesOf(this.compBehLines, (int)queue)[lineIndex];
-			pCount = line.Length;
-			psaCompBehLineData = (byte[])line.Clone();
+			readLine(linesOf(this.compBehLines, (int)queue), lineIndex, ref pCount, out psaCompBehLineData);
 		}
 
 		public int CompBehLineCountGet(int portHandle, EPCIECompQueue queue)

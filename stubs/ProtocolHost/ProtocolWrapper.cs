@@ -107,18 +107,34 @@ namespace Agilent.BRARENIA.ALDEREL
 
 		#region Decoders
 
+		/// <summary>
+		/// The decoder class of each protocol name asked for, looked up once per process (null
+		/// where there is none); each wrapper creates its own decoder of it.
+		/// </summary>
+		private static Hashtable decoderTypes = new Hashtable();
+
 		private ProtocolInterface getDecoder(string protocol)
 		{
 			if (!this.decoders.ContainsKey(protocol))
-				this.decoders[protocol] = findDecoder(protocol);
+			{
+				Type type;
+				lock (decoderTypes)
+				{
+					if (!decoderTypes.ContainsKey(protocol))
+						decoderTypes[protocol] = findDecoder(protocol);
+					type = (Type)decoderTypes[protocol];
+				}
+				this.decoders[protocol] = (type == null ? null : Activator.CreateInstance(type));
+			}
 			return (ProtocolInterface)this.decoders[protocol];
 		}
 
 		/// <summary>
-		/// Creates the decoder of a protocol: the ProtocolInterface subclass, in an assembly beside
-		/// the program that is built against this host, whose name (its ToString) is the protocol.
+		/// Finds the decoder class of a protocol: the ProtocolInterface subclass, in an assembly
+		/// beside the program that is built against this host, whose name (its ToString) is the
+		/// protocol.
 		/// </summary>
-		private static ProtocolInterface findDecoder(string protocol)
+		private static Type findDecoder(string protocol)
 		{
 			string host = typeof(ProtocolInterface).Assembly.GetName().Name;
 			foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
@@ -142,7 +158,7 @@ namespace Agilent.BRARENIA.ALDEREL
 					{
 						ProtocolInterface decoder = (ProtocolInterface)Activator.CreateInstance(type);
 						if (decoder.ToString() == protocol)
-							return decoder;
+							return type;
 					}
 			}
 			return null;
