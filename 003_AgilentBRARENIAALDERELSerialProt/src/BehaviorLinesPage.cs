@@ -56,8 +56,12 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && components != null)
-				components.Dispose();
+			if (disposing)
+			{
+				TestFather.Master_AnalyzerControl_Config.MasterAnalyzerControlConfigChange -= new AnalyzerControlConfig.MasterAnalyzerControlConfigChangeHandler(MainAppMasterAnalyzerControlConfigChanged);
+				if (components != null)
+					components.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
@@ -182,7 +186,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			}
 		}
 
-		protected override void sectionRead()
+		protected override void sectionRead(SaveControl.SAVEITEMS[] itemstoload)
 		{
 			readchannel = -1;
 			ChangedStatus = true;
@@ -300,11 +304,16 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			for (int line = 0; line < CurrentLines.Count; line++)
 				lb_lines.Items.Add("Line " + line);
 			lb_lines.SelectedIndex = selected_line;
+			showSelectedLine();
+			updateViewer();
+		}
+
+		private void showSelectedLine()
+		{
 			object selected = (selected_line < 0 ? null : CurrentLines[selected_line]);
 			if (pg_line.SelectedObject != selected)
 				pg_line.SelectedObject = selected;
 			b_remove_line.Enabled = selected_line >= 0;
-			updateViewer();
 		}
 		#endregion
 
@@ -447,7 +456,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		{
 			if (updating) return;
 			selected_line = lb_lines.SelectedIndex;
-			updateDisplay();
+			showSelectedLine();
 		}
 
 		/// <summary>

@@ -12,7 +12,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 	/// returns to the list. Online the config space is read from the exerciser and edits are
 	/// written to it; the exerciser's ConfigSpaceChanged events keep the page up to date.
 	/// </summary>
-	public class ConfigSpaceDisplay : System.Windows.Forms.UserControl, TestPage
+	public class ConfigSpaceDisplay : SectionTestPage
 	{
 		private System.Windows.Forms.Panel p_top;
 		private System.Windows.Forms.Button b_back;
@@ -20,25 +20,20 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		private System.Windows.Forms.Panel p_content;
 		private ConfigSpaceMaster configspacemaster;
 
-		private ExerciserTest testfather;
 		private AlleTec.IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler configSpaceChangedHandler;
+		// the section's data and mask while it is read from a setup file
+		private string readdata = "";
+		private string readmask = "";
 
 		public static string PAGE_NAME = "Config Space";
-		public string PageName { get { return PAGE_NAME; } }
-		public ExerciserTest.TEST_PAGE PageID { get { return ExerciserTest.TEST_PAGE.TEST_PAGE_CONFIGSPACE; } }
-
-		public ExerciserTest TestFather
-		{
-			get { return this.testfather; }
-		}
 
 		public ConfigSpaceDisplay(ExerciserTest testfather)
+			: base(testfather, PAGE_NAME, ExerciserTest.TEST_PAGE.TEST_PAGE_CONFIGSPACE, "ConfigSpace", SaveControl.SAVEITEMS.CONFIGSPACE_SETUP)
 		{
-			this.testfather = testfather;
 			InitializeComponent();
 
 			this.configSpaceChangedHandler = new AlleTec.IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler(this.configspacemaster.configSpaceUpdate);
-			this.testfather.modeStatusChanged += new ExerciserTest.modeStatusChangedHandler(this.testFatherModeChangedHandler);
+			testfather.modeStatusChanged += new ExerciserTest.modeStatusChangedHandler(this.testFatherModeChangedHandler);
 
 			// the built-in default config space until one is read or loaded
 			this.configspacemaster.analyseConfigSpace();
@@ -173,7 +168,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			}
 		}
 
-		public void unregisterCallbacksFromExerciser()
+		public override void unregisterCallbacksFromExerciser()
 		{
 			try
 			{
@@ -188,7 +183,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		/// MASTER_ENABLE_BIT answers {int}: the bus master enable bit of the header's command
 		/// register, 0 when no header was found.
 		/// </summary>
-		public object[] getFriendInformation(object[] request)
+		public override object[] getFriendInformation(object[] request)
 		{
 			object[] result = null;
 			if (this.configspacemaster.Capabilities != null)
@@ -205,112 +200,49 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 		#region TestPage
 		/// <summary>
-		/// edits are written as they are made, nothing waits for an apply
+		/// Edits are written as they are made, nothing waits for an apply.
 		/// </summary>
-		public bool applyChangesNeeded()
-		{
-			return false;
-		}
-
-		public bool applyChanges()
-		{
-			return true;
-		}
-
-		public void InvalidateContent()
+		public override void InvalidateContent()
 		{
 			this.configspacemaster.updateDisplay();
 		}
-
-		public bool acceptUserLevelChange(FeatureTable.FEATURE_MODES newusermode)
-		{
-			return true;
-		}
-
-		public MainWindow.MenuItemTransporter[] getMenuItems()
-		{
-			return new MainWindow.MenuItemTransporter[0];
-		}
-
-		public Crownwood.DotNetMagic.Controls.Command.CommandBase[] getToolBarButtons()
-		{
-			return null;
-		}
-
-		public void CopyToClipBoard()
-		{
-		}
-
-		public void PasteFromClipBoard()
-		{
-		}
-
-		public bool SupportsCopy { get { return false; } }
-		public bool SupportsPaste { get { return false; } }
 		#endregion
 
 		#region Setup file
-		public void updateSaveControl(ref SaveControl savecontrol)
-		{
-			savecontrol.AddSaveItem(SaveControl.SAVEITEMS.CONFIGSPACE_SETUP, false);
-		}
-
 		/// <summary>
 		/// Values and masks of the config space, each in the form getConfigSpaceFromString reads.
 		/// </summary>
-		public string getContentAsXML(SaveControl.SAVEITEMS[] itemstosave)
+		protected override string getSectionContent(SaveControl.SAVEITEMS[] itemstosave)
 		{
-			if (!SaveControl.checkForItemInList(itemstosave, SaveControl.SAVEITEMS.CONFIGSPACE_SETUP)) return "";
+			return "\n<data>" + getStringFromConfigSpace(this.configspacemaster.ConfigSpace) + "</data>\n"
+				+ "<mask>" + getStringFromConfigSpace(this.configspacemaster.ConfigSpaceMask) + "</mask>\n";
+		}
 
-			StringBuilder xml = new StringBuilder(100000);
-			xml.Append("<ConfigSpace>\n");
-			xml.Append("<data>" + getStringFromConfigSpace(this.configspacemaster.ConfigSpace) + "</data>\n");
-			xml.Append("<mask>" + getStringFromConfigSpace(this.configspacemaster.ConfigSpaceMask) + "</mask>\n");
-			xml.Append("</ConfigSpace>");
-			return xml.ToString();
+		protected override void readElement(System.Xml.XmlValidatingReader reader, SaveControl.SAVEITEMS[] itemstoload)
+		{
+			if (reader.Name == "data")
+				this.readdata = reader.ReadElementString();
+			else if (reader.Name == "mask")
+				this.readmask = reader.ReadElementString();
 		}
 
 		/// <summary>
-		/// Reads up to the end of the ConfigSpace element; the loaded config space is analysed and,
-		/// online, written to the exerciser.
+		/// The loaded config space is analysed and, online, written to the exerciser.
 		/// </summary>
-		public void setContentFromXML(System.Xml.XmlValidatingReader reader, SaveControl.SAVEITEMS[] itemstoload)
+		protected override void sectionRead(SaveControl.SAVEITEMS[] itemstoload)
 		{
-			string data = "";
-			string mask = "";
-			while (reader.Read())
+			if (SaveControl.checkForItemInList(itemstoload, SaveControl.SAVEITEMS.CONFIGSPACE_SETUP))
 			{
-				switch (reader.NodeType)
+				this.configspacemaster.ConfigSpace = getConfigSpaceFromString(this.readdata);
+				this.configspacemaster.ConfigSpaceMask = getConfigSpaceFromString(this.readmask);
+				this.configspacemaster.analyseConfigSpace();
+				if (this.TestFather.Exerciser != null)
 				{
-					case XmlNodeType.Element:
-						switch (reader.Name)
-						{
-							case "data":
-								data = reader.ReadElementString();
-								break;
-							case "mask":
-								mask = reader.ReadElementString();
-								break;
-						}
-						break;
-					case XmlNodeType.EndElement:
-						if (reader.Name == "ConfigSpace")
-						{
-							if (SaveControl.checkForItemInList(itemstoload, SaveControl.SAVEITEMS.CONFIGSPACE_SETUP))
-							{
-								this.configspacemaster.ConfigSpace = getConfigSpaceFromString(data);
-								this.configspacemaster.ConfigSpaceMask = getConfigSpaceFromString(mask);
-								this.configspacemaster.analyseConfigSpace();
-								if (this.TestFather.Exerciser != null)
-								{
-									this.configspacemaster.writeConfigSpaceToHardware();
-								}
-							}
-							return;
-						}
-						break;
+					this.configspacemaster.writeConfigSpaceToHardware();
 				}
 			}
+			this.readdata = "";
+			this.readmask = "";
 		}
 
 		/// <summary>

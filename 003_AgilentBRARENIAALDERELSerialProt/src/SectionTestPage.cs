@@ -52,7 +52,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		{
 			return null;
 		}
-		public void unregisterCallbacksFromExerciser()
+		public virtual void unregisterCallbacksFromExerciser()
 		{
 		}
 		public virtual object[] getFriendInformation(object[] request)
@@ -103,7 +103,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		}
 
 		/// <summary>
-		/// Hands each element up to the section's closing tag to readElement.
+		/// Hands each element up to the section's closing tag to readElement, then calls
+		/// sectionRead.
 		/// </summary>
 		public void setContentFromXML(System.Xml.XmlValidatingReader reader, SaveControl.SAVEITEMS[] itemstoload)
 		{
@@ -114,7 +115,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 					readElement(reader, itemstoload);
 				else if (reader.NodeType == XmlNodeType.EndElement && reader.Name == this.section)
 				{
-					sectionRead();
+					sectionRead(itemstoload);
 					return;
 				}
 			}
@@ -129,7 +130,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		protected virtual void readElement(System.Xml.XmlValidatingReader reader, SaveControl.SAVEITEMS[] itemstoload)
 		{
 		}
-		protected virtual void sectionRead()
+		protected virtual void sectionRead(SaveControl.SAVEITEMS[] itemstoload)
 		{
 		}
 		#endregion
