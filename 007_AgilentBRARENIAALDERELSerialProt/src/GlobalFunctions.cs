@@ -122,7 +122,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		/// </summary>
 		private static string Digits(byte[] b, byte[] mask, int groupBits)
 		{
-			StringBuilder sb = new StringBuilder();
+			char[] digits = new char[(b.Length + groupBits - 1) / groupBits];
+			int digit = digits.Length;
 			for (int end = b.Length; end > 0; end -= groupBits)
 			{
 				int v = 0;
@@ -132,9 +133,9 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 					v = (v << 1) + b[i];
 					x |= (mask != null && i < mask.Length && mask[i] != 0);
 				}
-				sb.Insert(0, x ? 'X' : "0123456789ABCDEF"[v]);
+				digits[--digit] = x ? 'X' : "0123456789ABCDEF"[v];
 			}
-			return sb.ToString();
+			return new string(digits);
 		}
 
 		private static string Decimal(byte[] b)
