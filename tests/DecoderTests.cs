@@ -32,7 +32,7 @@ public class DecoderTests
 	/// (no SI behaviour): chunks, repeat, priority, auto tag, tag (auto tag 0), gap, TD code,
 	/// LCRC, disparity, payload size, poisoned, nullified.
 	/// </summary>
-	internal static byte[] RequestBits(uint chunks, uint repeat, uint priority, uint tag, uint gap, uint td, uint disparity)
+	private static byte[] RequestBits(uint chunks, uint repeat, uint priority, uint tag, uint gap, uint td, uint disparity)
 	{
 		ArrayList bits = new ArrayList();
 		Put(bits, chunks, 12);
@@ -53,7 +53,7 @@ public class DecoderTests
 	/// status, RCB, repeat, priority, TD code, ECRC (TD code 1 or 3), LCRC, disparity, payload
 	/// size, poisoned, nullified.
 	/// </summary>
-	internal static byte[] CompletionBits(uint status, uint rcb, uint repeat, uint priority, uint td, uint lcrc)
+	private static byte[] CompletionBits(uint status, uint rcb, uint repeat, uint priority, uint td, uint lcrc)
 	{
 		ArrayList bits = new ArrayList();
 		Put(bits, status, 3);

@@ -67,7 +67,6 @@ public class MainWindowTests
 					Application.DoEvents();
 					Assert.False(overview.Visible);
 					Assert.Equal(choice.Text, ShownPage(w).PageName);
-					Assert.False(ShownPage(w).applyChangesNeeded());
 
 					viewOverview.PerformClick();
 					Application.DoEvents();

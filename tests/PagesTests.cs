@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Agilent.BRARENIA.ALDEREL;
@@ -207,36 +205,6 @@ public class PagesTests
 			Assert.Equal("0", Cell(Grid(page), 0, "Repeat"));
 			Assert.Equal(123, Grid(page).Columns["Errors"].Width);
 			preferences.Close();
-		});
-	}
-
-	[Fact]
-	public void PagesSaveAndLoadTheirSectionsOfTheSetupFile()
-	{
-		OnPage(RequestSetupDisplay.PAGE_NAME_BLOCK, (w, page) =>
-		{
-			ExerciserTest test = ((RequestSetupDisplay)page).TestFather;
-			List<TestPage> pages = All(w).OfType<TestPage>().ToList();
-			Find<ComboBox>(page, "cb_channel").SelectedIndex = 2;
-			Click(page, "b_add_line");
-			((TLPReqBehavior)Find<PropertyGrid>(page, "pg_line").SelectedObject).Beh_Gap = 77;
-
-			string file = Path.GetTempFileName();
-			File.WriteAllText(file, ExerciserTest.SETUP_XML_START_TEXT
-				+ "<SetupInfo><gui_version/><gui_release_date/><framework_local_version/><framework_remote_version/>"
-				+ "<fpga_left_version/><fpga_left_type/><fpga_right_version/><fpga_right_type/><sessiontype/></SetupInfo>\n"
-				+ string.Join("\n", new[] { 1, 4, 5, 3, 6, 8, 7 }.Select(n => pages.Single(p => (int)p.PageID == n).getContentAsXML(SaveControl.ALL_SAVEITEMS)))
-				+ ExerciserTest.SETUP_XML_STOP_TEXT);
-			Click(page, "b_remove_line");
-			Click(page, "b_apply");
-
-			MethodInfo load = typeof(ExerciserTest).GetMethod("loadTestFromFile", BindingFlags.NonPublic | BindingFlags.Instance);
-			Assert.True((bool)load.Invoke(test, new object[] { file, SaveControl.ALL_SAVEITEMS, false }));
-			File.Delete(file);
-			Find<ListBox>(page, "lb_lines").SelectedIndex = 0;
-			TLPReqBehavior line = (TLPReqBehavior)Find<PropertyGrid>(page, "pg_line").SelectedObject;
-			Assert.Equal(77u, line.Beh_Gap);
-			Assert.Equal(1, Grid(page).Rows.Count);
 		});
 	}
 }

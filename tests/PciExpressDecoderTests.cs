@@ -47,7 +47,7 @@ public class PciExpressDecoderTests
 		return crc;
 	}
 
-	internal static byte[] Tlp(ushort seq, byte[] tlp)
+	private static byte[] Tlp(ushort seq, byte[] tlp)
 	{
 		List<byte> covered = new List<byte> { (byte)(seq >> 8), (byte)seq };
 		covered.AddRange(tlp);
