@@ -229,7 +229,6 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			this.protocolwrapper = new ProtocolWrapper();
 			this.packetviewer.SetWrapper(this.protocolwrapper);
 			this.packetviewer.AnalyzerControlEvent += new AnalyzerControlEventHandler(this.analyzerControlEventFired);
-			this.packetviewer.FieldDisplayEvent += new PacketViewer.FieldDisplayEventHandler(this.packetviewer_FieldDisplayed);
 			this.updateAnalyzerConfiguration();
 			TestFather.Master_AnalyzerControl_Config.MasterAnalyzerControlConfigChange += new AnalyzerControlConfig.MasterAnalyzerControlConfigChangeHandler(MainAppMasterAnalyzerControlConfigChanged);
 		}
@@ -242,15 +241,6 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			for (int line = 0; line < lines.Count; line++)
 				showLine(protocolwrapper, line, lines[line]);
 			viewerpackets = lines.Count;
-		}
-
-		/// <summary>
-		/// The line number is the page's, not a decoded field.
-		/// </summary>
-		private void packetviewer_FieldDisplayed(object sender, PacketViewer.FieldDisplayEventArgs e)
-		{
-			if (e.FieldName == "Line No")
-				e.FieldValue = e.PacketIdx.ToString();
 		}
 
 		private void analyzerControlEventFired(object sender, AnalyzerControlEventArgs e)

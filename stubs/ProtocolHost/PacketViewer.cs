@@ -254,8 +254,8 @@ namespace Agilent.BRARENIA.ALDEREL
 		}
 
 		/// <summary>
-		/// Adds the row of a packet: each cell the decoder's value and error of that field, as the
-		/// FieldDisplayEvent handlers leave them.
+		/// Adds the row of a packet: each cell the decoder's value and error of that field ("Line No":
+		/// the packet's index in the list), as the FieldDisplayEvent handlers leave them.
 		/// </summary>
 		private void addRow(int index)
 		{
@@ -265,7 +265,7 @@ namespace Agilent.BRARENIA.ALDEREL
 			{
 				string name = cell.OwningColumn.Name;
 				FieldDisplayEventArgs e = new FieldDisplayEventArgs(index, name,
-					(packet == null) ? "" : packet.GetField(name, 0),
+					(name == "Line No") ? index.ToString() : (packet == null) ? "" : packet.GetField(name, 0),
 					(packet == null) ? "" : packet.GetError(0, name));
 				if (this.FieldDisplayEvent != null)
 					this.FieldDisplayEvent(this, e);
