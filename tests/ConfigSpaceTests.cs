@@ -38,7 +38,7 @@ public class ConfigSpaceTests
 
 	/// <summary>
 	/// Runs the program with the given config space in the instrument: unbinds the session, writes
-	/// it, binds the session to the instrument again (the page reads and analyses it) and shows
+	/// it over the instrument's own, binds the session to the instrument again (the page reads and analyses it) and shows
 	/// the page.
 	/// </summary>
 	private static void WithPage(Dictionary<int, uint> values, Dictionary<int, uint> masks, Action<ConfigSpaceDisplay, AlleTec.AlleTecExerciser> body)
@@ -53,10 +53,11 @@ public class ConfigSpaceTests
 				AlleTec.AlleTecExerciser instrument = page.TestFather.Exerciser;
 				Assert.NotNull(instrument);
 				page.TestFather.bindToPort(null, 0, null, ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
-				int pending = values.Count + masks.Count;
+				uint[] image = Image(values);
+				int pending = image.Length + masks.Count;
 				AlleTec.IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler written = delegate { pending--; };
 				instrument.ConfigSpaceChanged += written;
-				foreach (KeyValuePair<int, uint> dw in values) instrument.ConfRegWrite(1, dw.Key, (int)dw.Value);
+				for (int i = 0; i < image.Length; i++) instrument.ConfRegWrite(1, i * 4, (int)image[i]);
 				foreach (KeyValuePair<int, uint> dw in masks) instrument.ConfRegMaskWrite(1, dw.Key, (int)dw.Value);
 				// the instrument's change events reach the UI thread before the session binds again
 				for (int i = 0; i < 500 && pending > 0; i++) { Thread.Sleep(10); Application.DoEvents(); }
@@ -124,6 +125,29 @@ public class ConfigSpaceTests
 		return closed;
 	}
 
+	/// <summary>
+	/// Opens a setup file holding only this config space section, as File > Open does; no error
+	/// box may come up.
+	/// </summary>
+	private static void OpenSetup(ConfigSpaceDisplay page, string section)
+	{
+		string file = Path.GetTempFileName();
+		File.WriteAllText(file, ExerciserTest.SETUP_XML_START_TEXT
+			+ "<SetupInfo><gui_version/><gui_release_date/><framework_local_version/><framework_remote_version/>"
+			+ "<fpga_left_version/><fpga_left_type/><fpga_right_version/><fpga_right_type/><sessiontype/></SetupInfo>\n"
+			+ section + "\n" + ExerciserTest.SETUP_XML_STOP_TEXT);
+		MethodInfo load = typeof(ExerciserTest).GetMethod("loadTestFromFile", BindingFlags.NonPublic | BindingFlags.Instance);
+		bool loaded = false;
+		Assert.Equal(0, ClosingDialogs(() => loaded = (bool)load.Invoke(page.TestFather, new object[] { file, SaveControl.ALL_SAVEITEMS, false })));
+		Assert.True(loaded);
+		File.Delete(file);
+	}
+
+	private static uint[] SavedData(ConfigSpaceDisplay page)
+	{
+		return ConfigSpaceDisplay.getConfigSpaceFromString(Regex.Match(page.getContentAsXML(SaveControl.ALL_SAVEITEMS), "<data>(.*)</data>", RegexOptions.Singleline).Groups[1].Value);
+	}
+
 	private static object MasterEnableBit(ConfigSpaceDisplay page)
 	{
 		// SUPPORTED_FRIEND_INFORMATION.MASTER_ENABLE_BIT (0) is internal to the program
@@ -150,6 +174,39 @@ public class ConfigSpaceTests
 			Assert.Equal(1, MasterEnableBit(page));
 			ConfigSpaceCapability dsn = Open(page, "PCIE Device Serial Number");
 			Assert.Equal("0x11223344", Find<CSValueGroupBox>(dsn, "vgb_lower").Controls.OfType<TextBox>().Single().Text);
+		});
+	}
+
+	[Fact]
+	public void InstrumentPowersUpWithEveryCapabilityAndASetupOpenedKeepsItsLayout()
+	{
+		UiThread.Run(() =>
+		{
+			using (MainWindow w = new MainWindow(null))
+			{
+				w.Show();
+				Application.DoEvents();
+				ConfigSpaceDisplay page = All(w).OfType<ConfigSpaceDisplay>().Single();
+				page.TestFather.CurrentTestPage = ExerciserTest.TEST_PAGE.TEST_PAGE_CONFIGSPACE;
+				page.TestFather.ShowOverview = false;
+				Application.DoEvents();
+				Assert.Equal(new[] { "PCI Common Configuration Header (offset 0x0)", "PCIE Capabilities (offset 0x40)", "Power Management (offset 0x80)",
+					"PCIE Advanced Error (offset 0x100)", "PCIE Virtual Channel (offset 0x200)", "PCIE Device Serial Number (offset 0xb00)", "PCIE Power Budgeting (offset 0xc00)" },
+					All(Master(page)).OfType<PictureButton>().Select(b => b.Text + " " + b.Text2));
+				foreach (ConfigSpaceCapability cap in Master(page).Capabilities)
+					Assert.Same(cap, Open(page, cap.Cap_Name));
+
+				// a setup with the PCI Express capability at 40h (device control 2810h), an unknown
+				// one at 50h and advanced error reporting at 100h (an uncorrectable error status)
+				Dictionary<int, uint> setup = new Dictionary<int, uint> { { 0x04, 0x00100000 }, { 0x34, 0x40 },
+					{ 0x40, 0x00025010 }, { 0x48, 0x00002810 }, { 0x50, 0x00000005 }, { 0x100, 0x00010001 }, { 0x104, 0x00000010 } };
+				OpenSetup(page, "<ConfigSpace>\n<data>" + string.Concat(setup.Select(dw => "0x" + dw.Key.ToString("x4") + ":0x" + dw.Value.ToString("x8") + "\n")) + "</data>\n<mask></mask>\n</ConfigSpace>");
+
+				// each lands where the instrument holds its type, chained by the instrument's pointers
+				uint[] saved = SavedData(page);
+				Assert.Equal(new uint[] { 0x40, 0x00028010, 0x00002810, 0x20010001, 0x00000010 }, new[] { 0x34, 0x40, 0x48, 0x100, 0x104 }.Select(o => saved[o / 4]));
+				Assert.Equal(saved, Read(page.TestFather.Exerciser)[0].Select(v => (uint)v));
+			}
 		});
 	}
 
@@ -197,23 +254,14 @@ public class ConfigSpaceTests
 		WithPage(Layout, LayoutMasks, (page, instrument) =>
 		{
 			string section = page.getContentAsXML(SaveControl.ALL_SAVEITEMS);
-			Assert.Equal(Image(Layout), ConfigSpaceDisplay.getConfigSpaceFromString(Regex.Match(section, "<data>(.*)</data>", RegexOptions.Singleline).Groups[1].Value));
+			Assert.Equal(Image(Layout), SavedData(page));
 			Assert.Equal(Image(LayoutMasks), ConfigSpaceDisplay.getConfigSpaceFromString(Regex.Match(section, "<mask>(.*)</mask>", RegexOptions.Singleline).Groups[1].Value));
 
 			// the instrument changes, then a setup file holding the saved section is opened
 			instrument.ConfRegWrite(1, 0x144, 0);
 			instrument.ConfRegWrite(1, 0x44, 3);
 			instrument.ConfRegMaskWrite(1, 0x0c, 0);
-			string file = Path.GetTempFileName();
-			File.WriteAllText(file, ExerciserTest.SETUP_XML_START_TEXT
-				+ "<SetupInfo><gui_version/><gui_release_date/><framework_local_version/><framework_remote_version/>"
-				+ "<fpga_left_version/><fpga_left_type/><fpga_right_version/><fpga_right_type/><sessiontype/></SetupInfo>\n"
-				+ section + "\n" + ExerciserTest.SETUP_XML_STOP_TEXT);
-			MethodInfo load = typeof(ExerciserTest).GetMethod("loadTestFromFile", BindingFlags.NonPublic | BindingFlags.Instance);
-			bool loaded = false;
-			Assert.Equal(0, ClosingDialogs(() => loaded = (bool)load.Invoke(page.TestFather, new object[] { file, SaveControl.ALL_SAVEITEMS, false })));
-			Assert.True(loaded);
-			File.Delete(file);
+			OpenSetup(page, section);
 
 			int[][] now = Read(instrument);
 			Assert.Equal(Image(Layout), now[0].Select(v => (uint)v));

@@ -59,6 +59,28 @@ namespace AlleTec.Instrument
 		/// </summary>
 		private Task events = Task.FromResult(0);
 
+		/// <summary>
+		/// Powers up with the config space of a PCI Express endpoint (byte offset, dword): a type 0
+		/// header with the Capabilities List status bit, the capability list from 34h (PCI Express,
+		/// version 2, endpoint, at 40h, then power management at 80h) and the extended list from
+		/// 100h (advanced error reporting, virtual channel at 200h, device serial number at B00h and
+		/// power budgeting at C00h, past the 900h bytes the program takes for a virtual channel).
+		/// Masks are 0: no bit is writable by the system.
+		/// </summary>
+		public InstrumentExerciser()
+		{
+			uint[] powerOn = {
+				0x000, 0x296015bc, 0x004, 0x00100000, 0x008, 0xff000008, 0x00c, 0x0000000c, 0x034, 0x00000040, 0x03c, 0x000001ff,
+				0x040, 0x00028010, 0x044, 0x00000007, 0x048, 0x000078f0, 0x04c, 0x00007081, 0x050, 0x00810000,
+				0x080, 0x00020001,
+				0x100, 0x20010001, 0x10c, 0x00060011,
+				0x200, 0xb0010002, 0x208, 0x7000000f, 0x210, 0x1700003f, 0x214, 0x800000ff,
+				0xb00, 0xc0010003,
+				0xc00, 0x00010004 };
+			for (int i = 0; i < powerOn.Length; i += 2)
+				this.configValues[powerOn[i] / 4] = (int)powerOn[i + 1];
+		}
+
 		private static List<byte[]> linesOf(Dictionary<int, List<byte[]>> memory, int key)
 		{
 			List<byte[]> lines;
