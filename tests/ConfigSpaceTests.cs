@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using Agilent.BRARENIA.ALDEREL.Components;
 using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite;
@@ -54,14 +53,8 @@ public class ConfigSpaceTests
 				Assert.NotNull(instrument);
 				page.TestFather.bindToPort(null, 0, null, ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
 				uint[] image = Image(values);
-				int pending = image.Length + masks.Count;
-				AlleTec.IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler written = delegate { pending--; };
-				instrument.ConfigSpaceChanged += written;
 				for (int i = 0; i < image.Length; i++) instrument.ConfRegWrite(1, i * 4, (int)image[i]);
 				foreach (KeyValuePair<int, uint> dw in masks) instrument.ConfRegMaskWrite(1, dw.Key, (int)dw.Value);
-				// the instrument's change events reach the UI thread before the session binds again
-				for (int i = 0; i < 500 && pending > 0; i++) { Thread.Sleep(10); Application.DoEvents(); }
-				instrument.ConfigSpaceChanged -= written;
 				page.TestFather.bindToPort(instrument, 1, "1", ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
 				page.TestFather.CurrentTestPage = ExerciserTest.TEST_PAGE.TEST_PAGE_CONFIGSPACE;
 				page.TestFather.ShowOverview = false;
@@ -306,6 +299,7 @@ public class ConfigSpaceTests
 					Application.DoEvents();
 					ConfigSpaceDisplay page = All(w).OfType<ConfigSpaceDisplay>().Single();
 					AlleTec.AlleTecExerciser instrument = page.TestFather.Exerciser;
+					page.TestFather.bindToPort(null, 0, null, ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
 					foreach (KeyValuePair<int, uint> dw in looping) instrument.ConfRegWrite(1, dw.Key, (int)dw.Value);
 					dialogs = ClosingDialogs(() => page.TestFather.bindToPort(instrument, 1, "1", ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM));
 

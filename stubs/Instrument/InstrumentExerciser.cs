@@ -144,15 +144,15 @@ namespace AlleTec.Instrument
 			});
 		}
 
+		/// <summary>
+		/// A config space write's change event reaches the caller while its call is still under way,
+		/// as COM hands a server's callback to a single-threaded client waiting for its call.
+		/// </summary>
 		private void raiseConfigSpaceChanged(int portHandle, int offset)
 		{
-			int value = this.configValues[offset / 4], mask = this.configMasks[offset / 4];
-			this.deliver(delegate
-			{
-				IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler handler = this.ConfigSpaceChanged;
-				if (handler != null)
-					handler(portHandle, offset & ~3, value, mask, 0);
-			});
+			IAlleTecExerciserEvents_ConfigSpaceChangedEventHandler handler = this.ConfigSpaceChanged;
+			if (handler != null)
+				handler(portHandle, offset & ~3, this.configValues[offset / 4], this.configMasks[offset / 4], 0);
 		}
 
 		#endregion
