@@ -204,6 +204,16 @@ public class ConfigSpaceTests
 	}
 
 	[Fact]
+	public void VendorAndDeviceNamesComeFromThePciIdDatabaseBesideTheProgram()
+	{
+		PCI_IDs ids = new PCI_IDs();
+		Assert.Equal("Intel Corporation", ids.getVendorName(0x8086));
+		Assert.Equal("82540EM Gigabit Ethernet Controller", ids.getDeviceName(0x8086, 0x100e));
+		Assert.Equal("unknown ...", ids.getVendorName(0x0002));
+		Assert.Equal("unknown ...", ids.getDeviceName(0x8086, 0xfffe));
+	}
+
+	[Fact]
 	public void EditingAFieldWritesItsBitsOfItsDwordToTheInstrument()
 	{
 		WithPage(Layout, LayoutMasks, (page, instrument) =>
