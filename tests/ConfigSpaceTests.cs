@@ -36,11 +36,10 @@ public class ConfigSpaceTests
 	};
 
 	/// <summary>
-	/// Runs the program with the given config space in the instrument: unbinds the session, writes
-	/// it over the instrument's own, binds the session to the instrument again (the page reads and analyses it) and shows
-	/// the page.
+	/// Runs the program with the given config space in the instrument: unbinds the session and
+	/// writes it over the instrument's own; body binds the session again.
 	/// </summary>
-	private static void WithPage(Dictionary<int, uint> values, Dictionary<int, uint> masks, Action<ConfigSpaceDisplay, AlleTec.AlleTecExerciser> body)
+	private static void Unbound(Dictionary<int, uint> values, Dictionary<int, uint> masks, Action<ConfigSpaceDisplay, AlleTec.AlleTecExerciser> body)
 	{
 		UiThread.Run(() =>
 		{
@@ -55,12 +54,24 @@ public class ConfigSpaceTests
 				uint[] image = Image(values);
 				for (int i = 0; i < image.Length; i++) instrument.ConfRegWrite(1, i * 4, (int)image[i]);
 				foreach (KeyValuePair<int, uint> dw in masks) instrument.ConfRegMaskWrite(1, dw.Key, (int)dw.Value);
-				page.TestFather.bindToPort(instrument, 1, "1", ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
-				page.TestFather.CurrentTestPage = ExerciserTest.TEST_PAGE.TEST_PAGE_CONFIGSPACE;
-				page.TestFather.ShowOverview = false;
-				Application.DoEvents();
 				body(page, instrument);
 			}
+		});
+	}
+
+	/// <summary>
+	/// As Unbound, then binds the session to the instrument again (the page reads and analyses
+	/// the config space) and shows the page.
+	/// </summary>
+	private static void WithPage(Dictionary<int, uint> values, Dictionary<int, uint> masks, Action<ConfigSpaceDisplay, AlleTec.AlleTecExerciser> body)
+	{
+		Unbound(values, masks, (page, instrument) =>
+		{
+			page.TestFather.bindToPort(instrument, 1, "1", ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
+			page.TestFather.CurrentTestPage = ExerciserTest.TEST_PAGE.TEST_PAGE_CONFIGSPACE;
+			page.TestFather.ShowOverview = false;
+			Application.DoEvents();
+			body(page, instrument);
 		});
 	}
 
@@ -301,23 +312,14 @@ public class ConfigSpaceTests
 		foreach (Dictionary<int, uint> looping in new[] { pciloop, extloop })
 		{
 			int dialogs = 0;
-			UiThread.Run(() =>
+			Unbound(looping, LayoutMasks, (page, instrument) =>
 			{
-				using (MainWindow w = new MainWindow(null))
-				{
-					w.Show();
-					Application.DoEvents();
-					ConfigSpaceDisplay page = All(w).OfType<ConfigSpaceDisplay>().Single();
-					AlleTec.AlleTecExerciser instrument = page.TestFather.Exerciser;
-					page.TestFather.bindToPort(null, 0, null, ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM);
-					foreach (KeyValuePair<int, uint> dw in looping) instrument.ConfRegWrite(1, dw.Key, (int)dw.Value);
-					dialogs = ClosingDialogs(() => page.TestFather.bindToPort(instrument, 1, "1", ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM));
+				dialogs = ClosingDialogs(() => page.TestFather.bindToPort(instrument, 1, "1", ExerciserTest.TEST_SESSION_TYPES.TOUPSTREAM));
 
-					Assert.Null(Master(page).Capabilities);
-					Assert.Empty(All(Master(page)).OfType<PictureButton>());
-					Assert.Contains(All(Master(page)).OfType<Label>(), l => l.Text == "No valid ConfigSpace found");
-					Assert.Equal(0, MasterEnableBit(page));
-				}
+				Assert.Null(Master(page).Capabilities);
+				Assert.Empty(All(Master(page)).OfType<PictureButton>());
+				Assert.Contains(All(Master(page)).OfType<Label>(), l => l.Text == "No valid ConfigSpace found");
+				Assert.Equal(0, MasterEnableBit(page));
 			});
 			Assert.Equal(1, dialogs);
 		}

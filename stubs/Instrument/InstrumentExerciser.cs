@@ -53,8 +53,8 @@ namespace AlleTec.Instrument
 		private Dictionary<int, List<byte[]>> compBehLines = new Dictionary<int, List<byte[]>>();
 		private byte[] dataMemory = new byte[0x10000];
 		/// <summary>
-		/// Events go out one after the other from the server's own thread and, as COM does for a
-		/// client in a single-threaded apartment, are handed to the caller's thread (its
+		/// Status events go out one after the other from the server's own thread and, as COM does
+		/// for a client in a single-threaded apartment, are handed to the caller's thread (its
 		/// synchronization context) where it has one.
 		/// </summary>
 		private Task events = Task.FromResult(0);
