@@ -132,9 +132,9 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			//Transfer Protocol Dependant
 			Information.Length = (ushort)(Math.Max((ushort)(this.Length),(ushort)8));
 			
-			// Signed range for 8 bits: -2^7 to 2^7-1, which is -128 to 127.
-			Information.MinValue = (long)(-(Math.Pow(2,8 - 1)));
-			Information.MaxValue = (ulong)Math.Pow(2,8 - 1) - 1;
+			// Unsigned range for 8 bits: 0 to 2^8-1, which is 0 to 255.
+			Information.MinValue = (long)0;
+			Information.MaxValue = (ulong)Math.Pow(2,8) - 1;
 			
 			Information.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[] { ProtocolInterface.DisplayTypes.BINARY, ProtocolInterface.DisplayTypes.HEX, ProtocolInterface.DisplayTypes.UNSIGNED_INTEGER };
 			
