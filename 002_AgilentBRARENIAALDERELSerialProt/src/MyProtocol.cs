@@ -400,8 +400,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 				FieldType.MinValue = 0;
 				FieldType.MaxValue = long.MaxValue;
 				FieldType.Length = 64;
-				FieldType.SupportedDisplayTypes = new DisplayTypes[]
-					{DisplayTypes.DecSigned, DisplayTypes.Hexadecimal, DisplayTypes.DecUnsigned};
+				dt.AddRange(new DisplayTypes[]
+					{DisplayTypes.DecSigned, DisplayTypes.Hexadecimal, DisplayTypes.DecUnsigned});
 			}
 			else if (field == "Direction")
 			{
@@ -410,8 +410,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 				FieldType.MinValue = 0;
 				FieldType.MaxValue = 1;
 				FieldType.Length = 1;
-				FieldType.SupportedDisplayTypes = new DisplayTypes[]
-					{DisplayTypes.DecSigned};
+				dt.AddRange(new DisplayTypes[]
+					{DisplayTypes.DecSigned});
 				kv.Add(new FieldInformation.KnownValueType("Upstream", 0, 0, 2));
 				kv.Add(new FieldInformation.KnownValueType("Downstream", 1, 0, 2));
 			}
