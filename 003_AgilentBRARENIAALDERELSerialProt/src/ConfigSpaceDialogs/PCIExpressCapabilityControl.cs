@@ -1471,14 +1471,14 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.ConfigSpaceDialogs
 			this.cgb_dev_cap_reg_endpoint_1.Location = new System.Drawing.Point(8, 104);
 			this.cgb_dev_cap_reg_endpoint_1.Name = "cgb_dev_cap_reg_endpoint_1";
 			this.cgb_dev_cap_reg_endpoint_1.PredefinedValues = new string[] {
-        "Less than 64 ns",
-        "64 ns to less than 128 ns",
-        "128 ns to less than 256 ns",
-        "256 ns to less than 512 ns",
-        "512 ns to less than 1 µs",
-        "1 µs to less than 2 µs",
-        "2 µs - 4 µs",
-        "More than 4 µs"};
+        "Less than 1 µs",
+        "1µs to less than 2 µs",
+        "2µs to less than 4 µs",
+        "4µs to less than 8 µs",
+        "8µs to less than 16 µs",
+        "16µs to less than 32 µs",
+        "32µs - 64 µs",
+        "More than 64 µs"};
 			this.cgb_dev_cap_reg_endpoint_1.Size = new System.Drawing.Size(288, 40);
 			this.cgb_dev_cap_reg_endpoint_1.TabIndex = 12;
 			this.cgb_dev_cap_reg_endpoint_1.TabStop = false;
