@@ -403,8 +403,9 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 					
 					byte[] mask2 = new byte[DataPtr + Length];
 					for (int i = 0; i < DataPtr + Length; i++)
-						mask2[i] = 1;
-					mask.CopyTo(mask2, 0);
+						mask2[i] = (byte) (mask == null && i < DataPtr + DataLeft ? 0 : 1);
+					if (mask != null)
+						mask.CopyTo(mask2, 0);
 					mask = mask2;
 				}
 				else
