@@ -12,8 +12,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
         public Layer0Elem3Elem0(Variables theVariables) : base(theVariables)
         {
-            // Shown as characters by default; hex and binary are offered as alternatives.
-            displayType = ProtocolInterface.DisplayTypes.Char;
+            // Shown in the enum's default display type; hex and binary are offered as alternatives.
+            displayType = default(ProtocolInterface.DisplayTypes);
         }
 
         /// <summary>
