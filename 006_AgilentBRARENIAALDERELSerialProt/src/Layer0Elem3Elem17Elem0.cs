@@ -88,8 +88,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			if (Error.Length > 0)
 			{
 				// A negative type code marks a record followed by an error string; the two bytes
-				// at offset 2 of the little-endian -113 are its high short.
-				PacketWriter.Write(BitConverter.GetBytes(-113), 2, 2);
+				// at offset 0 of the little-endian -113 are its low short.
+				PacketWriter.Write(BitConverter.GetBytes(-113), 0, 2);
 				byte[] tmp = System.Text.Encoding.ASCII.GetBytes(Error);
 				// The length is stored as two bytes, so error strings longer than 32767 bytes
 				// would not read back correctly.
@@ -196,11 +196,13 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		{
 			if (DataValid) 
 			{
+				if (!(cond.Value is ulong))
+					return false;
 				switch(cond.Type) 
 				{
 					case ProtocolInterface.SearchType.EQUAL:
-						// cond.Value must be a boxed ulong or this cast throws; unlike the child
-						// fields there is no type check here.
+						// cond.Value has been checked above to be a boxed ulong, as the child
+						// fields do.
 						if(FieldData == (ulong)cond.Value)
 							return true;
 						break;
