@@ -187,12 +187,12 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 	public override bool Search(ProtocolInterface.SearchConditions cond)
 	{
-		if(DataValid)
+		if(DataValid && cond.Value is ulong)
 		{
 			switch(cond.Type)
 			{
 				// Compares the combined 16-bit value unsigned, with no Sign applied. The value is
-				// cast to ulong without a type check first.
+				// cast to ulong only after it is checked to be a ulong.
 				case ProtocolInterface.SearchType.EQUALIVALENT:
 				{
 					if(FieldData == ((ulong)cond.Value))
