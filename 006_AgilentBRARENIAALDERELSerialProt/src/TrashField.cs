@@ -175,7 +175,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 						return true;
 					break;
 				case ProtocolInterface.SearchType.RegExpIgnoreCase:
-					if(Regex.IsMatch(GlobalFunctions.StringFromField(FieldData, Length, Mask, displayType), (string)cond.Value))
+					if(Regex.IsMatch(GlobalFunctions.StringFromField(FieldData, Length, Mask, displayType), (string)cond.Value, RegexOptions.IgnoreCase))
 						return true;
 					break;
 			}
