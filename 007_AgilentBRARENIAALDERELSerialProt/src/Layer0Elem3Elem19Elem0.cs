@@ -230,9 +230,9 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             {
                 if (this.Error.Length > 0)
                 {
-                    // GetBytes(-181) yields four bytes. Bytes 2 and 3 are the high half, so they
-                    // do not encode -181 as a 16-bit value.
-                    PacketWriter.Write(BitConverter.GetBytes(-181), 2, 2);
+                    // The record type -181 is written as a 16-bit value in machine byte order,
+                    // which matches what Load reads.
+                    PacketWriter.Write(BitConverter.GetBytes((short)-181), 0, 2);
                     byte[] bytes = Encoding.ASCII.GetBytes(this.Error);
                     // The lower two bytes of the length are written, in machine byte order, which
                     // matches what Load reads.
