@@ -83,7 +83,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 				// Save field/container
 			if (Error.Length > 0)					// Save specific error code and message.
 			{
-				PacketWriter.Write(BitConverter.GetBytes(-192), 2, 2);
+				PacketWriter.Write(BitConverter.GetBytes(-192), 0, 2);
 				byte[]	theErrorByte = Encoding.ASCII.GetBytes(Error);
 				// Error length is written as 2 bytes, so Load reads it back as an Int16.
 				PacketWriter.Write(BitConverter.GetBytes(theErrorByte.Length), 0, 2);
