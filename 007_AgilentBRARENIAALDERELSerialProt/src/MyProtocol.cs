@@ -382,7 +382,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 				fi.MinValue = 0;
 				fi.MaxValue = long.MaxValue;
 				fi.Length = 64;
-				fi.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]{ ProtocolInterface.DisplayTypes.dtDecimal,ProtocolInterface.DisplayTypes.dtBinary,ProtocolInterface.DisplayTypes.dtHex};
+				transProp2.AddRange( new ProtocolInterface.DisplayTypes[]{ ProtocolInterface.DisplayTypes.dtDecimal,ProtocolInterface.DisplayTypes.dtBinary,ProtocolInterface.DisplayTypes.dtHex} );
 			}
 			else if( field == "Direction" )
 			{
@@ -391,7 +391,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 				fi.MinValue = 0;
 				fi.MaxValue = 1;
 				fi.Length = 1;  
-				fi.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]{ ProtocolInterface.DisplayTypes.dtDecimal};
+				transProp2.AddRange( new ProtocolInterface.DisplayTypes[]{ ProtocolInterface.DisplayTypes.dtDecimal} );
 				transProp.Add( new ProtocolInterface.FieldInformation.KnownValueType( "Upstream", (int) 0 , 0 , 2 ) );
 				transProp.Add( new ProtocolInterface.FieldInformation.KnownValueType( "Downstream", (int) 1 , 0 , 2 ) );
 			}		
