@@ -168,19 +168,19 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
                         return true;
                 }
                 break;
-                case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
+                case ProtocolInterface.SearchType.LESS_OR_EQUAL:
                 if ((Int64)FieldData <= value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.LESS_OR_EQUAL:
+                case ProtocolInterface.SearchType.LESS:
                 if ((Int64)FieldData < value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.GREATER_OR_EQUAL_OR_UNDEF:
+                case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
                 if ((Int64)FieldData >= value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.LESS_OR_EQUAL_OR_UNDEF:
+                case ProtocolInterface.SearchType.GREATER:
                 if ((Int64)FieldData > value)
                     return true;
                 break;
@@ -392,19 +392,19 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
                         return true;
                 }
                 break;
-                case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
+                case ProtocolInterface.SearchType.LESS_OR_EQUAL:
                 if ((Int64)FieldData <= value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.LESS_OR_EQUAL:
+                case ProtocolInterface.SearchType.LESS:
                 if ((Int64)FieldData < value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.GREATER_OR_EQUAL_OR_UNDEF:
+                case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
                 if ((Int64)FieldData >= value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.LESS_OR_EQUAL_OR_UNDEF:
+                case ProtocolInterface.SearchType.GREATER:
                 if ((Int64)FieldData > value)
                     return true;
                 break;
@@ -612,19 +612,19 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
                         return true;
                 }
                 break;
-                case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
+                case ProtocolInterface.SearchType.LESS_OR_EQUAL:
                 if ((Int64)FieldData <= value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.LESS_OR_EQUAL:
+                case ProtocolInterface.SearchType.LESS:
                 if ((Int64)FieldData < value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.GREATER_OR_EQUAL_OR_UNDEF:
+                case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
                 if ((Int64)FieldData >= value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.LESS_OR_EQUAL_OR_UNDEF:
+                case ProtocolInterface.SearchType.GREATER:
                 if ((Int64)FieldData > value)
                     return true;
                 break;
@@ -893,19 +893,19 @@ TheVariables.Digest = true;
                         return true;
                 }
                 break;
-                case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
+                case ProtocolInterface.SearchType.LESS_OR_EQUAL:
                 if ((Int64)FieldData <= value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.LESS_OR_EQUAL:
+                case ProtocolInterface.SearchType.LESS:
                 if ((Int64)FieldData < value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.GREATER_OR_EQUAL_OR_UNDEF:
+                case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
                 if ((Int64)FieldData >= value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.LESS_OR_EQUAL_OR_UNDEF:
+                case ProtocolInterface.SearchType.GREATER:
                 if ((Int64)FieldData > value)
                     return true;
                 break;
@@ -1152,19 +1152,19 @@ TheVariables.Digest = true;
                         return true;
                 }
                 break;
-                case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
+                case ProtocolInterface.SearchType.LESS_OR_EQUAL:
                 if ((Int64)FieldData <= value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.LESS_OR_EQUAL:
+                case ProtocolInterface.SearchType.LESS:
                 if ((Int64)FieldData < value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.GREATER_OR_EQUAL_OR_UNDEF:
+                case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
                 if ((Int64)FieldData >= value)
                     return true;
                 break;
-                case ProtocolInterface.SearchType.LESS_OR_EQUAL_OR_UNDEF:
+                case ProtocolInterface.SearchType.GREATER:
                 if ((Int64)FieldData > value)
                     return true;
                 break;
