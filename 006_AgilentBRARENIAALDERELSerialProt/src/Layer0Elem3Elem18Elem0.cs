@@ -89,7 +89,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			// ASCII bytes.
 			if (Error.Length>0)
 			{
-				PacketWriter.Write(BitConverter.GetBytes(((int)-133)), 2, 2);
+				PacketWriter.Write(BitConverter.GetBytes(((int)-133)), 0, 2);
 				byte[] tmp=System.Text.Encoding.ASCII.GetBytes(Error);
 				PacketWriter.Write(BitConverter.GetBytes(((int)tmp.Length)), 0, 2);
 				PacketWriter.Write(tmp, 0, tmp.Length);

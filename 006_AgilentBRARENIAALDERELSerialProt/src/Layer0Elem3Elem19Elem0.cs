@@ -80,9 +80,9 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 				return;
 			if (Error.Length > 0)
 			{
-				// A negative tag marks a saved error string. Bytes 2..3 of -182 are 0xFFFF, which
-				// Load reads back as a negative short.
-				PacketWriter.Write(BitConverter.GetBytes(-182), 2, 2);
+				// A negative tag marks a saved error string. Bytes 0..1 of -182 are its low short,
+				// which Load reads back as -182.
+				PacketWriter.Write(BitConverter.GetBytes(-182), 0, 2);
 				byte[] arrayError = System.Text.Encoding.ASCII.GetBytes(Error);
 				// The length is written as two bytes, so error text longer than 32767 bytes would
 				// not read back correctly.

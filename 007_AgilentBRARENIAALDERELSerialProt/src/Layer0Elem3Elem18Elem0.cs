@@ -84,9 +84,9 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite {
                 return;
             }
             if ((Error.Length > 0)) {
-                // A negative tag marks a record with an error string. Bytes 2 and 3 are the high
-                // half of the little-endian -133, which gives 0xFFFF, not the value -133.
-                PacketWriter.Write(BitConverter.GetBytes(-133), 2, 2);
+                // A negative tag marks a record with an error string. Bytes 0 and 1 are the low
+                // half of the little-endian -133, which Load reads back as -133.
+                PacketWriter.Write(BitConverter.GetBytes(-133), 0, 2);
                 byte[] ErrorBytes = System.Text.Encoding.ASCII.GetBytes(Error);
                 PacketWriter.Write(BitConverter.GetBytes(ErrorBytes.Length), 0, 2);
                 PacketWriter.Write(ErrorBytes, 0, ErrorBytes.Length);
