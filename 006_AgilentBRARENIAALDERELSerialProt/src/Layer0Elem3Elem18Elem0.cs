@@ -179,7 +179,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		//Search
 		public override bool Search(SearchConditions cond)
 		{
-			if (DataValid)
+			if (DataValid && cond.Value is ulong)
 			{
 				switch (cond.Type)
 				{

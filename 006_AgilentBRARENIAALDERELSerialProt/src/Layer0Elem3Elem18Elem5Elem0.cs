@@ -77,9 +77,9 @@ public override void FillElementList(ObjectHashTable ElementList) {
 	base.FillElementList(ElementList);
 }
 /// <summary>
-/// Compares only the combined ID; non-ulong search values are not screened out here.
+/// Compares only the combined ID; non-ulong search values match nothing.
 /// </summary>
-public override bool Search(SearchConditions cond) {	if (DataValid)	{        switch ((int)(cond.Type)) 		{		case (int)SearchType.Equal:			if (this.FieldData == (ulong)cond.Value) return true; 			break;		case (int)SearchType.LessOrEqual: 			if (this.FieldData <= (ulong)cond.Value) return true; 			break;		case (int)SearchType.Less:			if (this.FieldData < (ulong)cond.Value) return true; 			break;		case (int)SearchType.GreaterOrEqual:			if (this.FieldData >= (ulong)cond.Value) return true; 			break;		case (int)SearchType.Greater:			if (this.FieldData > (ulong)cond.Value) return true; 			break;        }					}	return false;
+public override bool Search(SearchConditions cond) {	if (DataValid && cond.Value is ulong)	{        switch ((int)(cond.Type)) 		{		case (int)SearchType.Equal:			if (this.FieldData == (ulong)cond.Value) return true; 			break;		case (int)SearchType.LessOrEqual: 			if (this.FieldData <= (ulong)cond.Value) return true; 			break;		case (int)SearchType.Less:			if (this.FieldData < (ulong)cond.Value) return true; 			break;		case (int)SearchType.GreaterOrEqual:			if (this.FieldData >= (ulong)cond.Value) return true; 			break;		case (int)SearchType.Greater:			if (this.FieldData > (ulong)cond.Value) return true; 			break;        }					}	return false;
 }
 public override string GetValue() {
  if (DataValid) 

@@ -168,13 +168,12 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
 		public override bool Search(ProtocolInterface.SearchConditions cond)
 		{
-			if (DataValid)
+			if (DataValid && cond.Value is ulong)
 			{
 				switch (cond.Type)
 				{
 					case ProtocolInterface.SearchType.EQ:
-						// The condition value is cast straight to ulong, with no type check and no
-						// sign handling.
+						// The condition value is cast straight to ulong, with no sign handling.
 						if (this.FieldData == (ulong) cond.Value)
 							return true;
 						break;

@@ -413,13 +413,12 @@ public class Layer0Elem3Elem17Elem0 : Group
 
 	public override bool Search(ProtocolInterface.SearchConditions cond)
 	{
-		if(DataValid)
+		if(DataValid && cond.Value is ulong)
 		{
 			switch(cond.Type)
 			{
 				case ProtocolInterface.SearchType.ST_Equal:
-					// Group search compares cond.Value without checking its type and ignores
-					// cond.Sign, unlike the field searches.
+					// Group search ignores cond.Sign, unlike the field searches.
 					if(FieldData == (ulong)(ulong)cond.Value)
 						return true;
 					break;

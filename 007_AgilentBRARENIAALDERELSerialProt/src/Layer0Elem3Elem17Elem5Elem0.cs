@@ -164,13 +164,11 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		
 		public override bool Search(ProtocolInterface.SearchConditions cond)
 		{
-			if (DataValid)
+			if (DataValid && cond.Value is ulong)
 			{
 				switch (cond.Type)
 				{
 					case  ProtocolInterface.SearchType.Equals: 
-						// Search values are cast to ulong, so cond.Value must hold a UInt64 or the
-						// cast throws.
 						if (FieldData == (ulong) cond.Value)
 							return true;
 						break;

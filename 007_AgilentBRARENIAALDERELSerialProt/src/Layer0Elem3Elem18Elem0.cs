@@ -176,10 +176,9 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite {
         }
         
         public override bool Search(ProtocolInterface.SearchConditions cond) {
-            if ((DataValid == true)) {
+            if ((DataValid == true) && cond.Value is ulong) {
                 if ((cond.Type == ProtocolInterface.SearchType.Equal)) {
-                    // The value is cast with no type check, so a cond.Value that is not a ulong
-                    // throws an exception here. Unlike in the child fields, Sign is ignored.
+                    // Unlike in the child fields, Sign is ignored.
                     if ((FieldData == ((ulong)(cond.Value)))) {
                         return true;
                     }

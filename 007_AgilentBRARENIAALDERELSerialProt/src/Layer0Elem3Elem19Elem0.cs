@@ -179,13 +179,12 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 
         public override bool Search(ProtocolInterface.SearchConditions cond)
         {
-            if (this.DataValid)
+            if (this.DataValid && cond.Value is ulong)
             {
                 switch (cond.Type)
                 {
                     case ProtocolInterface.SearchType.EQUAL:
-                        // Unlike the fields, this cast assumes cond.Value is a ulong, and no sign
-                        // is applied.
+                        // Unlike the fields, no sign is applied.
                         if (this.FieldData == ((ulong)cond.Value))
                         {
                             return true;
