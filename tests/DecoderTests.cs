@@ -127,6 +127,12 @@ public class DecoderTests
 		Assert.True(Search(loaded, "Repeat", ProtocolInterface.SearchType.Equal, (ulong)3));
 		Assert.True(Search(loaded, "Tag", ProtocolInterface.SearchType.Greater, (ulong)0x20));
 		Assert.False(Search(loaded, "Tag", ProtocolInterface.SearchType.LessThan, (ulong)0x20));
+
+		// the host's field information covers every value the line's unsigned fields hold
+		Assert.Equal(0, loaded.GetFieldType("Tag", 0).MinValue);
+		Assert.Equal(255UL, loaded.GetFieldType("Tag", 0).MaxValue);
+		Assert.Equal(16383UL, loaded.GetFieldType("Gap", 0).MaxValue);
+		Assert.NotEmpty(loaded.GetFieldType("Packet No", 0).SupportedDisplayTypes);
 	}
 
 	[Fact]

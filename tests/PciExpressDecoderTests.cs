@@ -162,6 +162,13 @@ public class PciExpressDecoderTests
 		MyProtocol rd = Decode(Tlp(0x123, MemRd32));
 		Assert.True(Found(rd, "Tag", ProtocolInterface.SearchType.Equal, 0x2A));
 		Assert.False(Found(rd, "Tag", ProtocolInterface.SearchType.Equal, 0x2B));
+		Assert.True(Found(rd, "Traffic Class", ProtocolInterface.SearchType.LessEqual, 0));
+		Assert.True(Found(rd, "Traffic Class", ProtocolInterface.SearchType.Less, 1));
+		Assert.False(Found(rd, "Traffic Class", ProtocolInterface.SearchType.GreaterEqual, 1));
+		ProtocolInterface.SearchConditions text = new ProtocolInterface.SearchConditions { FieldName = "Requester ID", Type = ProtocolInterface.SearchType.Equal, Value = "0x121D" };
+		rd.Search(new[] { text }, 0);
+		Assert.False(text.Result);
+		Assert.NotEmpty(rd.GetFieldType("Packet No", 0).SupportedDisplayTypes);
 		foreach (MyProtocol p in new[] { rd, Decode(Tlp(0x125, MemRd64)) })
 		{
 			Assert.True(Found(p, "Address", ProtocolInterface.SearchType.Greater, 0x1000));
