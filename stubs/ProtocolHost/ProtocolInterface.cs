@@ -113,8 +113,6 @@ namespace Agilent.BRARENIA.ALDEREL
 				GreaterOrEqualThan = GreaterEqual, GreaterThanEquals = GreaterEqual, OP_GREATER_EQUAL = GreaterEqual,
 				SEARCH_TYPE_GREATER_EQUAL = GreaterEqual, ST_GreaterThanEqual = GreaterEqual,
 				SearchType_GreaterEquals = GreaterEqual, stGreaterEqual = GreaterEqual, GMOREQUAL = GreaterEqual,
-			LessEqualOrUndef, LESS_OR_EQUAL_OR_UNDEF = LessEqualOrUndef,
-			GreaterEqualOrUndef, GREATER_OR_EQUAL_OR_UNDEF = GreaterEqualOrUndef,
 			StartsWith, Starts = StartsWith, StartCompare = StartsWith, SearchType_Start = StartsWith,
 				WILDCARD_BEGIN = StartsWith, STRINGMATCH = StartsWith,
 			EndsWith, Ends = EndsWith, RegEnd = EndsWith, EndCompare = EndsWith, SearchType_End = EndsWith,
