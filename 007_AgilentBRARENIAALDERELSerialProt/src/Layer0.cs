@@ -1,1096 +1,1271 @@
-using System;
-using System.IO;
-using System.Collections;
-using System.Runtime.InteropServices;
-using System.Text;
-using Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite;
-namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite{
-/// <summary>
-/// Reads the 3-bit function number and merges it into the shared requester ID.
-/// </summary>
-public class Layer0Elem3Elem17Elem0Elem2 : Field
+namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 {
-	protected UInt32 FieldData = 0;
+	using System;
+	using System.IO;
+	using System.Collections;
 
-	public Layer0Elem3Elem17Elem0Elem2(Variables theVariables)
-	 : base(theVariables)
+	/// <summary>
+	/// Elem 3\Elem 22 - Field
+	/// ECRC
+	/// Signed Int, Constraint
+	/// Length 32
+	/// </summary>
+#if ALDEREL_PUBLIC
+	public
+#endif
+	class Layer0Elem3Elem22 : Field
 	{
-		this.displayType = ProtocolInterface.DisplayTypes.IO_HexByteReverse;
-	}
+		protected int FieldData = 0;
 
-	protected override void ExecuteActions(byte[] Data, ref int DataPtr, int DataLeft)
-	{
-		// Only ORs this field into ReqID, so the higher requester bits must already be in ReqID
-		// before this runs and ReqID must be cleared between packets. Without that, function bits
-		// from an earlier packet would stay set.
-		TheVariables.ReqID |= FieldData;
-		// Width comes from the runtime size of ReqID's type, which for a 32-bit value gives 32
-		// bits. So the text shows the whole requester ID as built so far, not just this 3-bit
-		// field.
-		TheVariables.PendingTransactions.AddText("Requester ID: "+GlobalFunctions.StringFromField((long)TheVariables.ReqID,Marshal.SizeOf(TheVariables.ReqID.GetType()) * 8,null,ProtocolInterface.DisplayTypes.IO_HexByteReverse));
-	}
-
-	protected override bool ExecuteConditions(int DataLeft)
-	{
-		bool RetVal = true;
-		return RetVal;
-	}
-
-	protected override string ExecuteCheck(int DataLeft)
-	{
-		string RetVal = "";
-		return RetVal;
-	}
-
-	protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
-	{
-		return (ushort)(0xFFFF);
-	}
-
-	protected override Int32 ExecuteLength(int DataLeft, int DataPtr)
-	{
-		return 3;
-	}
-
-	public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
-	{
-		return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
-	}
-
-	public override void Save(Stream packetWriter)
-	{
-		SaveGeneric(packetWriter, 116, FieldData, 1);
-	}
-
-	public override bool Load(Stream packetReader, ref short type)
-	{
-		return LoadGeneric(packetReader, ref type, 116, ref FieldData, 1);
-	}
-
-	public override DataTransport GetVisual()
-	{
-		DataTransport retVal = new DataTransport();
-
-		if(!DataValid)
+		public Layer0Elem3Elem22(Variables theVariables) : base(theVariables)
 		{
-			retVal.TransportType = DataTransport.TransportTypes.TT_HIDDEN;
-		}
-		else
-		{
-			retVal.ID = 8473285500738863217;
-			retVal.Name = "Function Number (Requester)";
-			retVal.Description = "";
-			retVal.TransportType = DataTransport.TransportTypes.TT_FIELD;
-			retVal.Error = this.Error;
-			retVal.Value = GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType);
-			retVal.ValueDescription = "";
-			retVal.ChildElems = null;
+			displayType = ProtocolInterface.DisplayTypes.Hex;
 		}
 
-		return retVal;
-	}
-
-	public override string GetValue()
-	{
-		if(!DataValid)
-			return null;
-
-		string ValueDescription = "";
-
-		if(ValueDescription != "")
-			return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType)+"("+ValueDescription+")";
-		else
-			return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType);
-	}
-
-	public override string GetValue(ProtocolInterface.DisplayTypes dt)
-	{
-		if(!DataValid)
-			return null;
-
-		return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, dt);
-	}
-
-	public override ProtocolInterface.FieldInformation GetFieldType()
-	{
-		ProtocolInterface.FieldInformation retVal = new ProtocolInterface.FieldInformation();
-		retVal.FieldType = ProtocolInterface.FieldTypes.FT_BitField;
-		retVal.Variability = ProtocolInterface.FieldVariability.FV_Order;
-		// The reported length is at least 3 bits, the field's fixed width. For example, MaxValue
-		// is 2^3-1 = 7.
-		retVal.Length = Math.Max((ushort)Length,(ushort)3);
-		retVal.MinValue = 0;
-		retVal.MaxValue = (ulong)Math.Pow(2,3)-1;
-		retVal.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]{ProtocolInterface.DisplayTypes.IO_HexByteReverse, ProtocolInterface.DisplayTypes.IO_ByteBinary, ProtocolInterface.DisplayTypes.IO_Binary};
-
-		return retVal;
-	}
-
-	public override void FillElementList(ObjectHashTable ElementList)
-	{
-		ElementList.Add("Function Number (Requester)", this);
-	}
-
-	public override bool Search(ProtocolInterface.SearchConditions cond)
-	{
-		if(!DataValid)
-			return false;
-
-		if(!(cond.Value is ulong))
-			return false;
-
-		// Both sides are compared as signed longs, with the search value negated when Sign is
-		// negative. The 3-bit field value itself is never negative.
-		long val = (long)(ulong)cond.Value*cond.Sign;
-		switch(cond.Type)
+		protected override void ExecuteActions(byte [] Data, ref Int32 DataPtr, Int32 DataLeft)
 		{
-			case ProtocolInterface.SearchType.ST_Equal:
-				// 0xFFFF in ValueID means "compare by number". Any other value matches by value
-				// ID, but ExecuteValue here always yields 0xFFFF.
-				if(cond.ValueID != 0xFFFF)
+		}
+			
+		protected override bool ExecuteConditions(Int32 DataLeft)
+		{
+			bool ret = true;
+
+			ret &= TheVariables.Digest;
+			return ret;
+		}
+
+		protected override string ExecuteCheck(Int32 DataLeft)
+		{
+			string Error = "";
+
+			return Error;
+		}
+
+		protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
+		{
+			return 0xffff;
+		}
+ 
+		protected override Int32 ExecuteLength(Int32 DataLeft, Int32 DataPtr)
+		{
+			return 32;
+		}
+
+		public override bool Execute(byte [] Data, byte [] mask, ref Int32 DataPtr, bool ignoreBufferUnderrun)
+		{
+			return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
+		}
+
+
+		public override void Save(Stream packetWriter)
+		{
+			SaveGeneric(packetWriter, 201, FieldData, 4);
+		}
+
+		public override bool Load(Stream packetReader, ref Int16 type)
+		{
+			return LoadGeneric(packetReader, ref type, (Int16)201, ref FieldData, 4);
+		}
+
+		public override DataTransport GetVisual()
+		{
+			DataTransport data = new DataTransport();
+
+			if (!DataValid)
+			{
+				data.TransportType = DataTransport.TransportTypes.NoData;
+				return data;
+			}
+
+			data.ID                = 8473285500738863302;
+			data.Name              = "ECRC";
+			data.Description       = "";
+			data.TransportType     = DataTransport.TransportTypes.Meta;
+			data.Error             = Error;
+			data.Value             = GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, displayType);
+			data.ValueDescription  = "";
+
+			data.ChildElems = null;
+
+			return data;
+		}
+
+		public override string GetValue()
+		{
+			if (DataValid)
+			{
+				string val = "";
+
+				if (ValueID != 0xffff)
 				{
-					if(cond.ValueID == ValueID)
-						return true;
 				}
+				
+				if (val != "")
+					return GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, displayType) + "(" + val + ")";
 				else
-				{
-					if((long)(ulong)FieldData == val)
-						return true;
-				}
-				break;
-			case ProtocolInterface.SearchType.ST_LessThanEqual:
-				if((long)(ulong)FieldData <= val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_LessThan:
-				if((long)(ulong)FieldData < val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_GreaterThanEqual:
-				if((long)(ulong)FieldData >= val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_GreaterThan:
-				if((long)(ulong)FieldData > val)
-					return true;
-				break;
-		}
-		return false;
-	}
-
-	public override byte[] CreateBitStream(byte[] payload)
-	{
-		// An undecoded field produces no bits, so an empty packet section is rebuilt instead of
-		// zeros.
-		if(!DataValid)
-			return new byte[0];
-
-		byte[] retVal = new byte[Length];
-		for(int i = 0;i < Length;i++)
-			retVal[i] = (byte)((FieldData>>(ushort)(Length-i-1))&0x01);
-
-		return retVal;
-	}
-
-	public override byte[] GetMask(byte[] payloadMask)
-	{
-		if(!DataValid)
-			return new byte[0];
-
-		if(Mask == null)
-			return new byte[Length];
-		else
-			return Mask;
-	}
-
-	public override void SetValue(byte[] Data, byte[] mask)
-	{
-		if(!DataValid)
-			return;
-
-		FieldData = 0;
-		int i;
-		for(i = 0;i < Length & i < Data.Length;i++)
-			FieldData |= (UInt32)(((Data[i]&0x01)<<(ushort)(Length-i-1)));
-
-		// The mask is never shorter than Length, even when fewer bytes were supplied.
-		Mask = new byte[Math.Max(i,Length)];
-		SetValueGeneric(mask, i);
-	}
-
-	public override ulong ID
-	{
-		get{return 8473285500738863217;}
-	}
-}
-}
-namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite{
-/// <summary>
-/// Group for the requester ID. Its value is the shared ReqID left behind by its three children.
-/// </summary>
-public class Layer0Elem3Elem17Elem0 : Group
-{
-	private string Error;
-
-	private UInt32 FieldData;
-
-	private bool DataValid;
-	private ProtocolInterface.DisplayTypes displayType;
-
-	public Layer0Elem3Elem17Elem0(Variables theVariables)
-	 : base(theVariables)
-	{
-		Typ = 8473285500738863214;
-		DataValid = false;
-		displayType = ProtocolInterface.DisplayTypes.IO_HexByteReverse;
-		Error = "";
-		// Child order matters. It sets the parse order, the Save/Load order and the display order,
-		// and the function-number child last ORs into ReqID.
-		Elems = new Element[3];
-		Elems[0] = new Layer0Elem3Elem17Elem0Elem0(theVariables);
-		Elems[1] = new Layer0Elem3Elem17Elem0Elem1(theVariables);
-		Elems[2] = new Layer0Elem3Elem17Elem0Elem2(theVariables);
-	}
-
-	public override UInt64 GetNextID(ref UInt64 ID)
-	{
-		// A MaxValue input means "take the next valid element", so a valid group returns its own
-		// ID first. Once a caller passes this group's ID, the input is reset to MaxValue so the
-		// first valid child answers next.
-		if((ID == ulong.MaxValue) && DataValid)
-			return this.ID;
-
-		if(ID == this.ID)
-			ID = ulong.MaxValue;
-		// If no child yields an ID, the method returns MaxValue to signal that nothing follows
-		// inside this group.
-		UInt64 RetVal = ulong.MaxValue;
-		foreach(Element element in Elems)
-		{
-			RetVal = element.GetNextID(ref ID);
-			if(RetVal != ulong.MaxValue)
-				break;
-		}
-		return RetVal;
-	}
-
-	public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
-	{
-		long oldDataPtr = DataPtr;
-
-		// A child returning true stops the group at once and passes true upward. In that case
-		// DataValid and FieldData keep the values from the previous call.
-		foreach(Element element in Elems)
-			if(element.Execute(Data, mask, ref DataPtr, ignoreBufferUnderrun))
-				return true;
-
-		// The group counts as present only if its children advanced DataPtr. If no child consumed
-		// any bits, it is hidden and is skipped by Save and Search.
-		if(oldDataPtr != DataPtr)
-		{
-			DataValid = true;
-			// The group's value is read back from the shared ReqID after all three children run,
-			// not built from its own bits. It therefore depends on the children's actions having
-			// updated ReqID during this same call.
-			FieldData = TheVariables.ReqID;
-		}
-		else
-		{
-			DataValid = false;
+					return GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, displayType);
+				
+			}
+			else
+				return null;
 		}
 
-		Error = "";
-
-		return false;
-	}
-
-	public override void Save(Stream PacketWriter)
-	{
-		if(!DataValid)
-			return;
-
-		if(Error.Length > 0)
+		public override string GetValue(ProtocolInterface.DisplayTypes dt)
 		{
-			// The record header is the low 2 bytes of the type code, written little-endian, so it
-			// reads back as a short. A negative code, -113, marks that an ASCII error string with
-			// a 2-byte length follows. Load must read the same layout in the same order.
-			PacketWriter.Write(BitConverter.GetBytes(-113), 0, 2);
-			byte[] ErrorBytes = System.Text.Encoding.ASCII.GetBytes(Error);
-			PacketWriter.Write(BitConverter.GetBytes(ErrorBytes.Length), 0, 2);
-			PacketWriter.Write(ErrorBytes, 0, ErrorBytes.Length);
-		}
-		else
-			PacketWriter.Write(BitConverter.GetBytes(113), 0, 2);
-		// FieldData is 4 bytes wide, which matches the fixed 4-byte read in Load. The children are
-		// then saved in Elems order, and Load expects them in that same order.
-		PacketWriter.Write(BitConverter.GetBytes(FieldData), 0, Marshal.SizeOf(FieldData));
-		Elems[0].Save(PacketWriter);
-		Elems[1].Save(PacketWriter);
-		Elems[2].Save(PacketWriter);
-	}
-
-	public override void Reset()
-	{
-		base.Reset();
-		DataValid = false;
-	}
-
-	public override bool Load(Stream PacketReader, ref short Type)
-	{
-		// Either sign of the type code is accepted, because the sign only says whether an error
-		// string is present.
-		if(Math.Abs(Type) != 113)
-			return false;
-
-		if(Type < 0)
-		{
-			byte[] buffer = new byte[2];
-			PacketReader.Read(buffer,0,2);
-			// The length is read as a signed 16-bit value. Save writes only the low 2 bytes of the
-			// error length.
-			int Length = BitConverter.ToInt16(buffer, 0);
-			buffer = new byte[Length];
-			PacketReader.Read(buffer,0,Length);
-
-			this.Error = System.Text.Encoding.ASCII.GetString(buffer);
-		}
-		else
-		{
-			this.Error = "";
-		}
-		byte[] Data = new byte[4];
-		PacketReader.Read(Data,0,4);
-		FieldData = BitConverter.ToUInt32(Data, 0);
-
-		bool RetVal = false;
-		// Reuses the 4-byte buffer to read the first child's 2-byte type code. Each child's Load
-		// then receives that code by ref and presumably moves on to the next one.
-		PacketReader.Read(Data,0,2);
-		Type = BitConverter.ToInt16(Data, 0);
-		RetVal |= Elems[0].Load(PacketReader, ref Type);
-		RetVal |= Elems[1].Load(PacketReader, ref Type);
-		RetVal |= Elems[2].Load(PacketReader, ref Type);
-		// The group is valid if any child loads successfully. A valid group can therefore still
-		// contain children that failed to load.
-		DataValid = RetVal;
-
-		return RetVal;
-	}
-
-	public override DataTransport GetVisual()
-	{
-		DataTransport retVal = new DataTransport();
-
-		retVal.ID = 8473285500738863214;
-		retVal.Name = "Requester ID";
-		retVal.Description = "";
-		if(!DataValid)
-		{
-			retVal.TransportType = DataTransport.TransportTypes.TT_HIDDEN;
-		}
-		else
-		{
-			retVal.TransportType = DataTransport.TransportTypes.TT_GROUP;
-			// The group's value is always formatted as 16 bits, no matter how many bits its
-			// children actually consumed.
-			retVal.Value = GlobalFunctions.StringFromField((long)FieldData, (double)16, null, this.displayType);
-			retVal.ValueDescription = null;
-			retVal.Error = "";
-			retVal.ChildElems = new ArrayList();
-			retVal.ChildElems.Add(Elems[0].GetVisual());
-			retVal.ChildElems.Add(Elems[1].GetVisual());
-			retVal.ChildElems.Add(Elems[2].GetVisual());
+			if (DataValid)
+				return GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, dt);
+			else
+				return null;
 		}
 
-		return retVal;
-	}
-
-	public override void FillElementList(ObjectHashTable ElementList)
-	{
-		ElementList.Add("Requester ID", this);
-		base.FillElementList(ElementList);
-	}
-
-	public override bool Search(ProtocolInterface.SearchConditions cond)
-	{
-		if(DataValid && cond.Value is ulong)
+		public override ProtocolInterface.FieldInformation GetFieldType()
 		{
+			ProtocolInterface.FieldInformation ret = new ProtocolInterface.FieldInformation();
+			ret.FieldType   = ProtocolInterface.FieldTypes.SignedInt;
+			ret.Variability = ProtocolInterface.FieldVariability.Constrained;
+			ret.Length      = Math.Max((UInt16)Length, (UInt16)32);
+			ret.MinValue    = (Int64)(-Math.Pow(2, 31));
+			ret.MaxValue    = (UInt64)Math.Pow(2, 31) - 1;
+			ret.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]
+				{ ProtocolInterface.DisplayTypes.Hex, ProtocolInterface.DisplayTypes.Binary, ProtocolInterface.DisplayTypes.Dec };
+			return ret;
+		}
+
+		public override void FillElementList(ObjectHashTable ElementList)
+		{
+			ElementList.Add("ECRC", this);
+		}
+
+		public override bool Search(ProtocolInterface.SearchConditions cond)
+		{
+			if (!(DataValid)) return false;
+
+			if (!(cond.Value is UInt64)) return false;
+	
+			Int64 value = (Int64)(UInt64)cond.Value * cond.Sign;
+
 			switch(cond.Type)
 			{
-				case ProtocolInterface.SearchType.ST_Equal:
-					// Group search ignores cond.Sign, unlike the field searches.
-					if(FieldData == (ulong)(ulong)cond.Value)
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Exact:
+				{
+					if (cond.ValueID != 0xffff)
+					{
+						if (cond.ValueID == ValueID)
+							return true;
+					}
+					else
+					{
+						if (FieldData == value)
+							return true;
+					}
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.LessEquals:
+				{
+					if (FieldData <= value)
 						return true;
-					break;
-				case ProtocolInterface.SearchType.ST_LessThanEqual:
-					if(FieldData <= (ulong)(ulong)cond.Value)
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Less:
+				{
+					if (FieldData < value)
 						return true;
-					break;
-				case ProtocolInterface.SearchType.ST_LessThan:
-					if(FieldData < (ulong)(ulong)cond.Value)
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.GreaterEquals:
+				{
+					if (FieldData >= value)
 						return true;
-					break;
-				case ProtocolInterface.SearchType.ST_GreaterThanEqual:
-					if(FieldData >= (ulong)(ulong)cond.Value)
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Greater:
+				{
+					if (FieldData > value)
 						return true;
-					break;
-				case ProtocolInterface.SearchType.ST_GreaterThan:
-					if(FieldData > (ulong)(ulong)cond.Value)
+				} break;
+			}
+
+			return false;
+		}
+		public override byte[] CreateBitStream(byte[] payload)
+		{
+			if (!(DataValid)) return new byte[0];
+
+			byte[] bitData = new byte[Length];
+
+			for (int i = 0; i < Length; i++)
+				bitData[i] = (byte)((FieldData >> (UInt16)(Length - i - 1)) & 1);
+
+			return bitData;
+		}
+		
+		public override byte[] GetMask(byte [] payloadMask)
+		{
+			if (!(DataValid)) return new byte[0];
+
+			if (Mask == null)
+				return new byte[Length];
+			
+			return Mask;
+		}
+
+		public override void SetValue(byte[] Data, byte[] mask)
+		{
+			if (!(DataValid)) return;
+
+			FieldData          = 0;
+			int copyloop;
+			for (copyloop      = 0; copyloop < Length && copyloop < Data.Length; copyloop++)
+				FieldData = (FieldData | ((Data[copyloop] & 1) << (Length - copyloop - 1)));
+
+			Mask = new byte [Math.Max(copyloop, Length)];
+
+			SetValueGeneric(mask, copyloop);
+		}
+
+		public override UInt64 ID
+		{
+			get {return 8473285500738863302;}
+		}
+	}
+
+
+	/// <summary>
+	/// Elem 3 - Element
+	/// Transaction Layer Packet
+	/// Group, Contextfree
+	/// Length == 0
+	/// </summary>
+#if ALDEREL_PUBLIC
+	public
+#endif
+	class Layer0Elem3: Group
+	{
+		public Layer0Elem3(Variables theVariables) : base(theVariables)
+		{
+			Typ		= 8473285500738863165;
+			Elems	= new Element[23];
+			Elems[0]  = new Layer0Elem3Elem0(theVariables);
+			Elems[1]  = new Layer0Elem3Elem1(theVariables);
+			Elems[2]  = new Layer0Elem3Elem2(theVariables);
+			Elems[3]  = new Layer0Elem3Elem3(theVariables);
+			Elems[4]  = new Layer0Elem3Elem4(theVariables);
+			Elems[5]  = new Layer0Elem3Elem5(theVariables);
+			Elems[6]  = new Layer0Elem3Elem6(theVariables);
+			Elems[7]  = new Layer0Elem3Elem7(theVariables);
+			Elems[8]  = new Layer0Elem3Elem8(theVariables);
+			Elems[9]  = new Layer0Elem3Elem9(theVariables);
+			Elems[10] = new Layer0Elem3Elem10(theVariables);
+			Elems[11] = new Layer0Elem3Elem11(theVariables);
+			Elems[12] = new Layer0Elem3Elem12(theVariables);
+			Elems[13] = new Layer0Elem3Elem13(theVariables);
+			Elems[14] = new Layer0Elem3Elem14(theVariables);
+			Elems[15] = new Layer0Elem3Elem15(theVariables);
+			Elems[16] = new Layer0Elem3Elem16(theVariables);
+			Elems[17] = new Layer0Elem3Elem17(theVariables);
+			Elems[18] = new Layer0Elem3Elem18(theVariables);
+			Elems[19] = new Layer0Elem3Elem19(theVariables);
+			Elems[20] = new Layer0Elem3Elem20(theVariables);
+			Elems[21] = new Layer0Elem3Elem21(theVariables);
+			Elems[22] = new Layer0Elem3Elem22(theVariables);
+		}
+			
+		public override bool Execute(byte [] Data, byte [] mask, ref Int32 DataPtr, bool ignoreBufferUnderrun)
+		{
+			if(!(TheVariables.isTLP)) return false;
+
+			foreach (Element el in Elems)
+				if (el.Execute(Data, mask, ref DataPtr, ignoreBufferUnderrun))
+					return true;
+
+			return false;
+		}
+	}
+
+
+	/// <summary>
+	/// Elem 4 - Field
+	/// LCRC
+	/// Unsigned Int
+	/// Length 32
+	/// </summary>
+#if ALDEREL_PUBLIC
+	public
+#endif
+	class Layer0Elem4 : Field
+	{
+		protected UInt32 FieldData = 0;
+
+		public Layer0Elem4(Variables theVariables) : base(theVariables)
+		{
+			displayType = ProtocolInterface.DisplayTypes.Hex;
+		}
+
+		protected override void ExecuteActions(byte [] Data, ref Int32 DataPtr, Int32 DataLeft)
+		{
+			byte[] LCRCBytes = new byte[(Int32)Math.Ceiling((DataPtr - 32 - TheVariables.LCRCBegin) / 8f)];
+			int LCRCBytesByte = 0;
+			int LCRCBytesBit  = 0;
+
+			for (int loop = TheVariables.LCRCBegin; loop < DataPtr - 32; loop++)
+			{
+				LCRCBytes[LCRCBytesByte] = (byte)((LCRCBytes[LCRCBytesByte] << 1) + Data[loop]);
+				LCRCBytesBit++;
+				if (LCRCBytesBit == 8)
+				{
+					LCRCBytesBit = 0;
+					LCRCBytesByte++;
+				}
+			}
+
+			TheVariables.LCRC = CRC32.IGComputeCRC(32, 0x04C11DB7, (UInt32)LCRCBytes.Length, LCRCBytes);
+
+			TheVariables.ExpectEDB = (TheVariables.LCRC == ~FieldData);
+		}
+			
+		protected override bool ExecuteConditions(Int32 DataLeft)
+		{
+			bool ret = true;
+
+			ret &= TheVariables.isTLP;
+			return ret;
+		}
+
+		protected override string ExecuteCheck(Int32 DataLeft)
+		{
+			string Error = "";
+
+			if ((TheVariables.LCRC != FieldData) && !TheVariables.ExpectEDB)
+				Error += "" + String.Format("Incorrect LCRC: {0:X8}, expected {1:X8}", FieldData, TheVariables.LCRC) + "\n";
+
+			return Error;
+		}
+
+		protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
+		{
+			return 0xffff;
+		}
+ 
+		protected override Int32 ExecuteLength(Int32 DataLeft, Int32 DataPtr)
+		{
+			return 32;
+		}
+
+		public override bool Execute(byte [] Data, byte [] mask, ref Int32 DataPtr, bool ignoreBufferUnderrun)
+		{
+			return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
+		}
+
+
+		public override void Save(Stream packetWriter)
+		{
+			SaveGeneric(packetWriter, 202, FieldData, 4);
+		}
+
+		public override bool Load(Stream packetReader, ref Int16 type)
+		{
+			return LoadGeneric(packetReader, ref type, (Int16)202, ref FieldData, 4);
+		}
+
+		public override DataTransport GetVisual()
+		{
+			DataTransport data = new DataTransport();
+
+			if (!DataValid)
+			{
+				data.TransportType = DataTransport.TransportTypes.NoData;
+				return data;
+			}
+
+			data.ID                = 8473285500738863303;
+			data.Name              = "LCRC";
+			data.Description       = "";
+			data.TransportType     = DataTransport.TransportTypes.Meta;
+			data.Error             = Error;
+			data.Value             = GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, displayType);
+			data.ValueDescription  = "";
+
+			data.ChildElems = null;
+
+			return data;
+		}
+
+		public override string GetValue()
+		{
+			if (DataValid)
+			{
+				string val = "";
+
+				if (ValueID != 0xffff)
+				{
+				}
+				
+				if (val != "")
+					return GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, displayType) + "(" + val + ")";
+				else
+					return GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, displayType);
+				
+			}
+			else
+				return null;
+		}
+
+		public override string GetValue(ProtocolInterface.DisplayTypes dt)
+		{
+			if (DataValid)
+				return GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, dt);
+			else
+				return null;
+		}
+
+		public override ProtocolInterface.FieldInformation GetFieldType()
+		{
+			ProtocolInterface.FieldInformation ret = new ProtocolInterface.FieldInformation();
+			ret.FieldType   = ProtocolInterface.FieldTypes.UnsignedInt;
+			ret.Variability = ProtocolInterface.FieldVariability.Constrained;
+			ret.Length      = Math.Max((UInt16)Length, (UInt16)32);
+			ret.MinValue    = 0;
+			ret.MaxValue    = (UInt64)Math.Pow(2, 32) - 1;
+			ret.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]
+				{ ProtocolInterface.DisplayTypes.Hex, ProtocolInterface.DisplayTypes.Binary, ProtocolInterface.DisplayTypes.Dec };
+			return ret;
+		}
+
+		public override void FillElementList(ObjectHashTable ElementList)
+		{
+			ElementList.Add("LCRC", this);
+		}
+
+		public override bool Search(ProtocolInterface.SearchConditions cond)
+		{
+			if (!(DataValid)) return false;
+
+			if (!(cond.Value is UInt64)) return false;
+
+			switch(cond.Type)
+			{
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Exact:
+				{
+					if (cond.ValueID != 0xffff)
+					{
+						if (cond.ValueID == ValueID)
+							return true;
+					}
+					else
+					{
+						if (FieldData == (UInt64)cond.Value)
+							return true;
+					}
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.LessEquals:
+				{
+					if (FieldData <= (UInt64)cond.Value)
 						return true;
-					break;
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Less:
+				{
+					if (FieldData < (UInt64)cond.Value)
+						return true;
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.GreaterEquals:
+				{
+					if (FieldData >= (UInt64)cond.Value)
+						return true;
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Greater:
+				{
+					if (FieldData > (UInt64)cond.Value)
+						return true;
+				} break;
+			}
+
+			return false;
+		}
+		public override byte[] CreateBitStream(byte[] payload)
+		{
+			if (!(DataValid)) return new byte[0];
+
+			byte[] bitData = new byte[Length];
+
+			for (int i = 0; i < Length; i++)
+				bitData[i] = (byte)((FieldData >> (UInt16)(Length - i - 1)) & 1);
+
+			return bitData;
+		}
+		
+		public override byte[] GetMask(byte [] payloadMask)
+		{
+			if (!(DataValid)) return new byte[0];
+
+			if (Mask == null)
+				return new byte[Length];
+			
+			return Mask;
+		}
+
+		public override void SetValue(byte[] Data, byte[] mask)
+		{
+			if (!(DataValid)) return;
+
+			FieldData          = 0;
+			int copyloop;
+			for (copyloop      = 0; copyloop < Length && copyloop < Data.Length; copyloop++)
+				FieldData = (UInt32)(FieldData | ((Data[copyloop] & 1) << (Length - copyloop - 1)));
+
+			Mask = new byte [Math.Max(copyloop, Length)];
+
+			SetValueGeneric(mask, copyloop);
+		}
+
+		public override UInt64 ID
+		{
+			get {return 8473285500738863303;}
+		}
+	}
+
+
+	/// <summary>
+	/// Elem 5\Value 1 - Part of "\Elem 5"
+	/// Pos 253
+	/// XXXX XXXX XXXX XXXX 1111 1101
+	/// Verification
+	/// </summary>
+#if ALDEREL_PUBLIC
+	public
+#endif
+	class Layer0Elem5Value1
+	{
+		public static bool Check(UInt32 Value, Variables TheVariables)
+		{
+			bool Success = (Value == 253);
+
+			if (Success) {}
+
+			return Success;
+		}
+	}
+
+	/// <summary>
+	/// Elem 5\Value 2 - Part of "\Elem 5"
+	/// Pos 254
+	/// XXXX XXXX XXXX XXXX 1111 1110
+	/// Verification
+	/// </summary>
+#if ALDEREL_PUBLIC
+	public
+#endif
+	class Layer0Elem5Value2
+	{
+		public static bool Check(UInt32 Value, Variables TheVariables)
+		{
+			bool Success = (Value == 254);
+
+			if (Success) {}
+
+			return Success;
+		}
+	}
+
+	/// <summary>
+	/// Elem 5 - Field
+	/// EndTag
+	/// Unsigned Int
+	/// Length 8
+	/// </summary>
+#if ALDEREL_PUBLIC
+	public
+#endif
+	class Layer0Elem5 : Field
+	{
+		protected UInt32 FieldData = 0;
+
+		public Layer0Elem5(Variables theVariables) : base(theVariables)
+		{
+			displayType = ProtocolInterface.DisplayTypes.Dec;
+		}
+
+		protected override void ExecuteActions(byte [] Data, ref Int32 DataPtr, Int32 DataLeft)
+		{
+		}
+			
+		protected override bool ExecuteConditions(Int32 DataLeft)
+		{
+			bool ret = true;
+
+			ret &= (TheVariables.isTLP || TheVariables.isDLLP);
+			return ret;
+		}
+
+		protected override string ExecuteCheck(Int32 DataLeft)
+		{
+			string Error = "";
+
+			if ((TheVariables.ExpectEDB) && ((FieldData != 254) && (true)))
+				Error += "Inverted LCRC, but no EDB-Symbol at end of packet\n";
+
+
+			return Error;
+		}
+
+		protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
+		{
+			if (Layer0Elem5Value1.Check(FieldData, TheVariables)) return 204;
+			else if (Layer0Elem5Value2.Check(FieldData, TheVariables)) return 205;
+			else
+			{
+				if (!DisableCheck)
+					Error += ("Invalid Value");
+
+				return 0xffff;
 			}
 		}
-		return false;
-	}
-
-	public override string GetValue()
-	{
-		if(!DataValid)
-			return null;
-
-		return GlobalFunctions.StringFromField((long)FieldData, (double)16, null, this.displayType);
-	}
-
-	public override ProtocolInterface.FieldInformation GetFieldType()
-	{
-		ProtocolInterface.FieldInformation retVal = new ProtocolInterface.FieldInformation();
-		retVal.FieldType = ProtocolInterface.FieldTypes.FT_Numeric;
-		retVal.Variability = ProtocolInterface.FieldVariability.FV_Variable;
-		retVal.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]{ProtocolInterface.DisplayTypes.IO_HexByteReverse, ProtocolInterface.DisplayTypes.IO_ByteBinary, ProtocolInterface.DisplayTypes.IO_Binary};
-		retVal.MinValue = 0;
-		retVal.MaxValue = 0xFFFFFFFF;
-
-		return retVal;
-	}
-
-	public override ProtocolInterface.DisplayTypes DisplayFormat
-	{
-		get{return displayType;}
-		set{displayType = value;}
-	}
-
-	public override bool IsValid
-	{
-		get{return DataValid;}
-	}
-}
-}
-namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite{
-/// <summary>
-/// Reads the 8-bit tag and combines it with ReqID to key the pending transaction.
-/// </summary>
-public class Layer0Elem3Elem17Elem1 : Field
-{
-	protected UInt32 FieldData = 0;
-
-	public Layer0Elem3Elem17Elem1(Variables theVariables)
-	 : base(theVariables)
-	{
-		this.displayType = ProtocolInterface.DisplayTypes.IO_HexByteReverse;
-	}
-
-	protected override void ExecuteActions(byte[] Data, ref int DataPtr, int DataLeft)
-	{
-		// The transaction number is ReqID shifted left 8 bits, then ORed with the 8-bit tag. For
-		// example, ReqID 0x0102 and tag 0x05 give 0x010205. This works only because the tag is
-		// read after the Requester ID group has finished filling ReqID.
-		TheVariables.PendingTransactions.SetNr((long)(TheVariables.ReqID<<8 | FieldData));
-	}
-
-	protected override bool ExecuteConditions(int DataLeft)
-	{
-		bool RetVal = true;
-		return RetVal;
-	}
-
-	protected override string ExecuteCheck(int DataLeft)
-	{
-		string RetVal = "";
-		return RetVal;
-	}
-
-	protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
-	{
-		return (ushort)(0xFFFF);
-	}
-
-	protected override Int32 ExecuteLength(int DataLeft, int DataPtr)
-	{
-		return 8;
-	}
-
-	public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
-	{
-		return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
-	}
-
-	public override void Save(Stream packetWriter)
-	{
-		SaveGeneric(packetWriter, 117, FieldData, 1);
-	}
-
-	public override bool Load(Stream packetReader, ref short type)
-	{
-		return LoadGeneric(packetReader, ref type, 117, ref FieldData, 1);
-	}
-
-	public override DataTransport GetVisual()
-	{
-		DataTransport retVal = new DataTransport();
-
-		if(!DataValid)
+ 
+		protected override Int32 ExecuteLength(Int32 DataLeft, Int32 DataPtr)
 		{
-			retVal.TransportType = DataTransport.TransportTypes.TT_HIDDEN;
-		}
-		else
-		{
-			retVal.ID = 8473285500738863218;
-			retVal.Name = "Tag";
-			retVal.Description = "";
-			retVal.TransportType = DataTransport.TransportTypes.TT_FIELD;
-			retVal.Error = this.Error;
-			retVal.Value = GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType);
-			retVal.ValueDescription = "";
-			retVal.ChildElems = null;
+			return 8;
 		}
 
-		return retVal;
-	}
-
-	public override string GetValue()
-	{
-		if(!DataValid)
-			return null;
-
-		string ValueDescription = "";
-
-		if(ValueDescription != "")
-			return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType)+"("+ValueDescription+")";
-		else
-			return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType);
-	}
-
-	public override string GetValue(ProtocolInterface.DisplayTypes dt)
-	{
-		if(!DataValid)
-			return null;
-
-		return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, dt);
-	}
-
-	public override ProtocolInterface.FieldInformation GetFieldType()
-	{
-		ProtocolInterface.FieldInformation retVal = new ProtocolInterface.FieldInformation();
-		retVal.FieldType = ProtocolInterface.FieldTypes.FT_BitField;
-		retVal.Variability = ProtocolInterface.FieldVariability.FV_Order;
-		// The width is 8 bits, so the tag ranges from 0 to 255.
-		retVal.Length = Math.Max((ushort)Length,(ushort)8);
-		retVal.MinValue = 0;
-		retVal.MaxValue = (ulong)Math.Pow(2,8)-1;
-		retVal.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]{ProtocolInterface.DisplayTypes.IO_HexByteReverse, ProtocolInterface.DisplayTypes.IO_ByteBinary, ProtocolInterface.DisplayTypes.IO_Binary};
-
-		return retVal;
-	}
-
-	public override void FillElementList(ObjectHashTable ElementList)
-	{
-		ElementList.Add("Tag", this);
-	}
-
-	public override bool Search(ProtocolInterface.SearchConditions cond)
-	{
-		if(!DataValid)
-			return false;
-
-		if(!(cond.Value is ulong))
-			return false;
-
-		long val = (long)(ulong)cond.Value*cond.Sign;
-		switch(cond.Type)
+		public override bool Execute(byte [] Data, byte [] mask, ref Int32 DataPtr, bool ignoreBufferUnderrun)
 		{
-			case ProtocolInterface.SearchType.ST_Equal:
-				if(cond.ValueID != 0xFFFF)
+			return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
+		}
+
+
+		public override void Save(Stream packetWriter)
+		{
+			SaveGeneric(packetWriter, 203, FieldData, 1);
+		}
+
+		public override bool Load(Stream packetReader, ref Int16 type)
+		{
+			return LoadGeneric(packetReader, ref type, (Int16)203, ref FieldData, 1);
+		}
+
+		public override DataTransport GetVisual()
+		{
+			DataTransport data = new DataTransport();
+
+			if (!DataValid)
+			{
+				data.TransportType = DataTransport.TransportTypes.NoData;
+				return data;
+			}
+
+			data.ID                = 8473285500738863304;
+			data.Name              = "EndTag";
+			data.Description       = "";
+			data.TransportType     = DataTransport.TransportTypes.Meta;
+			data.Error             = Error;
+			data.Value             = GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, displayType);
+			data.ValueDescription  = "";
+
+			switch (ValueID)
+			{
+				case 204: data.ValueDescription = "END"; break;
+				case 205: data.ValueDescription = "EDB"; break;
+			}
+			
+			bool allZero = true;
+
+			if (Mask != null)
+			{
+				for (int i = 0; i < Mask.Length; i++)
+					allZero &= ( Mask[i] == 0 );
+			}
+
+			if (allZero)
+			{
+				if (ValueID != 0xffff)
+					data.Value = data.ValueDescription;
+			}
+			
+			data.ValueDescription  = "";
+
+			data.ChildElems = null;
+
+			return data;
+		}
+
+		public override string GetValue()
+		{
+			if (DataValid)
+			{
+				bool allZero = true;
+
+				if (Mask != null)
 				{
-					if(cond.ValueID == ValueID)
-						return true;
+					for (int i = 0; i < Mask.Length; i++)
+						allZero &= ( Mask[i] == 0 );
 				}
-				else
+
+				if (allZero)
 				{
-					if((long)(ulong)FieldData == val)
-						return true;
+					if (ValueID != 0xffff)
+					{
+							switch (ValueID)
+							{
+								case 204: return "END";
+								case 205: return "EDB";
+							}
+					}
 				}
-				break;
-			case ProtocolInterface.SearchType.ST_LessThanEqual:
-				if((long)(ulong)FieldData <= val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_LessThan:
-				if((long)(ulong)FieldData < val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_GreaterThanEqual:
-				if((long)(ulong)FieldData >= val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_GreaterThan:
-				if((long)(ulong)FieldData > val)
-					return true;
-				break;
+
+				return GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, displayType);
+			}
+			else
+				return null;
 		}
-		return false;
-	}
 
-	public override byte[] CreateBitStream(byte[] payload)
-	{
-		if(!DataValid)
-			return new byte[0];
+		public override string GetValue(ProtocolInterface.DisplayTypes dt)
+		{
+			if (DataValid)
+				return GlobalFunctions.StringFromField((Int64)FieldData, Length, Mask, dt);
+			else
+				return null;
+		}
 
-		byte[] retVal = new byte[Length];
-		for(int i = 0;i < Length;i++)
-			retVal[i] = (byte)((FieldData>>(ushort)(Length-i-1))&0x01);
+		public override ProtocolInterface.FieldInformation GetFieldType()
+		{
+			ProtocolInterface.FieldInformation ret = new ProtocolInterface.FieldInformation();
+			ret.FieldType   = ProtocolInterface.FieldTypes.Fixed;
+			ret.Variability = ProtocolInterface.FieldVariability.Constrained;
+			ret.Length      = Math.Max((UInt16)Length, (UInt16)8);
+			ret.MinValue    = 0;
+			ret.MaxValue    = (UInt64)Math.Pow(2, 8) - 1;
 
-		return retVal;
-	}
+			ret.KnownValues = new ProtocolInterface.FieldInformation.KnownValueType[]
+			{
+				  new ProtocolInterface.FieldInformation.KnownValueType("END", 253, (UInt16)204, ret.Length)
+				, new ProtocolInterface.FieldInformation.KnownValueType("EDB", 254, (UInt16)205, ret.Length)
+			};
 
-	public override byte[] GetMask(byte[] payloadMask)
-	{
-		if(!DataValid)
-			return new byte[0];
+			ret.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]
+				{ ProtocolInterface.DisplayTypes.Hex, ProtocolInterface.DisplayTypes.Binary, ProtocolInterface.DisplayTypes.Dec };
 
-		if(Mask == null)
-			return new byte[Length];
-		else
+			return ret;
+		}
+
+		public override void FillElementList(ObjectHashTable ElementList)
+		{
+			ElementList.Add("EndTag", this);
+		}
+
+		public override bool Search(ProtocolInterface.SearchConditions cond)
+		{
+			if (!(DataValid)) return false;
+
+			if (!(cond.Value is UInt64)) return false;
+	
+			Int64 value = (Int64)(UInt64)cond.Value * cond.Sign;
+
+			switch(cond.Type)
+			{
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Exact:
+				{
+					if (cond.ValueID != 0xffff)
+					{
+						if (cond.ValueID == ValueID)
+							return true;
+					}
+					else
+					{
+						if (FieldData == value)
+							return true;
+					}
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.LessEquals:
+				{
+					if (FieldData <= value)
+						return true;
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Less:
+				{
+					if (FieldData < value)
+						return true;
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.GreaterEquals:
+				{
+					if (FieldData >= value)
+						return true;
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Greater:
+				{
+					if (FieldData > value)
+						return true;
+				} break;
+			}
+
+			return false;
+		}
+		public override byte[] CreateBitStream(byte[] payload)
+		{
+			if (!(DataValid)) return new byte[0];
+
+			byte[] bitData = new byte[Length];
+
+			for (int i = 0; i < Length; i++)
+				bitData[i] = (byte)((FieldData >> (UInt16)(Length - i - 1)) & 1);
+
+			return bitData;
+		}
+		
+		public override byte[] GetMask(byte [] payloadMask)
+		{
+			if (!(DataValid)) return new byte[0];
+
+			if (Mask == null)
+				return new byte[Length];
+			
 			return Mask;
-	}
-
-	public override void SetValue(byte[] Data, byte[] mask)
-	{
-		if(!DataValid)
-			return;
-
-		FieldData = 0;
-		int i;
-		for(i = 0;i < Length & i < Data.Length;i++)
-			FieldData |= (UInt32)(((Data[i]&0x01)<<(ushort)(Length-i-1)));
-
-		Mask = new byte[Math.Max(i,Length)];
-		SetValueGeneric(mask, i);
-	}
-
-	public override ulong ID
-	{
-		get{return 8473285500738863218;}
-	}
-}
-}
-namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite{
-/// <summary>
-/// Last byte-enable nibble, 4 bits.
-/// </summary>
-public class Layer0Elem3Elem17Elem2 : Field
-{
-	protected UInt32 FieldData = 0;
-
-	public Layer0Elem3Elem17Elem2(Variables theVariables)
-	 : base(theVariables)
-	{
-		this.displayType = ProtocolInterface.DisplayTypes.IO_Binary;
-	}
-
-	protected override void ExecuteActions(byte[] Data, ref int DataPtr, int DataLeft)
-	{
-	}
-
-	protected override bool ExecuteConditions(int DataLeft)
-	{
-		bool RetVal = true;
-		return RetVal;
-	}
-
-	protected override string ExecuteCheck(int DataLeft)
-	{
-		string RetVal = "";
-		// The zero check applies only when TypeB is above 2. For TypeB of 2 or less, any 4-bit
-		// value passes without a message.
-		if ((TheVariables.TypeB > 2) && (FieldData != 0))
-			RetVal += "Value must be 0\n";
-		return RetVal;
-	}
-
-	protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
-	{
-		return (ushort)(0xFFFF);
-	}
-
-	protected override Int32 ExecuteLength(int DataLeft, int DataPtr)
-	{
-		return 4;
-	}
-
-	public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
-	{
-		return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
-	}
-
-	public override void Save(Stream packetWriter)
-	{
-		SaveGeneric(packetWriter, 118, FieldData, 1);
-	}
-
-	public override bool Load(Stream packetReader, ref short type)
-	{
-		return LoadGeneric(packetReader, ref type, 118, ref FieldData, 1);
-	}
-
-	public override DataTransport GetVisual()
-	{
-		DataTransport retVal = new DataTransport();
-
-		if(!DataValid)
-		{
-			retVal.TransportType = DataTransport.TransportTypes.TT_HIDDEN;
-		}
-		else
-		{
-			retVal.ID = 8473285500738863219;
-			retVal.Name = "Last DW BE";
-			retVal.Description = "";
-			retVal.TransportType = DataTransport.TransportTypes.TT_FIELD;
-			retVal.Error = this.Error;
-			retVal.Value = GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType);
-			retVal.ValueDescription = "";
-			retVal.ChildElems = null;
 		}
 
-		return retVal;
+		public override void SetValue(byte[] Data, byte[] mask)
+		{
+			if (!(DataValid)) return;
+
+			FieldData          = 0;
+			int copyloop;
+			for (copyloop      = 0; copyloop < Length && copyloop < Data.Length; copyloop++)
+				FieldData = (UInt32)(FieldData | ((Data[copyloop] & 1) << (Length - copyloop - 1)));
+
+			Mask = new byte [Math.Max(copyloop, Length)];
+
+			SetValueGeneric(mask, copyloop);
+		}
+
+		public override UInt64 ID
+		{
+			get {return 8473285500738863304;}
+		}
 	}
 
-	public override string GetValue()
+
+	/// <summary>
+	/// Elem 6 - Field
+	/// Transmission time
+	/// String, Unconstrained
+	/// </summary>
+#if ALDEREL_PUBLIC
+	public
+#endif
+	class Layer0Elem6 : Field
 	{
-		if(!DataValid)
-			return null;
+		protected string FieldData = "";
 
-		string ValueDescription = "";
+		public Layer0Elem6(Variables theVariables) : base(theVariables)
+		{
+			displayType = ProtocolInterface.DisplayTypes.Time;
+		}
 
-		if(ValueDescription != "")
-			return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType)+"("+ValueDescription+")";
-		else
-			return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType);
-	}
+		protected override void ExecuteActions(byte [] Data, ref Int32 DataPtr, Int32 DataLeft)
+		{
+			FieldData = TheVariables.Transmission_time.ToString();
+		}
+			
+		protected override bool ExecuteConditions(Int32 DataLeft)
+		{
+			bool ret = true;
 
-	public override string GetValue(ProtocolInterface.DisplayTypes dt)
-	{
-		if(!DataValid)
-			return null;
+			return ret;
+		}
 
-		return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, dt);
-	}
+		protected override string ExecuteCheck(Int32 DataLeft)
+		{
+			string Error = "";
 
-	public override ProtocolInterface.FieldInformation GetFieldType()
-	{
-		ProtocolInterface.FieldInformation retVal = new ProtocolInterface.FieldInformation();
-		retVal.FieldType = ProtocolInterface.FieldTypes.FT_BitField;
-		retVal.Variability = ProtocolInterface.FieldVariability.FV_Order;
-		// The 4-bit width gives a MaxValue of 15.
-		retVal.Length = Math.Max((ushort)Length,(ushort)4);
-		retVal.MinValue = 0;
-		retVal.MaxValue = (ulong)Math.Pow(2,4)-1;
-		retVal.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]{ProtocolInterface.DisplayTypes.IO_HexByteReverse, ProtocolInterface.DisplayTypes.IO_ByteBinary, ProtocolInterface.DisplayTypes.IO_Binary};
+			return Error;
+		}
 
-		return retVal;
-	}
+		protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
+		{
+			return 0xffff;
+		}
+ 
+		protected override Int32 ExecuteLength(Int32 DataLeft, Int32 DataPtr)
+		{
+			return 0;
+		}
 
-	public override void FillElementList(ObjectHashTable ElementList)
-	{
-		ElementList.Add("Last DW BE", this);
-	}
+		public override bool Execute(byte [] Data, byte [] mask, ref Int32 DataPtr, bool ignoreBufferUnderrun)
+		{
+			FieldData = "";
 
-	public override bool Search(ProtocolInterface.SearchConditions cond)
-	{
-		if(!DataValid)
+			if (ExecuteConditions(0))
+			{
+				ExecuteActions(Data, ref DataPtr, 0);
+
+				Error = ExecuteCheck(0);
+
+				ValueID = 0xffff;
+			}
 			return false;
+		}
 
-		if(!(cond.Value is ulong))
+
+		public override void Save(Stream packetWriter)
+		{
+			DataValid = (FieldData != "");
+			Length = FieldData.Length * 8;
+			SaveGeneric(packetWriter, 206, System.Text.Encoding.ASCII.GetBytes(FieldData));
+		}
+
+		public override bool Load(Stream packetReader, ref Int16 type)
+		{
+			byte [] tmp = null;
+			if ( LoadGeneric(packetReader, ref type, (Int16)206, ref tmp) )
+			{
+				FieldData = System.Text.Encoding.ASCII.GetString(tmp);
+				return true;
+			}
+			else
+			{
+				FieldData = "";
+				return false;
+			}
+		}
+
+		public override DataTransport GetVisual()
+		{
+			DataTransport data = new DataTransport();
+
+			data.TransportType = DataTransport.TransportTypes.NoData;
+			return data;
+		}
+
+		public override string GetValue()
+		{
+			return FieldData;
+		}
+
+		public override string GetValue(ProtocolInterface.DisplayTypes dt)
+		{
+			return FieldData;
+		}
+
+		public override ProtocolInterface.FieldInformation GetFieldType()
+		{
+			ProtocolInterface.FieldInformation ret = new ProtocolInterface.FieldInformation();
+			ret.FieldType   = ProtocolInterface.FieldTypes.String;
+			ret.Variability = ProtocolInterface.FieldVariability.Unconstrained;
+			ret.Length      = Math.Max((UInt16)Length, (UInt16)0);
+			ret.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[0];
+			return ret;
+		}
+
+		public override void FillElementList(ObjectHashTable ElementList)
+		{
+			ElementList.Add("Transmission time", this);
+		}
+
+		public override bool Search(ProtocolInterface.SearchConditions cond)
+		{
+			if (!(DataValid)) return false;
+
+			if (!(cond.Value is string)) return false;
+
+			switch(cond.Type)
+			{
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Exact:
+				{
+					if (FieldData == (string)cond.Value)
+						return true;
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.StartsWith:
+				{
+					if (System.Text.RegularExpressions.Regex.IsMatch(FieldData, "^(0x)?" + cond.Value))
+						return true;
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.EndsWith:
+				{
+					if (System.Text.RegularExpressions.Regex.IsMatch(FieldData, cond.Value + "$"))
+						return true;
+				} break;
+
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.RegEx:
+				{
+					if (System.Text.RegularExpressions.Regex.IsMatch(FieldData, (string)cond.Value))
+						return true;
+				} break;
+			}
+
 			return false;
-
-		long val = (long)(ulong)cond.Value*cond.Sign;
-		switch(cond.Type)
-		{
-			case ProtocolInterface.SearchType.ST_Equal:
-				if(cond.ValueID != 0xFFFF)
-				{
-					if(cond.ValueID == ValueID)
-						return true;
-				}
-				else
-				{
-					if((long)(ulong)FieldData == val)
-						return true;
-				}
-				break;
-			case ProtocolInterface.SearchType.ST_LessThanEqual:
-				if((long)(ulong)FieldData <= val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_LessThan:
-				if((long)(ulong)FieldData < val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_GreaterThanEqual:
-				if((long)(ulong)FieldData >= val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_GreaterThan:
-				if((long)(ulong)FieldData > val)
-					return true;
-				break;
 		}
-		return false;
-	}
-
-	public override byte[] CreateBitStream(byte[] payload)
-	{
-		if(!DataValid)
-			return new byte[0];
-
-		byte[] retVal = new byte[Length];
-		for(int i = 0;i < Length;i++)
-			retVal[i] = (byte)((FieldData>>(ushort)(Length-i-1))&0x01);
-
-		return retVal;
-	}
-
-	public override byte[] GetMask(byte[] payloadMask)
-	{
-		if(!DataValid)
-			return new byte[0];
-
-		if(Mask == null)
-			return new byte[Length];
-		else
-			return Mask;
-	}
-
-	public override void SetValue(byte[] Data, byte[] mask)
-	{
-		if(!DataValid)
-			return;
-
-		FieldData = 0;
-		int i;
-		for(i = 0;i < Length & i < Data.Length;i++)
-			FieldData |= (UInt32)(((Data[i]&0x01)<<(ushort)(Length-i-1)));
-
-		Mask = new byte[Math.Max(i,Length)];
-		SetValueGeneric(mask, i);
-	}
-
-	public override ulong ID
-	{
-		get{return 8473285500738863219;}
-	}
-}
-}
-namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite{
-/// <summary>
-/// First byte-enable nibble, 4 bits, with no value check.
-/// </summary>
-public class Layer0Elem3Elem17Elem3 : Field
-{
-	protected UInt32 FieldData = 0;
-
-	public Layer0Elem3Elem17Elem3(Variables theVariables)
-	 : base(theVariables)
-	{
-		this.displayType = ProtocolInterface.DisplayTypes.IO_Binary;
-	}
-
-	protected override void ExecuteActions(byte[] Data, ref int DataPtr, int DataLeft)
-	{
-	}
-
-	protected override bool ExecuteConditions(int DataLeft)
-	{
-		bool RetVal = true;
-		return RetVal;
-	}
-
-	protected override string ExecuteCheck(int DataLeft)
-	{
-		string RetVal = "";
-		return RetVal;
-	}
-
-	protected override UInt16 ExecuteValue(ref string Error, bool DisableCheck)
-	{
-		return (ushort)(0xFFFF);
-	}
-
-	protected override Int32 ExecuteLength(int DataLeft, int DataPtr)
-	{
-		return 4;
-	}
-
-	public override bool Execute(byte[] Data, byte[] mask, ref int DataPtr, bool ignoreBufferUnderrun)
-	{
-		return ExecuteMain(ref FieldData, Data, mask, ref DataPtr, ignoreBufferUnderrun, false);
-	}
-
-	public override void Save(Stream packetWriter)
-	{
-		SaveGeneric(packetWriter, 119, FieldData, 1);
-	}
-
-	public override bool Load(Stream packetReader, ref short type)
-	{
-		return LoadGeneric(packetReader, ref type, 119, ref FieldData, 1);
-	}
-
-	public override DataTransport GetVisual()
-	{
-		DataTransport retVal = new DataTransport();
-
-		if(!DataValid)
+		public override byte[] CreateBitStream(byte[] payload)
 		{
-			retVal.TransportType = DataTransport.TransportTypes.TT_HIDDEN;
+			return new byte[0]; 
 		}
-		else
+		
+		public override byte[] GetMask(byte [] payloadMask)
 		{
-			retVal.ID = 8473285500738863220;
-			retVal.Name = "First DW BE";
-			retVal.Description = "";
-			retVal.TransportType = DataTransport.TransportTypes.TT_FIELD;
-			retVal.Error = this.Error;
-			retVal.Value = GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType);
-			retVal.ValueDescription = "";
-			retVal.ChildElems = null;
+			return new byte[0]; 
 		}
 
-		return retVal;
+		public override void SetValue(byte[] Data, byte[] mask) {}
+
+		public override UInt64 ID
+		{
+			get {return 8473285500738863307;}
+		}
 	}
 
-	public override string GetValue()
+
+	/// <summary>
+	/// Elem  - Layer
+	/// PCI Express Packet Layer
+	/// Group
+	/// Length 0
+	/// </summary>
+#if ALDEREL_PUBLIC
+	public
+#endif
+	class Layer0 : Layer
 	{
-		if(!DataValid)
-			return null;
+	#region locals
+		protected string Error;
+		protected bool DataValid;
+		protected byte PacketType;
+	#endregion locals
 
-		string ValueDescription = "";
+		public Layer0(Variables theVariables) : base(theVariables)
+		{
+			Error = "";
+			PacketType = 0;
 
-		if(ValueDescription != "")
-			return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType)+"("+ValueDescription+")";
-		else
-			return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, this.displayType);
-	}
+			Typ		= 8473285500738863105;
+			Elems	= new Element[8];
+			DataValid   = false;
+			Elems[0]  = new Layer0Elem0(theVariables);
+			Elems[1]  = new Layer0Elem1(theVariables);
+			Elems[2]  = new Layer0Elem2(theVariables);
+			Elems[3]  = new Layer0Elem3(theVariables);
+			Elems[4]  = new Layer0Elem4(theVariables);
+			Elems[5]  = new Layer0Elem5(theVariables);
+			Elems[6]  = new Layer0Elem6(theVariables);
+			Elems[7]  = new TrashField(theVariables);
+		}
 
-	public override string GetValue(ProtocolInterface.DisplayTypes dt)
-	{
-		if(!DataValid)
-			return null;
+		public override int Level { get { return 0; } }
 
-		return GlobalFunctions.StringFromField((long)FieldData, (double)Length, Mask, dt);
-	}
 
-	public override ProtocolInterface.FieldInformation GetFieldType()
-	{
-		ProtocolInterface.FieldInformation retVal = new ProtocolInterface.FieldInformation();
-		retVal.FieldType = ProtocolInterface.FieldTypes.FT_BitField;
-		retVal.Variability = ProtocolInterface.FieldVariability.FV_Order;
-		retVal.Length = Math.Max((ushort)Length,(ushort)4);
-		retVal.MinValue = 0;
-		retVal.MaxValue = (ulong)Math.Pow(2,4)-1;
-		retVal.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[]{ProtocolInterface.DisplayTypes.IO_HexByteReverse, ProtocolInterface.DisplayTypes.IO_ByteBinary, ProtocolInterface.DisplayTypes.IO_Binary};
+	#region Save-Load
 
-		return retVal;
-	}
+		public override void Save(Stream PacketWriter)
+		{
+			if (Error.Length > 0)
+			{
+				PacketWriter.Write(System.BitConverter.GetBytes((Int16)(-1)),0,2);
+				byte[] ErrorStr = System.Text.Encoding.ASCII.GetBytes(Error);
+				PacketWriter.Write(System.BitConverter.GetBytes(ErrorStr.Length),0,2);
+				PacketWriter.Write(ErrorStr,0,ErrorStr.Length);
+			}
+			else
+				PacketWriter.Write(System.BitConverter.GetBytes((Int16)1),0,2);
 
-	public override void FillElementList(ObjectHashTable ElementList)
-	{
-		ElementList.Add("First DW BE", this);
-	}
+			PacketWriter.WriteByte(PacketType);
 
-	public override bool Search(ProtocolInterface.SearchConditions cond)
-	{
-		if(!DataValid)
+			foreach (Element el in Elems) el.Save(PacketWriter);
+		}
+
+		public override bool Load(Stream PacketReader, ref Int16 Type)		
+		{
+			if (Math.Abs(Type) != 1)
+			{
+				DataValid = false;
+				return false;
+			}
+
+			byte [] tmp;
+			Int32 size;
+
+			if (Type < 0)
+			{
+				tmp = new byte[2];
+				PacketReader.Read(tmp,0,2);
+				size  = System.BitConverter.ToInt16(tmp,0);
+				tmp = new byte[size];
+				PacketReader.Read(tmp,0,size);
+				Error = System.Text.Encoding.ASCII.GetString(tmp);
+			}
+			else
+				Error = "";
+
+			tmp = new byte[3];
+			PacketReader.Read(tmp,0,3);
+			PacketType = tmp[0];
+
+			bool retVal = false;
+			Type = System.BitConverter.ToInt16(tmp,1);
+			
+			foreach (Element el in Elems) retVal = retVal | el.Load(PacketReader, ref Type);
+
+			DataValid = (retVal);
+			return (retVal);
+		}
+
+		public override void Reset()
+		{
+			DataValid = false; 
+			PacketType = 0;
+			base.Reset();
+		}
+	#endregion Save-Load
+
+
+		public override DataTransport GetVisual()
+		{
+			DataTransport data = new DataTransport();
+
+			if (!DataValid)
+				data.TransportType = DataTransport.TransportTypes.NoData;
+			else
+			{
+				data.ID				= 8473285500738863105;
+				data.TransportType	= DataTransport.TransportTypes.Container;
+				data.Name			= "PCI Express Packet Layer";
+				data.Description	= "";
+				data.Value			= "0";
+				data.ValueDescription = null;
+				data.Error			= Error;
+			
+				data.ChildElems		= new ArrayList(Elems.Length);
+
+				foreach (Element el in Elems)
+					data.ChildElems.Add(el.GetVisual());
+
+				SetLayerNumber( data );
+			}
+
+			return data;
+		}
+
+		private void SetLayerNumber(DataTransport data)
+		{
+			data.Layer = 0;
+
+			if( data.ChildElems != null )
+			{
+				foreach (DataTransport child in data.ChildElems)
+					SetLayerNumber( child );
+			}
+		}
+
+		public override bool Search(ProtocolInterface.SearchConditions cond)
+		{
+			if ((int)cond.Value == 0) return true;
+
 			return false;
-
-		if(!(cond.Value is ulong))
-			return false;
-
-		long val = (long)(ulong)cond.Value*cond.Sign;
-		switch(cond.Type)
-		{
-			case ProtocolInterface.SearchType.ST_Equal:
-				if(cond.ValueID != 0xFFFF)
-				{
-					if(cond.ValueID == ValueID)
-						return true;
-				}
-				else
-				{
-					if((long)(ulong)FieldData == val)
-						return true;
-				}
-				break;
-			case ProtocolInterface.SearchType.ST_LessThanEqual:
-				if((long)(ulong)FieldData <= val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_LessThan:
-				if((long)(ulong)FieldData < val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_GreaterThanEqual:
-				if((long)(ulong)FieldData >= val)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.ST_GreaterThan:
-				if((long)(ulong)FieldData > val)
-					return true;
-				break;
 		}
-		return false;
+
+
+		public override bool Execute(byte [] data, byte [] mask, ref int DataPtr, bool ignoreBufferUnderrun)
+		{
+			int DataLeft = data.Length - DataPtr;
+
+			TheVariables.Layer[0] = "PCI Express Packet Layer";
+			TheVariables.CurrentLayer = 0;
+
+			if (TheVariables.DataInputDevice != TheVariables.Protocol[0].ToString()) return false;
+
+			TheVariables.isCOM = false;
+			TheVariables.isDLLP = false;
+			TheVariables.isTLP = false;
+			TheVariables.hasPayload = false;
+			TheVariables.payloadLength = 0;
+			TheVariables.PacketType = 22; // set to UnknownPacketType
+	
+			for(int count = 0; count < 7; count ++)
+			{
+				if(Elems[count].Execute(data, mask, ref DataPtr, ignoreBufferUnderrun)){ break;}
+				if(data.Length < DataPtr){ break;}
+			}
+	
+			// consume rest if data
+			if(data.Length < DataPtr && !ignoreBufferUnderrun)
+			{
+				// every field that ran out of data moved DataPtr on by data.Length: back to where the first one began
+				DataPtr = (DataPtr - 1) % data.Length + 1; 
+				Elems[7].Execute(data, mask, ref DataPtr, ignoreBufferUnderrun);
+				DataPtr = (DataPtr + data.Length); 
+			}
+			else{ Elems[7].Execute(data, mask, ref DataPtr, ignoreBufferUnderrun);}
+	
+	
+			DataLeft = data.Length - DataPtr;
+		
+			if (ignoreBufferUnderrun)
+				DataLeft = 0;
+		
+			Error = "";
+
+			if(DataLeft > 0) Error += "Unexpected data after end of packet\n";
+			if(DataLeft < 0) Error += "Unexpected end of packet\n";
+
+		
+			PacketType = TheVariables.PacketType;
+
+			return ( true );
+		}
+
+		public override string[] GetGlobalFields()
+		{
+			string[] globalFields = new string[3];
+		
+			globalFields[0]  = "Type";
+
+			globalFields[1]  = "Address";
+			globalFields[2]  = "Data";
+
+			return globalFields;
+		}
+
+
+		public override byte GetPacketType()
+		{
+			return PacketType;
+		}
+
+		public override string GetPacketTypeName(byte packetType)
+		{
+			switch(packetType)
+			{
+				case 0: return "Memory Read";
+				case 1: return "Memory Write";
+				case 2: return "I/O Read";
+				case 3: return "I/O Write";
+				case 4: return "Config Read";
+				case 5: return "Config Write";
+				case 6: return "Message Request";
+				case 7: return "Completion";
+				case 8: return "unknown TLP type";
+				case 10: return "ACK DLLP";
+				case 11: return "NAK DLLP";
+				case 12: return "Power Management DLLP";
+				case 13: return "Vendor specific DLLP";
+				case 14: return "Flow Control DLLP";
+				case 15: return "unknown DLLP type";
+				case 17: return "Skip Ordered Set";
+				case 18: return "Fast Training Sequence";
+				case 19: return "TS1";
+				case 20: return "TS2";
+				case 21: return "Compliance Pattern";
+				case 22: return "Unknown Packet";
+				default: return null;
+			}
+		}
+
+		public override bool IsValid
+		{
+			get { return DataValid; }
+		}
 	}
-
-	public override byte[] CreateBitStream(byte[] payload)
-	{
-		if(!DataValid)
-			return new byte[0];
-
-		byte[] retVal = new byte[Length];
-		for(int i = 0;i < Length;i++)
-			retVal[i] = (byte)((FieldData>>(ushort)(Length-i-1))&0x01);
-
-		return retVal;
-	}
-
-	public override byte[] GetMask(byte[] payloadMask)
-	{
-		if(!DataValid)
-			return new byte[0];
-
-		if(Mask == null)
-			return new byte[Length];
-		else
-			return Mask;
-	}
-
-	public override void SetValue(byte[] Data, byte[] mask)
-	{
-		if(!DataValid)
-			return;
-
-		FieldData = 0;
-		int i;
-		for(i = 0;i < Length & i < Data.Length;i++)
-			FieldData |= (UInt32)(((Data[i]&0x01)<<(ushort)(Length-i-1)));
-
-		Mask = new byte[Math.Max(i,Length)];
-		SetValueGeneric(mask, i);
-	}
-
-	public override ulong ID
-	{
-		get{return 8473285500738863220;}
-	}
-}
 }
