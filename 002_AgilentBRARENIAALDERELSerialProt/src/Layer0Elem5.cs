@@ -128,7 +128,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 			Information.Length = (ushort)(Math.Max((ushort)(this.Length),(ushort)14));
 			
 			// Unsigned range for 14 bits: 0 to 2^14-1, which is 0 to 16383.
-			Information.MinValue = (long)0;
+			Information.MinValue = 0;
 			Information.MaxValue = (ulong)Math.Pow(2,14) - 1;
 			
 			Information.SupportedDisplayTypes = new ProtocolInterface.DisplayTypes[] { ProtocolInterface.DisplayTypes.BINARY, ProtocolInterface.DisplayTypes.HEX, ProtocolInterface.DisplayTypes.UNSIGNED_INTEGER};

@@ -419,23 +419,23 @@ public class Layer0Elem3Elem17Elem0 : Group
 			{
 				case ProtocolInterface.SearchType.ST_Equal:
 					// Group search ignores cond.Sign, unlike the field searches.
-					if(FieldData == (ulong)(ulong)cond.Value)
+					if(FieldData == (ulong)cond.Value)
 						return true;
 					break;
 				case ProtocolInterface.SearchType.ST_LessThanEqual:
-					if(FieldData <= (ulong)(ulong)cond.Value)
+					if(FieldData <= (ulong)cond.Value)
 						return true;
 					break;
 				case ProtocolInterface.SearchType.ST_LessThan:
-					if(FieldData < (ulong)(ulong)cond.Value)
+					if(FieldData < (ulong)cond.Value)
 						return true;
 					break;
 				case ProtocolInterface.SearchType.ST_GreaterThanEqual:
-					if(FieldData >= (ulong)(ulong)cond.Value)
+					if(FieldData >= (ulong)cond.Value)
 						return true;
 					break;
 				case ProtocolInterface.SearchType.ST_GreaterThan:
-					if(FieldData > (ulong)(ulong)cond.Value)
+					if(FieldData > (ulong)cond.Value)
 						return true;
 					break;
 			}

@@ -679,7 +679,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite.ConfigSpaceDialogs
 
 				// The table offset field counts 16-byte units: offset 3 with a 64-bit table gives
 				// 48 + 8 = 56 bytes.
-				_size = Math.Max(_size, (uint)((uint)(vgb_port_vc_cap_reg_2_offset.UInt32Value * 16) + (uint)(VATOffset / 8)));
+				_size = Math.Max(_size, vgb_port_vc_cap_reg_2_offset.UInt32Value * 16 + VATOffset / 8);
 
 				if(vgb_port_vc_cap_reg_2_offset.UInt32Value != 0)
 				{
