@@ -178,8 +178,8 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 				switch(cond.Type)
 				{
 					case ProtocolInterface.SearchType.Equals:
-							// cond.Value is unboxed to ulong with no sign applied, unlike the
-							// child fields.
+							// cond.Value is unboxed straight to ulong with no sign applied, unlike
+							// the child fields.
 							if (FieldData == (ulong) cond.Value) return true;
 							break;
 					case ProtocolInterface.SearchType.LessOrEqualThan:
