@@ -1,10 +1,14 @@
+using System;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Reflection;
 using AlleTec;
 using TallalorSession;
 using Xunit;
 
 /// <summary>
 /// The interop parts' sink helpers: each event reaches the delegate set on the helper; events whose
-/// delegate is not set are dropped.
+/// delegate is not set are dropped. The event providers' removes leave them unchanged when no sink is there.
 /// </summary>
 public class InteropTests
 {
@@ -38,5 +42,20 @@ public class InteropTests
 		Assert.Null(received);
 		sink.ModuleStateChanged(2, (ETallalorModuleState)1);
 		Assert.Equal(new object[] { 2, (ETallalorModuleState)1 }, received);
+	}
+
+	[Fact]
+	public void EventProvidersLeaveEverythingUnchangedWhenANeverAddedHandlerIsRemoved()
+	{
+		foreach (Type sinkOwner in new[] { typeof(IAlleTecExerciserEvents_Event), typeof(IAlleTecAnalyzerEvents_Event) })
+		{
+			Type provider = sinkOwner.Assembly.GetType(sinkOwner.FullName.Replace("_Event", "_EventProvider"));
+			object events = Activator.CreateInstance(provider, new object[] { null });
+			foreach (EventInfo e in sinkOwner.GetEvents())
+			{
+				ParameterExpression[] args = e.EventHandlerType.GetMethod("Invoke").GetParameters().Select(a => Expression.Parameter(a.ParameterType)).ToArray();
+				e.RemoveEventHandler(events, Expression.Lambda(e.EventHandlerType, Expression.Empty(), args).Compile());
+			}
+		}
 	}
 }

@@ -183,7 +183,7 @@ namespace AlleTec
 				{
 					// Count is taken before RemoveAt, so a value of 1 below means the list has
 					// just become empty.
-					int tmpEventSinkCount = m_aEventSinkHelpers.Count;
+					int tmpEventSinkCount = m_aEventSinkHelpers?.Count ?? 0;
                     for (int i = 0; i < tmpEventSinkCount; i++)
 					{
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
@@ -241,7 +241,7 @@ namespace AlleTec
 			lock (this)
 			{
 				{
-					int tmpEventSinkCount = m_aEventSinkHelpers.Count;
+					int tmpEventSinkCount = m_aEventSinkHelpers?.Count ?? 0;
                     for (int i = 0; i < tmpEventSinkCount; i++)
 					{
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
@@ -293,7 +293,7 @@ namespace AlleTec
 			lock (this)
 			{
 				{
-					int tmpEventSinkCount = m_aEventSinkHelpers.Count;
+					int tmpEventSinkCount = m_aEventSinkHelpers?.Count ?? 0;
                     for (int i = 0; i < tmpEventSinkCount; i++)
 					{
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
@@ -345,7 +345,7 @@ namespace AlleTec
 			lock (this)
 			{
 				{
-					int tmpEventSinkCount = m_aEventSinkHelpers.Count;
+					int tmpEventSinkCount = m_aEventSinkHelpers?.Count ?? 0;
                     for (int i = 0; i < tmpEventSinkCount; i++)
 					{
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
@@ -390,7 +390,7 @@ namespace AlleTec
 			lock (this)
 			{
 				{
-					int tmpEventSinkCount = m_aEventSinkHelpers.Count;
+					int tmpEventSinkCount = m_aEventSinkHelpers?.Count ?? 0;
                     for (int i = 0; i < tmpEventSinkCount; i++)
 					{
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
@@ -435,7 +435,7 @@ namespace AlleTec
 			lock (this)
 			{
 				{
-					int tmpEventSinkCount = m_aEventSinkHelpers.Count;
+					int tmpEventSinkCount = m_aEventSinkHelpers?.Count ?? 0;
                     for (int i = 0; i < tmpEventSinkCount; i++)
 					{
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
@@ -480,7 +480,7 @@ namespace AlleTec
 			lock (this)
 			{
 				{
-					int tmpEventSinkCount = m_aEventSinkHelpers.Count;
+					int tmpEventSinkCount = m_aEventSinkHelpers?.Count ?? 0;
                     for (int i = 0; i < tmpEventSinkCount; i++)
 					{
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
@@ -532,7 +532,7 @@ namespace AlleTec
 			lock (this)
 			{
 				{
-					int tmpEventSinkCount = m_aEventSinkHelpers.Count;
+					int tmpEventSinkCount = m_aEventSinkHelpers?.Count ?? 0;
                     for (int i = 0; i < tmpEventSinkCount; i++)
 					{
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
@@ -577,7 +577,7 @@ namespace AlleTec
 			lock (this)
 			{
 				{
-					int tmpEventSinkCount = m_aEventSinkHelpers.Count;
+					int tmpEventSinkCount = m_aEventSinkHelpers?.Count ?? 0;
                     for (int i = 0; i < tmpEventSinkCount; i++)
 					{
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =
@@ -622,7 +622,7 @@ namespace AlleTec
 			lock (this)
 			{
 				{
-					int tmpEventSinkCount = m_aEventSinkHelpers.Count;
+					int tmpEventSinkCount = m_aEventSinkHelpers?.Count ?? 0;
                     for (int i = 0; i < tmpEventSinkCount; i++)
 					{
 						IAlleTecExerciserEvents_SinkHelper tmpEventSink =

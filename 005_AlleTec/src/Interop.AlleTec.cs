@@ -64,7 +64,7 @@ namespace AlleTec
             Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers?.Count ?? 0;
                 int index = 0;
                 if (0 < count)
                 {
@@ -136,7 +136,7 @@ namespace AlleTec
             Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers?.Count ?? 0;
                 int index = 0;
                 if (0 < count)
                 {
@@ -196,7 +196,7 @@ namespace AlleTec
             Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers?.Count ?? 0;
                 int index = 0;
                 if (0 < count)
                 {
@@ -256,7 +256,7 @@ namespace AlleTec
             Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = this.m_aEventSinkHelpers?.Count ?? 0;
                 int index = 0;
                 if (0 < count)
                 {
