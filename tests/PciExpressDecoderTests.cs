@@ -169,6 +169,11 @@ public class PciExpressDecoderTests
 		rd.Search(new[] { text }, 0);
 		Assert.False(text.Result);
 		Assert.NotEmpty(rd.GetFieldType("Packet No", 0).SupportedDisplayTypes);
+		MyProtocol cpl = Decode(Tlp(0x124, CplD));
+		Assert.True(Found(cpl, "Fmt", ProtocolInterface.SearchType.Greater, 1));
+		Assert.False(Found(cpl, "Type", ProtocolInterface.SearchType.LessEqual, 9));
+		Assert.True(Found(cpl, "Bus Number (Completer)", ProtocolInterface.SearchType.Greater, 0));
+		Assert.False(Found(cpl, "Function Number (Completer)", ProtocolInterface.SearchType.GreaterEqual, 1));
 		foreach (MyProtocol p in new[] { rd, Decode(Tlp(0x125, MemRd64)) })
 		{
 			Assert.True(Found(p, "Address", ProtocolInterface.SearchType.Greater, 0x1000));

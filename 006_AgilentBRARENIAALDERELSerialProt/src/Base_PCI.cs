@@ -218,20 +218,16 @@ public override bool Search(ProtocolInterface.SearchConditions cond)
 		else if ((long)FieldData == condValue) return true;	      
 	      break;
 	case ProtocolInterface.SearchType.greaterOrEqual:
-	      // FieldData sits on the left of each comparison, so the operators point the opposite way
-	      // from the case names. For example, greaterOrEqual is true when FieldData <= condValue.
-	      // The same layout is used in every Search method in this file, and changing one of them
-	      // on its own would make the fields disagree.
-	      if ((long) FieldData <= condValue) return true;
-	      break;
-	case ProtocolInterface.SearchType.greater:
-	      if ((long) FieldData < condValue) return true;
-	      break;
-	case ProtocolInterface.SearchType.smallerOrEqual:
 	      if ((long) FieldData >= condValue) return true;
 	      break;
-	case ProtocolInterface.SearchType.smaller:
+	case ProtocolInterface.SearchType.greater:
 	      if ((long) FieldData > condValue) return true;
+	      break;
+	case ProtocolInterface.SearchType.smallerOrEqual:
+	      if ((long) FieldData <= condValue) return true;
+	      break;
+	case ProtocolInterface.SearchType.smaller:
+	      if ((long) FieldData < condValue) return true;
 	      break;
   }
   return false;
@@ -386,16 +382,16 @@ public override bool Search(ProtocolInterface.SearchConditions cond)
 		else if ((long)FieldData == condValue) return true;	      
 	      break;
 	case ProtocolInterface.SearchType.greaterOrEqual:
-	      if ((long) FieldData <= condValue) return true;
-	      break;
-	case ProtocolInterface.SearchType.greater:
-	      if ((long) FieldData < condValue) return true;
-	      break;
-	case ProtocolInterface.SearchType.smallerOrEqual:
 	      if ((long) FieldData >= condValue) return true;
 	      break;
-	case ProtocolInterface.SearchType.smaller:
+	case ProtocolInterface.SearchType.greater:
 	      if ((long) FieldData > condValue) return true;
+	      break;
+	case ProtocolInterface.SearchType.smallerOrEqual:
+	      if ((long) FieldData <= condValue) return true;
+	      break;
+	case ProtocolInterface.SearchType.smaller:
+	      if ((long) FieldData < condValue) return true;
 	      break;
   }
   return false;
@@ -573,16 +569,16 @@ public override bool Search(ProtocolInterface.SearchConditions cond)
 		else if ((long)FieldData == condValue) return true;	      
 	      break;
 	case ProtocolInterface.SearchType.greaterOrEqual:
-	      if ((long) FieldData <= condValue) return true;
-	      break;
-	case ProtocolInterface.SearchType.greater:
-	      if ((long) FieldData < condValue) return true;
-	      break;
-	case ProtocolInterface.SearchType.smallerOrEqual:
 	      if ((long) FieldData >= condValue) return true;
 	      break;
-	case ProtocolInterface.SearchType.smaller:
+	case ProtocolInterface.SearchType.greater:
 	      if ((long) FieldData > condValue) return true;
+	      break;
+	case ProtocolInterface.SearchType.smallerOrEqual:
+	      if ((long) FieldData <= condValue) return true;
+	      break;
+	case ProtocolInterface.SearchType.smaller:
+	      if ((long) FieldData < condValue) return true;
 	      break;
   }
   return false;
@@ -727,16 +723,16 @@ public override bool Search(ProtocolInterface.SearchConditions cond)
 		else if ((long)FieldData == condValue) return true;	      
 	      break;
 	case ProtocolInterface.SearchType.greaterOrEqual:
-	      if ((long) FieldData <= condValue) return true;
-	      break;
-	case ProtocolInterface.SearchType.greater:
-	      if ((long) FieldData < condValue) return true;
-	      break;
-	case ProtocolInterface.SearchType.smallerOrEqual:
 	      if ((long) FieldData >= condValue) return true;
 	      break;
-	case ProtocolInterface.SearchType.smaller:
+	case ProtocolInterface.SearchType.greater:
 	      if ((long) FieldData > condValue) return true;
+	      break;
+	case ProtocolInterface.SearchType.smallerOrEqual:
+	      if ((long) FieldData <= condValue) return true;
+	      break;
+	case ProtocolInterface.SearchType.smaller:
+	      if ((long) FieldData < condValue) return true;
 	      break;
   }
   return false;

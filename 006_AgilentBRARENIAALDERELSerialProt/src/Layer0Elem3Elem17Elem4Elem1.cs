@@ -159,34 +159,32 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 						}
 					}
 				break;
-				// Each comparison has FieldData on the left, so GREATER_OR_EQUAL is true when the
-				// search value is at least the field.
 				case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
 				{
 					// FieldData is a uint and the value a ulong, so the comparison is done
 					// unsigned, with no sign applied.
-					if(this.FieldData <= ((ulong)cond.Value))
+					if(this.FieldData >= ((ulong)cond.Value))
 					{
 						return true;
 					}
 				};break;
 				case ProtocolInterface.SearchType.GREATER_THAN:
 				{
-					if(this.FieldData < ((ulong)cond.Value))
+					if(this.FieldData > ((ulong)cond.Value))
 					{
 						return true;
 					}
 				};break;
 				case ProtocolInterface.SearchType.LESS_OR_EQUAL:
 				{
-					if(this.FieldData >= ((ulong)cond.Value))
+					if(this.FieldData <= ((ulong)cond.Value))
 					{
 						return true;
 					}
 				};break;
 				case ProtocolInterface.SearchType.LESS_THAN:
 				{
-					if(this.FieldData > ((ulong)cond.Value))
+					if(this.FieldData < ((ulong)cond.Value))
 					{
 						return true;
 					}

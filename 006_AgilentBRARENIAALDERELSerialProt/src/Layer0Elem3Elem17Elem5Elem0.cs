@@ -202,28 +202,28 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 				};break;
 				case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
 				{
-					if(FieldData <= ((ulong)cond.Value))
+					if(FieldData >= ((ulong)cond.Value))
 					{
 						return true;
 					}
 				};break;
 				case ProtocolInterface.SearchType.GREATER_THAN:
 				{
-					if(FieldData < ((ulong)cond.Value))
+					if(FieldData > ((ulong)cond.Value))
 					{
 						return true;
 					}
 				};break;
 				case ProtocolInterface.SearchType.LESS_OR_EQUAL:
 				{
-					if(FieldData >= ((ulong)cond.Value))
+					if(FieldData <= ((ulong)cond.Value))
 					{
 						return true;
 					}
 				};break;
 				case ProtocolInterface.SearchType.LESS_THAN:
 				{
-					if(FieldData > ((ulong)cond.Value))
+					if(FieldData < ((ulong)cond.Value))
 					{
 						return true;
 					}

@@ -154,32 +154,30 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 						}
 					}
 				break;
-				// FieldData is on the left, so GREATER_OR_EQUAL is true when the search value is
-				// at least the field.
 				case ProtocolInterface.SearchType.GREATER_OR_EQUAL:
-				{
-					if((long)(ulong)this.FieldData <= lvalue)
-					{
-						return true;
-					}
-				};break;
-				case ProtocolInterface.SearchType.GREATER_THAN:
-				{
-					if((long)(ulong)this.FieldData < lvalue)
-					{
-						return true;
-					}
-				};break;
-				case ProtocolInterface.SearchType.LESS_OR_EQUAL:
 				{
 					if((long)(ulong)this.FieldData >= lvalue)
 					{
 						return true;
 					}
 				};break;
-				case ProtocolInterface.SearchType.LESS_THAN:
+				case ProtocolInterface.SearchType.GREATER_THAN:
 				{
 					if((long)(ulong)this.FieldData > lvalue)
+					{
+						return true;
+					}
+				};break;
+				case ProtocolInterface.SearchType.LESS_OR_EQUAL:
+				{
+					if((long)(ulong)this.FieldData <= lvalue)
+					{
+						return true;
+					}
+				};break;
+				case ProtocolInterface.SearchType.LESS_THAN:
+				{
+					if((long)(ulong)this.FieldData < lvalue)
 					{
 						return true;
 					}

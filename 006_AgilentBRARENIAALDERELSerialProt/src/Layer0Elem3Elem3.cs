@@ -216,22 +216,19 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 					    return true;
 				    break;
 			    case ProtocolInterface.SearchType.GreatorOrEqual:
-				    // The comparison runs with the field on the left, so GreatorOrEqual matches
-				    // when the field is at most the search value. The other range cases mirror
-				    // this.
-				    if ((long)(ulong)FieldData <= val)
-					    return true;
-				    break;
-			    case ProtocolInterface.SearchType.Greator:
-				    if ((long)(ulong)FieldData <  val)
-					    return true;
-				    break;
-			    case ProtocolInterface.SearchType.LessOrEqual:
 				    if ((long)(ulong)FieldData >= val)
 					    return true;
 				    break;
-			    case ProtocolInterface.SearchType.Less:
+			    case ProtocolInterface.SearchType.Greator:
 				    if ((long)(ulong)FieldData >  val)
+					    return true;
+				    break;
+			    case ProtocolInterface.SearchType.LessOrEqual:
+				    if ((long)(ulong)FieldData <= val)
+					    return true;
+				    break;
+			    case ProtocolInterface.SearchType.Less:
+				    if ((long)(ulong)FieldData <  val)
 					    return true;
 				    break;
 		    }

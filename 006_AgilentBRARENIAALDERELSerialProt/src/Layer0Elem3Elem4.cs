@@ -278,21 +278,19 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 					    return true;
 				    break;
 			    case ProtocolInterface.SearchType.GreatorOrEqual:
-				    // The field sits on the left of each comparison, so GreatorOrEqual holds when
-				    // the field is at most val.
-				    if ((long)(ulong)FieldData <= val)
-					    return true;
-				    break;
-			    case ProtocolInterface.SearchType.Greator:
-				    if ((long)(ulong)FieldData <  val)
-					    return true;
-				    break;
-			    case ProtocolInterface.SearchType.LessOrEqual:
 				    if ((long)(ulong)FieldData >= val)
 					    return true;
 				    break;
-			    case ProtocolInterface.SearchType.Less:
+			    case ProtocolInterface.SearchType.Greator:
 				    if ((long)(ulong)FieldData >  val)
+					    return true;
+				    break;
+			    case ProtocolInterface.SearchType.LessOrEqual:
+				    if ((long)(ulong)FieldData <= val)
+					    return true;
+				    break;
+			    case ProtocolInterface.SearchType.Less:
+				    if ((long)(ulong)FieldData <  val)
 					    return true;
 				    break;
 		    }

@@ -200,12 +200,10 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite {
                                                               return (true);
                                                             }
                                                             break;
-        // The comparison is written as value against field. For example, GreaterEquals with value
-        // 5 matches a field of 0 through 5.
-        case ProtocolInterface.SearchType.GreaterEquals: if ((Int64)FieldData           <= value) {return (true);}break;
-        case ProtocolInterface.SearchType.GreaterThan  : if ((Int64)FieldData           <  value) {return (true);}break;
-        case ProtocolInterface.SearchType.LessEquals   : if ((Int64)FieldData           >= value) {return (true);}break;
-        case ProtocolInterface.SearchType.LessThan     : if ((Int64)FieldData           >  value) {return (true);}break;
+        case ProtocolInterface.SearchType.GreaterEquals: if ((Int64)FieldData           >= value) {return (true);}break;
+        case ProtocolInterface.SearchType.GreaterThan  : if ((Int64)FieldData           >  value) {return (true);}break;
+        case ProtocolInterface.SearchType.LessEquals   : if ((Int64)FieldData           <= value) {return (true);}break;
+        case ProtocolInterface.SearchType.LessThan     : if ((Int64)FieldData           <  value) {return (true);}break;
       }
       
       return (false);

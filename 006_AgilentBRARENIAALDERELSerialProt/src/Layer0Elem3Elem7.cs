@@ -150,12 +150,10 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite {
                                                               return (true);
                                                             }
                                                             break;
-        // The comparison is written as value against field. For example, LessEquals with value 2
-        // matches a field of 2 through 7.
-        case ProtocolInterface.SearchType.GreaterEquals: if ((Int64)FieldData           <= value) {return (true);}break;
-        case ProtocolInterface.SearchType.GreaterThan  : if ((Int64)FieldData           <  value) {return (true);}break;
-        case ProtocolInterface.SearchType.LessEquals   : if ((Int64)FieldData           >= value) {return (true);}break;
-        case ProtocolInterface.SearchType.LessThan     : if ((Int64)FieldData           >  value) {return (true);}break;
+        case ProtocolInterface.SearchType.GreaterEquals: if ((Int64)FieldData           >= value) {return (true);}break;
+        case ProtocolInterface.SearchType.GreaterThan  : if ((Int64)FieldData           >  value) {return (true);}break;
+        case ProtocolInterface.SearchType.LessEquals   : if ((Int64)FieldData           <= value) {return (true);}break;
+        case ProtocolInterface.SearchType.LessThan     : if ((Int64)FieldData           <  value) {return (true);}break;
       }
       
       return (false);

@@ -309,19 +309,19 @@ public class Layer0Elem3Elem18Elem2 : Field
 					return true;
 				break;
 			case ProtocolInterface.SearchType.GREATER_EQUAL:
-				if ((long)FieldData <= value)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.GREATER_THAN:
-				if ((long)FieldData < value)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.LESSER_EQUAL:
 				if ((long)FieldData >= value)
 					return true;
 				break;
-			case ProtocolInterface.SearchType.LESSER_THAN:
+			case ProtocolInterface.SearchType.GREATER_THAN:
 				if ((long)FieldData > value)
+					return true;
+				break;
+			case ProtocolInterface.SearchType.LESSER_EQUAL:
+				if ((long)FieldData <= value)
+					return true;
+				break;
+			case ProtocolInterface.SearchType.LESSER_THAN:
+				if ((long)FieldData < value)
 					return true;
 				break;
 		}
@@ -734,19 +734,19 @@ public class Layer0Elem3Elem18Elem4Elem0 : Field
 					return true;
 				break;
 			case ProtocolInterface.SearchType.GREATER_EQUAL:
-				if (FieldData <= (ulong)cond.Value)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.GREATER_THAN:
-				if (FieldData < (ulong)cond.Value)
-					return true;
-				break;
-			case ProtocolInterface.SearchType.LESSER_EQUAL:
 				if (FieldData >= (ulong)cond.Value)
 					return true;
 				break;
-			case ProtocolInterface.SearchType.LESSER_THAN:
+			case ProtocolInterface.SearchType.GREATER_THAN:
 				if (FieldData > (ulong)cond.Value)
+					return true;
+				break;
+			case ProtocolInterface.SearchType.LESSER_EQUAL:
+				if (FieldData <= (ulong)cond.Value)
+					return true;
+				break;
+			case ProtocolInterface.SearchType.LESSER_THAN:
+				if (FieldData < (ulong)cond.Value)
 					return true;
 				break;
 		}

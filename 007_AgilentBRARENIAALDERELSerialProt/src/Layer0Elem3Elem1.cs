@@ -155,19 +155,16 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 					}
 					break;
 				case ProtocolInterface.SearchType.GMOREQUAL:
-					// The comparison looks reversed against the case name, and the same pattern is
-					// repeated in every case below. Keep it matched with how callers build the
-					// condition.
-					if ((long) FieldData<=val) return true;
-					break;
-				case ProtocolInterface.SearchType.GREATER:
-					if ((long) FieldData<val) return true;
-					break;
-				case ProtocolInterface.SearchType.LMOREQUAL:
 					if ((long) FieldData>=val) return true;
 					break;
-				case ProtocolInterface.SearchType.LESS:
+				case ProtocolInterface.SearchType.GREATER:
 					if ((long) FieldData>val) return true;
+					break;
+				case ProtocolInterface.SearchType.LMOREQUAL:
+					if ((long) FieldData<=val) return true;
+					break;
+				case ProtocolInterface.SearchType.LESS:
+					if ((long) FieldData<val) return true;
 					break;
 			}
 

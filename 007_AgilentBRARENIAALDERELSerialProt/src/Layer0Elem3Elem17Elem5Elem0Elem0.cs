@@ -147,21 +147,19 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             			return true;
             		break;
                 case SearchType.GreaterEqual:
-                    // The condition value is on the left: GreaterEqual matches when the search
-                    // value is at least the field.
-                    if ((long)FieldData <= signedValue)
-                        return true;
-                    break;
-                case SearchType.Greater:
-                    if ((long)FieldData < signedValue)
-                        return true;
-                    break;
-                case SearchType.LesserEqual:
                     if ((long)FieldData >= signedValue)
                         return true;
                     break;
-                case SearchType.Lesser:
+                case SearchType.Greater:
                     if ((long)FieldData > signedValue)
+                        return true;
+                    break;
+                case SearchType.LesserEqual:
+                    if ((long)FieldData <= signedValue)
+                        return true;
+                    break;
+                case SearchType.Lesser:
+                    if ((long)FieldData < signedValue)
                         return true;
                     break;
             }

@@ -144,19 +144,19 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
             			return true;
             		break;
                 case SearchType.GreaterEqual:
-                    if ((long)FieldData <= signedValue)
-                        return true;
-                    break;
-                case SearchType.Greater:
-                    if ((long)FieldData < signedValue)
-                        return true;
-                    break;
-                case SearchType.LesserEqual:
                     if ((long)FieldData >= signedValue)
                         return true;
                     break;
-                case SearchType.Lesser:
+                case SearchType.Greater:
                     if ((long)FieldData > signedValue)
+                        return true;
+                    break;
+                case SearchType.LesserEqual:
+                    if ((long)FieldData <= signedValue)
+                        return true;
+                    break;
+                case SearchType.Lesser:
+                    if ((long)FieldData < signedValue)
                         return true;
                     break;
             }

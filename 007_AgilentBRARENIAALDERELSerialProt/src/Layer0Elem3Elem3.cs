@@ -220,16 +220,16 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 					}
 					break;
 				case ProtocolInterface.SearchType.GMOREQUAL:
-					if ((long) FieldData<=val) return true;
-					break;
-				case ProtocolInterface.SearchType.GREATER:
-					if ((long) FieldData<val) return true;
-					break;
-				case ProtocolInterface.SearchType.LMOREQUAL:
 					if ((long) FieldData>=val) return true;
 					break;
-				case ProtocolInterface.SearchType.LESS:
+				case ProtocolInterface.SearchType.GREATER:
 					if ((long) FieldData>val) return true;
+					break;
+				case ProtocolInterface.SearchType.LMOREQUAL:
+					if ((long) FieldData<=val) return true;
+					break;
+				case ProtocolInterface.SearchType.LESS:
+					if ((long) FieldData<val) return true;
 					break;
 			}
 
