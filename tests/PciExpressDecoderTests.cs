@@ -195,6 +195,13 @@ public class PciExpressDecoderTests
 		DataTransport packet = loaded.GetPacket(0);
 		Assert.Equal("PCI Express Packet Layer", packet.Name);
 		Assert.Equal("", packet.Error);
+
+		byte[] pm = { 0x20, 0x01, 0x23, 0x45 };		// PM DLLP, 24 reserved bits 0x012345
+		List<byte> dllp = new List<byte> { SDP };
+		dllp.AddRange(pm);
+		dllp.AddRange(Crc(pm, 16, 0x100B));
+		dllp.Add(END);
+		Assert.Equal("74565", Dec(SavedAndLoaded(Decode(Bits(dllp.ToArray()))), "Reserved"));
 	}
 
 	[Fact]

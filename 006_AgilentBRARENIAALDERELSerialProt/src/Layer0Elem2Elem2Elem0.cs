@@ -838,12 +838,12 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite {
   	    }
   	    public override void Save(System.IO.Stream packetWriter)
   	    {
-  	      SaveGeneric(packetWriter, 61, FieldData, 1);
+  	      SaveGeneric(packetWriter, 61, FieldData, 4);
   	    }
   
   	    public override bool Load(System.IO.Stream packetReader, ref short type)
   	    {
-  	      return LoadGeneric(packetReader, ref type, (short)61, ref FieldData, 1);
+  	      return LoadGeneric(packetReader, ref type, (short)61, ref FieldData, 4);
   	    }
   	  	public override DataTransport GetVisual()
   	  	{

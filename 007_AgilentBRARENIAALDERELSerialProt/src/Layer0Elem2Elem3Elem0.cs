@@ -47,13 +47,13 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		}
 		public override void Save(System.IO.Stream packetWriter)
 		{
-			// Only one byte is saved for a 24-bit value. Save and Load share that size and type,
-			// so they must change together.
-			SaveGeneric(packetWriter, (short)61, FieldData, 1);
+			// Four bytes hold the 24-bit value. Save and Load share that size and type, so they
+			// must change together.
+			SaveGeneric(packetWriter, (short)61, FieldData, 4);
 		}
 		public override bool Load(System.IO.Stream packetReader, ref short type)
 		{
-			return LoadGeneric(packetReader, ref type, 61, ref FieldData, 1);
+			return LoadGeneric(packetReader, ref type, 61, ref FieldData, 4);
 		}
 		public override DataTransport GetVisual()
 		{
