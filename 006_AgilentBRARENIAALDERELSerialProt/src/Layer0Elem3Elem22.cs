@@ -145,7 +145,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		
 			switch (cond.Type)
 			{
-				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Contains: 
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Exact: 
 					// A ValueID other than 0xffff asks for a match by known-value ID rather than
 					// by raw number.
 					if (cond.ValueID != 0xffff) 

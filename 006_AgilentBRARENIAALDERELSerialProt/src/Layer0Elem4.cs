@@ -139,7 +139,7 @@ namespace Agilent.BRARENIA.ALDEREL.Serial_Protocol_Suite
 		
 			switch (cond.Type)
 			{
-				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Contains: 
+				case Agilent.BRARENIA.ALDEREL.ProtocolInterface.SearchType.Exact: 
 					if (cond.ValueID != 0xffff) 
 					{
 						if (cond.ValueID == ValueID) return true;
