@@ -58,6 +58,15 @@ public class PciExpressDecoderTests
 		return Bits(bytes.ToArray());
 	}
 
+	private static byte[] Dllp(byte[] dllp)
+	{
+		List<byte> bytes = new List<byte> { SDP };
+		bytes.AddRange(dllp);
+		bytes.AddRange(Crc(dllp, 16, 0x100B));
+		bytes.Add(END);
+		return Bits(bytes.ToArray());
+	}
+
 	static byte[] Bits(byte[] bytes)
 	{
 		byte[] bits = new byte[bytes.Length * 8];
@@ -143,17 +152,13 @@ public class PciExpressDecoderTests
 		badData[good.Length - 48] ^= 1;		// a bit of the data DW
 		Assert.StartsWith("Incorrect LCRC", Decode(badData).GetError(0, "LCRC"));
 
-		byte[] ack = { 0x00, 0x00, 0x01, 0x23 };
-		List<byte> dllp = new List<byte> { SDP };
-		dllp.AddRange(ack);
-		dllp.AddRange(Crc(ack, 16, 0x100B));
-		dllp.Add(END);
-		MyProtocol p = Decode(Bits(dllp.ToArray()));
+		byte[] dllp = Dllp(new byte[] { 0x00, 0x00, 0x01, 0x23 });
+		MyProtocol p = Decode(dllp);
 		Assert.Equal("ACK DLLP", p.GetPacketTypeName(p.GetPacketType(0), 0));
 		Assert.NotNull(p.GetField("CRC", 0));
 		Assert.Equal("", p.GetError(0, "CRC"));
-		dllp[3] ^= 0x10;
-		Assert.StartsWith("Incorrect CRC", Decode(Bits(dllp.ToArray())).GetError(0, "CRC"));
+		dllp[3 * 8 + 3] ^= 1;		// bit 4 of the DLLP's third byte
+		Assert.StartsWith("Incorrect CRC", Decode(dllp).GetError(0, "CRC"));
 	}
 
 	[Fact]
@@ -197,11 +202,7 @@ public class PciExpressDecoderTests
 		Assert.Equal("", packet.Error);
 
 		byte[] pm = { 0x20, 0x01, 0x23, 0x45 };		// PM DLLP, 24 reserved bits 0x012345
-		List<byte> dllp = new List<byte> { SDP };
-		dllp.AddRange(pm);
-		dllp.AddRange(Crc(pm, 16, 0x100B));
-		dllp.Add(END);
-		Assert.Equal("74565", Dec(SavedAndLoaded(Decode(Bits(dllp.ToArray()))), "Reserved"));
+		Assert.Equal("74565", Dec(SavedAndLoaded(Decode(Dllp(pm))), "Reserved"));
 	}
 
 	[Fact]
